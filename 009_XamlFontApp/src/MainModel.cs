@@ -1,0 +1,12 @@
+namespace XamlFontApp
+{
+	//! Main model
+	public class MainModel
+	{
+		/** Constructor
+		 */
+		public MainModel()
+		{
+		}
+	}
+}

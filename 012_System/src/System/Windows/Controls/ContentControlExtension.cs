@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace System.Windows.Controls
+{
+	public static class ContentControlExtension
+	{
+		public static bool IsContentControl(object element)
+		{
+			return (element != null && element is ContentControl) ? true : false;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace System.Windows.Controls
+{
+	public static class ItemsControlExtension
+	{
+		public static bool IsItemsControl(object element)
+		{
+			return (element != null && element is ItemsControl) ? true : false;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Automation.Peers;
+using System.Runtime.CompilerServices;
+using MS.Internal.KnownBoxes;
+using MS.Internal.PresentationFramework;
+using MS.Utility;
+
+namespace System.Windows.Controls
+{
+    /// <summary>
+    /// Defines the orientation of a control or its content.
+    /// </summary>
+    public enum Orientation
+    {
+	    /// <summary>
+	    /// Arranged horizontally
+	    /// </summary>
+        Horizontal  = 0,
+	    /// <summary>
+	    /// Arranged vertically
+	    /// </summary>
+        Vertical    = 1,
+    }
+}

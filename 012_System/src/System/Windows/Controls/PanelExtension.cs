@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace System.Windows.Controls
+{
+	public static class PanelExtension
+	{
+		public static bool IsPanel(object element)
+		{
+			return (element != null && element is Panel) ? true : false;
+		}
+	}
+}

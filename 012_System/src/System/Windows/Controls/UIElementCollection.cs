@@ -1,0 +1,12 @@
+using System.Windows;
+
+using MS.Utility;
+using MS.Internal.PresentationCore;
+
+namespace System.Windows.Controls
+{
+    /// <summary>
+    /// Signature for an event indicating add or remove in a UIElementCollection.
+    /// </summary>
+    public delegate void NotifyAddRemoveElementEventHandler(UIElementCollection collection, UIElement element);
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using MS.Internal;
+using MS.Internal.WindowsBase;
+using MS.Utility;
+
+namespace System.Windows
+{
+   /// <summary>
+    /// Return type of the ClipboardGetSourceCallback defined in the public component
+    /// class ClipboardManager
+    /// </summary>
+    public delegate void ClipboardGetResultDelegate(object result);
+}

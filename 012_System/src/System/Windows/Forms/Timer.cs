@@ -1,0 +1,179 @@
+using System;
+using System.Diagnostics;
+using System.ComponentModel;
+using System.Windows;
+using X11;
+using XrwXAML;
+
+
+namespace System.Windows.Forms
+{
+	/// <summary />
+	public class Timer : IDisposable
+	{
+		// fields
+		private bool _disposed = false;
+		// Is timer running
+		private bool _running = false;
+		// Interval between timer ticks
+		private int _interval = 100;
+		/// <summary />
+		private ulong _nextTimeStamp = ulong.MaxValue;
+		// Object to store data in
+		private object _tag = "";
+
+		/// <summary />
+		public Timer ()
+		{
+			// The timer only ticks if a timer manager exists when it is created; timers built
+			// earlier are never registered.
+			if (Xrw.XrwClientMessageBasedTimerManager.Instance != null) {
+				Xrw.XrwClientMessageBasedTimerManager.Instance.RegisteredTimer.Add (this);
+			}
+		}
+
+
+		// events
+		public event EventHandler Tick;
+
+
+		// Dispose implementation
+		public void Dispose ()
+		{
+			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
+			Dispose (true);
+			GC.SuppressFinalize (this);
+		}
+
+		protected virtual void Dispose (bool disposing)
+		{
+			if (!_disposed) {
+				if (disposing) {
+					// The timer is unregistered only on an explicit Dispose, because the finalizer
+					// path passes false.
+					if (Xrw.XrwClientMessageBasedTimerManager.Instance != null) {
+						Xrw.XrwClientMessageBasedTimerManager.Instance.RegisteredTimer.Remove (this);
+					}
+				}
+				_disposed = true;
+			}
+		}
+
+		// Enabled property impl.
+		[DefaultValue (false)]
+		public virtual bool Enabled
+		{
+			get
+			{
+				return _running;
+			}
+			set
+			{
+				if (value) {
+					Start ();
+				}
+				else {
+					Stop ();
+				}
+			}
+		}
+
+		// Interval property.
+		[DefaultValue (100)]
+		public int Interval
+		{
+			get
+			{
+				return _interval;
+			}
+			set
+			{
+				// Values below 1 are clamped to 1 ms, so zero or negative intervals never stall
+				// the schedule.
+				_interval = Math.Max (1, value);
+			}
+		}
+
+		/// <summary />
+		internal ulong NextTimeStamp
+		{
+			get
+			{
+				return _nextTimeStamp;
+			}
+		}
+
+		//Tag Property impl.
+		/// <summary />
+		[Bindable (true)]
+		[DefaultValue ("")]
+		[Localizable (false)]
+		[TypeConverter (typeof (StringConverter))]
+		public object Tag
+		{
+			get
+			{
+				return _tag;
+			}
+			set
+			{
+				_tag = value;
+			}
+		}
+
+		// Occurs on a timer tick.
+		protected virtual void OnTick (EventArgs e)
+		{
+			DateTime dt = DateTime.Now;
+			// The stamp is milliseconds since the start of the month, e.g. day 2 at 01:00:00.000
+			// gives 2*86400000 + 3600000 = 176400000; it drops back when the month changes.
+			ulong oldStamp = (ulong)(dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
+			_nextTimeStamp = (ulong)(_interval + dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
+			// If the stamp wrapped, fall back to the current stamp plus the interval so that the
+			// next tick is always later than now.
+			if (_nextTimeStamp <= oldStamp) {
+				_nextTimeStamp = oldStamp + (ulong)_interval;
+			}
+			EventHandler handler = Tick;
+			if (handler != null) {
+				// Subscribers receive a null sender, not this timer.
+				handler (null, e);
+			}
+		}
+
+		/// <summary>
+		/// Sets the _running flag to true.
+		/// </summary>
+		public void Start ()
+		{
+			_running = true;
+			DateTime dt = DateTime.Now;
+			// Start schedules the first tick one interval from now; calling it again while running
+			// pushes that tick further out.
+			_nextTimeStamp = (ulong)(_interval + dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
+		}
+
+		/// <summary>
+		/// Sets the timer to stop.
+		/// </summary>
+		public void Stop ()
+		{
+			_running = false;
+		}
+
+		/// <summary />
+		internal void Trigger ()
+		{
+			OnTick (EventArgs.Empty);
+		}
+
+
+		// Debug stuff.
+		public override string ToString ()
+		{
+			string s = "{Timer, Enabled: " + _running.ToString () + ", Interval: " + _interval.ToString () + "ms}";
+			return s;
+		}
+
+	}
+}

@@ -1,0 +1,60 @@
+using System.Collections;
+using System.Collections.Specialized;
+
+
+namespace XrwXAML {
+	/// <summary>
+	/// Wraps a fixed collection and forwards its change notifications unchanged, with this wrapper
+	/// as sender.
+	/// </summary>
+	public class ItemSourceStaticResourceWrapper : IItemSourceWrapper, IEnumerable, INotifyCollectionChanged {
+		protected IEnumerable _accessorInstance = null;
+
+		public ItemSourceStaticResourceWrapper(IEnumerable accessorInstance) {
+			_accessorInstance = accessorInstance;
+			// A source without INotifyCollectionChanged never raises anything on its own. Only
+			// InitItemSourceCollection signals listeners then.
+			var notifyCollectionChangedAccessorInstance = _accessorInstance as INotifyCollectionChanged;
+			if (notifyCollectionChangedAccessorInstance!=null) {
+				notifyCollectionChangedAccessorInstance.CollectionChanged += delegate(object sender, NotifyCollectionChangedEventArgs e) {
+					RaiseCollectionChanged(e);
+				};
+			} 
+		}
+
+		public event NotifyCollectionChangedEventHandler CollectionChanged;
+
+		public IEnumerable ElementInstance {
+			get {
+				return _accessorInstance;
+			}
+		}
+
+		public IEnumerator GetEnumerator() {
+			if (_accessorInstance!=null) {
+				var ie = _accessorInstance.GetEnumerator();
+				return ie;
+			}
+			return null;
+		}
+
+		public void InitItemSourceCollection() { 
+			System.Collections.ArrayList arr= new System.Collections.ArrayList();
+			if (_accessorInstance!=null) {
+				foreach (var item in _accessorInstance) {
+					arr.Add(item);
+				}
+			}
+			// Nothing is raised for an empty or null source.
+			if (arr.Count>0) {
+				RaiseCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset,(IList)arr));
+			}
+		}
+		
+		public void RaiseCollectionChanged(NotifyCollectionChangedEventArgs  args) {
+			if (CollectionChanged!=null) {
+				CollectionChanged(this,args);
+			}
+		}
+	}
+}

@@ -1,0 +1,228 @@
+using System;
+using System.Windows;
+using X11;
+using Xrw;
+
+
+namespace XrwXAML {
+  /// <summary>
+  /// One adapter class covers horizontal and vertical boxes, each either as a widget with its own
+  /// window or as a gadget without one. Orientation is the only thing the factories set apart from
+  /// that flag.
+  /// </summary>
+  public class XrwBoxForXaml : XrwBox, XrwICompositeChild, XrwIObjectForXaml, XrwICoreForXaml {
+    #region XrwBox Constructor
+
+    protected XrwBoxForXaml (FrameworkElement parent, FrameworkElement wrapper, Boolean hasOwnWindow, Point assignedPosition, Size assignedSize)
+      : base ((parent.UnderlayingObjectForXaml as XrwCore), hasOwnWindow, ref assignedPosition, ref assignedSize) {
+      if (parent == null) {
+        throw (new ArgumentNullException ("parent", "The parent must be a 'FrameworkElement'!"));
+      }
+      if (wrapper == null) {
+        throw (new ArgumentNullException ("wrapper", "The wrapper must be a 'FrameworkElement'!"));
+      }
+
+      // Store the markup parent and wrapper only after both null checks pass.
+      _xamlParent  = parent;
+      _xamlWrapper = wrapper;
+    }
+
+    #endregion XrwBox Constructor
+
+
+    #region XrwWidget implementation
+
+    /// <summary>
+    /// Left empty; box containers get no default event handlers here.
+    /// </summary>
+    public void RegisterDefaultEvents () {}
+    #endregion XrwWidget implementation
+
+
+    #region Public functions for XAML
+
+    /// <summary>
+    /// Passing true as the window flag makes this a widget with its own window.
+    /// </summary>
+    public static XrwBoxForXaml NewHBoxWidgetForXaml (FrameworkElement parent, FrameworkElement wrapper) {
+      // Create XrwBoxWidgetForXaml...
+      Point assignedPosition = new Point (0, 0);
+      Size  assignedSize     = new Size (-1, -1);
+      XrwBoxForXaml newHBoxWidget = new XrwBoxForXaml (parent, wrapper, true, assignedPosition, assignedSize);
+
+      return (newHBoxWidget);
+    }
+
+    public static XrwBoxForXaml NewVBoxWidgetForXaml (FrameworkElement parent, FrameworkElement wrapper) {
+      // Create XrwBoxWidgetForXaml...
+      Point assignedPosition = new Point (0, 0);
+      Size  assignedSize     = new Size (-1, -1);
+      XrwBoxForXaml newVBoxWidget = new XrwBoxForXaml (parent, wrapper, true, assignedPosition, assignedSize);
+
+      // ...By default, a BoxWidget is horizontal, we make this one vertical...
+      newVBoxWidget._orientation = TOrientation.VerticalMajorLeftToRight;
+
+      return (newVBoxWidget);
+    }
+
+    /// <summary>
+    /// Passing false as the window flag makes this a gadget without its own window. The orientation
+    /// stays at the base default.
+    /// </summary>
+    public static XrwBoxForXaml NewHBoxGadgetForXaml (FrameworkElement parent, FrameworkElement wrapper) {
+      // Create XrwBoxWidgetForXaml...
+      Point assignedPosition = new Point (0, 0);
+      Size  assignedSize     = new Size (-1, -1);
+      XrwBoxForXaml newHBoxGadget = new XrwBoxForXaml (parent, wrapper, false, assignedPosition, assignedSize);
+
+      return (newHBoxGadget);
+    }
+
+    /// <summary>
+    /// Gadget variant of the vertical box; the orientation is set before any child can be added.
+    /// </summary>
+    public static XrwBoxForXaml NewVBoxGadgetForXaml (FrameworkElement parent, FrameworkElement wrapper) {
+      // Create XrwBoxWidgetForXaml...
+      Point assignedPosition = new Point (0, 0);
+      Size  assignedSize     = new Size (-1, -1);
+      XrwBoxForXaml newVBoxGadget = new XrwBoxForXaml (parent, wrapper, false, assignedPosition, assignedSize);
+
+      // ...By default, a BoxWidget is horizontal, we make this one vertical...
+      newVBoxGadget._orientation = TOrientation.VerticalMajorLeftToRight;
+
+      return (newVBoxGadget);
+    }
+    #endregion Public functions for XAML
+
+
+    #region Properties
+
+    public AttributeStoreForCore UnderlayingAttributeStore {
+      get { return (__attributeStore as AttributeStoreForCore); }
+      set { __attributeStore = value; }
+    }
+
+    public FrameworkElement XamlParent {
+      get { return (_xamlParent); }
+    }
+
+    public FrameworkElement XamlWrapper {
+      get { return (_xamlWrapper); }
+    }
+    #endregion Properties
+
+
+    #region Public functions
+
+    /// <summary>
+    /// Adopts the template if no store is in place, else merges the template into the current
+    /// store. Returns the store now in place.
+    /// </summary>
+    public AttributeStoreForCore RenewAttributeStore (AttributeStoreForCore templateAttributes) {
+      // Check to see if the store in place is empty...
+      AttributeStoreForCore currentStore = (base.AttributeStore as AttributeStoreForCore);
+      if (currentStore == null) {
+        // ...Store is empty, we use the passed onein its place...
+        base.AttributeStore = templateAttributes;
+      } else {
+        // ...Store is not empty, so update it with the passed one...
+        currentStore.UpdateWith (templateAttributes);
+      }
+
+      // Return the new store...
+      return (base.AttributeStore as AttributeStoreForCore);
+    }
+
+    /// <summary>
+    /// Keeps the markup parent and the native parent in step.
+    /// </summary>
+    public void Reparent (FrameworkElement parent) {
+      if (parent == null) {
+        throw (new ArgumentNullException ("parent", "The parent must be a 'FrameworkElement'!"));
+      }
+
+      _xamlParent = parent;
+      base.Parent = parent.ToReparentableXrwCore ();
+    }
+    #endregion Public functions
+
+
+    #region Internal mutator functions
+
+    /// <summary>
+    /// Orientation may only change while the box is empty. Once any child exists, the call returns
+    /// false and leaves the orientation as it is, so children already laid out are not rearranged.
+    /// </summary>
+    internal Boolean SetOrientation (TOrientation orientation) {
+      if (_children.Count > 0) return (false);
+
+      _orientation = orientation;
+      return (true);
+    }
+    #endregion Internal mutator functions
+
+
+    #region XrwCore: Property Backgound Color functions
+
+    // Setters and getters for BackgroundBrush. Needed to work with XAML since
+    // XAML can only set NET-Properties while DRW uses the X11-Specific one...
+    X11BrushInfo XrwICoreForXaml.BackgroundBrush {
+      // Forwards to the inherited brush so markup and the native widget share one value.
+      set { BackgroundBrush = value; }
+      get { return BackgroundBrush; }
+    }
+    #endregion XrwCore: Property Backgound Color functions
+
+
+    #region XrwCore: Font access functions
+
+    /// <summary>
+    /// Font members forward unchanged to the inherited methods.
+    /// </summary>
+    String XrwICoreForXaml.GetFontFamily () {
+      return (GetFontFamily ());
+    }
+
+    Boolean XrwICoreForXaml.SetFontFamily (String fontFamilyName) {
+      return (SetFontFamily (fontFamilyName));
+    }
+
+
+    Single XrwICoreForXaml.GetFontSize () {
+      return (GetFontSize ());
+    }
+
+    Boolean XrwICoreForXaml.SetFontSize (Single fontSize) {
+      return (SetFontSize (fontSize));
+    }
+
+
+    FontStretch XrwICoreForXaml.GetFontStretch () {
+      return (GetFontStretch ());
+    }
+
+    Boolean XrwICoreForXaml.SetFontStretch (FontStretch fontStretch) {
+      return (SetFontStretch (fontStretch));
+    }
+
+
+    FontStyle XrwICoreForXaml.GetFontStyle () {
+      return (GetFontStyle ());
+    }
+
+    Boolean XrwICoreForXaml.SetFontStyle (FontStyle fontStyle) {
+      return (SetFontStyle (fontStyle));
+    }
+
+
+    FontWeight XrwICoreForXaml.GetFontWeight () {
+      return (GetFontWeight ());
+    }
+
+    Boolean XrwICoreForXaml.SetFontWeight (FontWeight fontWeight) {
+      return (SetFontWeight (fontWeight));
+    }
+    #endregion XrwCore: Font access functions
+
+  }
+}

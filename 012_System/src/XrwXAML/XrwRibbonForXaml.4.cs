@@ -1,0 +1,247 @@
+namespace XrwXAML
+{
+    using System;
+    using System.Linq;
+    using System.Windows;
+    using X11;
+    using System.Drawing;
+    using System.Windows.Controls;
+    using System.Windows.Media;
+    using Xrw;
+
+    /// <summary>
+    /// XrwRibbonForXaml to represent a group of Ribbon Buttons in XAML.
+    /// It is called from C#XAML class Classes/XrwRibbonGroup
+    /// </summary>
+    internal class XrwRibbonForXaml : XrwRibbon, XrwIObjectForXaml
+    {
+        /// <summary>
+        /// To hold the Xaml Parent
+        /// </summary>
+        private System.Windows.FrameworkElement _xamlParent;
+
+        /// <summary>
+        ///  To hold the Xaml Wrapper.
+        /// </summary>
+        private System.Windows.FrameworkElement _xamlWrapper;
+
+        /// <summary>
+        /// Set the _objectWindow member on the Xrw.XrwObject member
+        /// 
+        /// object parent - the (calling) parent of this object in the advanced dimensions universe
+        /// object wrapper - the wrapper
+        /// Point assignedPosition - the assigned position in the parents area to place this object
+        /// Size assignedSize - the assigned size in the parents area for this object
+        /// </summary>
+        protected XrwRibbonForXaml(
+            System.Windows.FrameworkElement parent,
+            System.Windows.FrameworkElement wrapper,
+            System.Drawing.Point assignedPosition,
+            System.Drawing.Size assignedSize) :
+
+           base(parent.UnderlayingObject as XrwCore, ref assignedPosition, ref assignedSize)
+        {
+            // Parent and wrapper are kept so the XAML side can reach them again through XamlParent
+            // and XamlWrapper.
+            if (parent == null)
+            {
+                throw new System.ArgumentNullException("parent", "The parent must be a 'FrameworkElement'!");
+            }
+
+            if (wrapper == null)
+            {
+                throw new System.ArgumentNullException("wrapper", "The wrapper must be a 'FrameworkElement'!");
+            }
+
+            // Both references are held for the lifetime of this object.
+            _xamlParent = parent;
+            _xamlWrapper = wrapper;
+        }
+
+        /// <summary>
+        /// Create a new Widget, for internal use
+        /// </summary>
+        public static XrwRibbonForXaml NewRibbonForXaml(
+            System.Windows.FrameworkElement parent,
+            System.Windows.Controls.Control wrapper)
+        {
+            // Starts at the origin of the parent's area; size and position are passed by reference
+            // to the base constructor.
+            System.Drawing.Point theLocation = new System.Drawing.Point(0, 0);
+            System.Drawing.Size theSize = new System.Drawing.Size(-1, -1);
+            // The wrapper is passed as a Control here but stored as a FrameworkElement.
+            XrwRibbonForXaml r = new XrwRibbonForXaml(parent, wrapper, theLocation, theSize);
+
+            return r;
+        }
+
+        /// <summary>
+        /// for internal use only, Create the Ribbon Application Menu for the ribbon!
+        /// Called from XrwRibbonForXaml.OnInitialized
+        /// </summary>
+        internal void XamlCreateRibbonAppMenu(System.Windows.Controls.Control me)
+        {
+            // The application menu is built from the given control, and its underlying object is
+            // stored as the ribbon's app menu; if that object is not an XrwRibbonAppMenu, the "as"
+            // cast leaves the field null.
+            _appMenu = RibbonApplicationMenu.NewRibbonApplicationMenu(me).UnderlayingObject as XrwRibbonAppMenu; ;
+        }
+
+        /// <summary>
+        /// Return the value of the XamlParent property.
+        /// This is the object for the parent of this object.
+        /// You can use the special XAML Get*Element() methods to convert into the needed object
+        /// </summary>
+        public System.Windows.FrameworkElement XamlParent
+        {
+            // Returns the parent given at construction.
+            get { return _xamlParent; }
+        }
+
+        /// <summary>
+        /// Return the value of the XamlWrapper property.
+        /// </summary>
+        public System.Windows.FrameworkElement XamlWrapper
+        {
+            // Returns the wrapper given at construction.
+            get { return _xamlWrapper; }
+        }
+
+        /// <summary>
+        /// For internal use. Taken from XrwCore.
+        /// 
+        /// go XrwIObjectForXaml Get*Family 
+        ///  
+        /// Get Font Family of this object
+        /// </summary>
+        /// <returns>see above, the current Font Family name of this object, 
+        /// see System.Drawing.FontFamily for available font names</returns>
+        string XrwICoreForXaml.GetFontFamily()
+        {
+            // Forwards the interface call to the inherited font implementation.
+            return GetFontFamily();
+        }
+
+        /// <summary>
+        /// For internal use, set the Font Family of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Family 
+        /// 
+        /// string fontFamilyName - the font family name, see System.Drawing.FontFamily for available names
+        /// returns the success flag true/false
+        /// </summary>
+        bool XrwICoreForXaml.SetFontFamily(string fontFamilyName)
+        {
+            // Forwards to the inherited setter; its success flag is returned unchanged.
+            return SetFontFamily(fontFamilyName);
+        }
+
+        /// <summary>
+        /// For internal use, get the current set Font Size of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Size
+        /// 
+        /// Returns the current Font Size
+        /// </summary>
+        float XrwICoreForXaml.GetFontSize()
+        {
+            // Forwards to the inherited font size getter.
+            return GetFontSize();
+        }
+
+        /// <summary>
+        /// For internal use, set the Font Size of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Size
+        /// 
+        /// float fontSize - the new Font Size
+        /// returns true for success and false for failure
+        /// </summary>
+        bool XrwICoreForXaml.SetFontSize(float fontSize)
+        {
+            // Forwards to the inherited setter and returns its success flag.
+            return SetFontSize(fontSize);
+        }
+
+        /// <summary>
+        /// For internal use, get the current set Font Stretch of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Stretch
+        /// 
+        /// returns the current Font Stretch value of this object
+        /// </summary>
+        FontStretch XrwICoreForXaml.GetFontStretch()
+        {
+            // Forwards to the inherited font stretch getter.
+            return GetFontStretch();
+        }
+
+        /// <summary>
+        /// For internal use, set the Font Stretch value of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Stretch
+        /// 
+        /// FontStretch fontStretch - the new font stretch value
+        /// returns true for success, false for failure
+        /// </summary>
+        bool XrwICoreForXaml.SetFontStretch(FontStretch fontStretch)
+        {
+            // Forwards to the inherited setter and returns its success flag.
+            return SetFontStretch(fontStretch);
+        }
+
+        /// <summary>
+        /// For internal use, get the current set Font Style of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Style
+        /// 
+        /// returns the current FontStyle
+        /// </summary>
+        System.Windows.FontStyle XrwICoreForXaml.GetFontStyle()
+        {
+            // Forwards to the inherited font style getter.
+            return GetFontStyle();
+        }
+
+        /// <summary>
+        /// For internal use, set the current Font Style of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Style
+        /// 
+        /// FontStyle fontStyle - the value
+        /// returns true for success, false for failure
+        /// </summary>
+        bool XrwICoreForXaml.SetFontStyle(System.Windows.FontStyle fontStyle)
+        {
+            // Forwards to the inherited setter and returns its success flag.
+            return SetFontStyle(fontStyle);
+        }
+
+        /// <summary>
+        /// For internal use, get the current set Font Weight of this object
+        /// 
+        /// go XrwIObjectForXaml Get*Weight
+        /// 
+        /// returns the current FontWeight value
+        /// </summary>
+        FontWeight XrwICoreForXaml.GetFontWeight()
+        {
+            // Forwards to the inherited font weight getter.
+            return GetFontWeight();
+        }
+
+        /// <summary>
+        /// For internal use, set the Font Weight value
+        /// 
+        /// go XrwIObjectForXaml Get*Weight
+        /// 
+        /// FontWeight fontWeight - the value
+        /// returns true for success, false for failure
+        /// </summary>
+        bool XrwICoreForXaml.SetFontWeight(FontWeight fontWeight)
+        {
+            // Forwards to the inherited setter and returns its success flag.
+            return SetFontWeight(fontWeight);
+        }
+    }
+}
