@@ -1,7 +1,6 @@
 using System;
 using Xrw;
 using Utils;
-using X11Wrapper;
 
 namespace X11
 {
@@ -32,10 +31,10 @@ namespace X11
 		public void Run ()
 		{
 			// Make the whole structure visible.
-			X11Wrapper.X11lib.XClearWindow (_display, _window);
+			X11lib.XClearWindow (_display, _window);
 			// The shell is mapped and raised before its children exist; they are added and laid
 			// out further below.
-			X11Wrapper.X11lib.XMapRaised (_display, _window);
+			X11lib.XMapRaised (_display, _window);
 			
 			// Create a vertical box as the main container so we can stack one other components
 			// above or below each other.
@@ -644,10 +643,10 @@ namespace X11
 
 			// Set the still missing XA_WM_NAME and XA_WM_ICON_NAME.
 
-			X11Wrapper.X11lib.XSetWMName (_display, _window, "Hello X11 from C#!");
+			X11lib.XSetWMName (_display, _window, "Hello X11 from C#!");
 			// The WM name and the icon name are set separately; the icon name is the shorter title
 			// used when iconified.
-			X11Wrapper.X11lib.XSetWMIconName (_display, _window, "X11 from C#");
+			X11lib.XSetWMIconName (_display, _window, "X11 from C#");
 
 
 			// Set the used icon ressource file.
