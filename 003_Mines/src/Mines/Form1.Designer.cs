@@ -137,6 +137,7 @@ namespace Mines
             ClientSize = new System.Drawing.Size(1313, 628);
             Controls.Add(panel);
             Controls.Add(controlpanel);
+            Font = new System.Drawing.Font("Segoe UI", 9F);
             Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             Name = "Form1";
