@@ -1,5 +1,3 @@
-using MS.Internal.WindowsBase;
-using MS.Utility;
 using MS.Internal;
 
 namespace System.Windows

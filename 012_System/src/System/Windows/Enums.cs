@@ -1,7 +1,5 @@
 using System.Security;
 using System.Security.Permissions;
-using MS.Internal.WindowsBase;
-using MS.Utility;
 using MS.Internal;
 
 namespace System.Windows

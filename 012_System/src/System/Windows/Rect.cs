@@ -169,35 +169,53 @@ namespace System.Windows
 		}
 
 		/// <summary>
-		/// Gets the x-coordinate of the left side.
+		/// Gets or sets the x-coordinate of the left side; setting it moves only the left side,
+		/// the right side stays (the width never becomes negative).
 		/// </summary>
 		public double Left
 		{
 			get { return _x; }
+			set
+			{
+				double right = _x + _width;
+				_x = value;
+				_width = Math.Max (right - value, 0);
+			}
 		}
 
 		/// <summary>
-		/// Gets the y-coordinate of the top side.
+		/// Gets or sets the y-coordinate of the top side; setting it moves only the top side, the
+		/// bottom side stays (the height never becomes negative).
 		/// </summary>
 		public double Top
 		{
 			get { return _y; }
+			set
+			{
+				double bottom = _y + _height;
+				_y = value;
+				_height = Math.Max (bottom - value, 0);
+			}
 		}
 
 		/// <summary>
-		/// Gets the x-coordinate of the right side (X + Width).
+		/// Gets or sets the x-coordinate of the right side (X + Width); setting it moves only the
+		/// right side (the width never becomes negative).
 		/// </summary>
 		public double Right
 		{
 			get { return IsEmpty ? double.NegativeInfinity : _x + _width; }
+			set { _width = Math.Max (value - _x, 0); }
 		}
 
 		/// <summary>
-		/// Gets the y-coordinate of the bottom side (Y + Height).
+		/// Gets or sets the y-coordinate of the bottom side (Y + Height); setting it moves only the
+		/// bottom side (the height never becomes negative).
 		/// </summary>
 		public double Bottom
 		{
 			get { return IsEmpty ? double.NegativeInfinity : _y + _height; }
+			set { _height = Math.Max (value - _y, 0); }
 		}
 
 		/// <summary>
