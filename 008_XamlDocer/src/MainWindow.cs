@@ -7,7 +7,6 @@ using Xrw;
 using XrwXAML;
 using X11;
 using System.Windows;
-using System.Windows.Automation;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;

@@ -2505,7 +2505,7 @@ namespace XamlDocer
                                         "</td>\n" +
                                         "      </tr>");
                                     }
-                                    WriteTypeMemberNode(memberNode, (outputFolderPath + "members" + Path.DirectorySeparatorChar + memberSafeFileName), "Constructor",
+                                    WriteTypeMemberNode(memberNode, (outputFolderPath + "members" + Path.DirectorySeparatorChar + memberSafeFileName), "Property",
                                         typeDN.Name, nameSpace, assemblyNode);
                                 }
                                 detailStream.WriteLine("    </table>");
@@ -2664,7 +2664,7 @@ namespace XamlDocer
                                             (!String.IsNullOrEmpty(memberInherits) ? memberInherits : "") + "</td>\n" +
                                     "      </tr>");
                                 }
-                                WriteTypeMemberNode(memberNode, (outputFolderPath + "members" + Path.DirectorySeparatorChar + memberSafeFileName), "Constructor",
+                                WriteTypeMemberNode(memberNode, (outputFolderPath + "members" + Path.DirectorySeparatorChar + memberSafeFileName), "Field",
                                     typeDN.Name, nameSpace, assemblyNode);
                             }
                             detailStream.WriteLine("    </table>");
@@ -2728,7 +2728,7 @@ namespace XamlDocer
                                                 (!String.IsNullOrEmpty(memberInherits) ? memberInherits : "") + "</td>\n" +
                                         "      </tr>");
                                     }
-                                    WriteTypeMemberNode(memberNode, (outputFolderPath + "members" + Path.DirectorySeparatorChar + memberSafeFileName), "Constructor",
+                                    WriteTypeMemberNode(memberNode, (outputFolderPath + "members" + Path.DirectorySeparatorChar + memberSafeFileName), "Event",
                                         typeDN.Name, nameSpace, assemblyNode);
                                 }
                                 detailStream.WriteLine("    </table>");

@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Controls;
 
@@ -7,16 +6,10 @@ using Xrw;
 using XrwXAML;
 
 using X11;
-using X;
-using Xlib;
-using Xatom;
-using Xcms;
-using Xt;
 
 using System.Linq;
 using System.Linq.Expressions;
 
-using System.Windows.Media.TextFormatting;
 using System.Xml.Serialization;
 
 using System.Drawing;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System.ComponentModel;
@@ -9,22 +8,15 @@ using Xrw;
 using XrwXAML;
 
 using X11;
-using X;
-using Xlib;
-using Xatom;
-using Xcms;
-using Xt;
 
 using System.Collections;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Specialized;
 
-using System.Windows.Media.TextFormatting;
 using System.Xml.Serialization;
 
 using System.Diagnostics;
-using System.Drawing;
 using System.Collections.Generic;
 
 using System.Reflection;
@@ -36,27 +28,27 @@ namespace XamlFontApp
     public class MainView : XrwXAML.Window, XrwXAML.IView
     {
         // Child elements
-        public XrwXAML.Grid MainGrid;
+        public System.Windows.Controls.Grid MainGrid;
         /// <summary>
         /// The fields are declared in layout order; each one is null if its parent grid was not
         /// created.
         /// </summary>
-        public XrwXAML.Label FontFamiliesLabel;
+        public System.Windows.Controls.Label FontFamiliesLabel;
         /// <summary>
         /// Lists the system font families; a row's Source value feeds the selected-family label and
         /// the sample text's font family.
         /// </summary>
         public XrwXAML.ListView FontFamiliesListView;
         public XrwXAML.GridView FontFamiliesListViewGridView;
-        public XrwXAML.Label SelectedFontFamilyLabel;
-        public XrwXAML.Label FamilyTypefacesLabel;
+        public System.Windows.Controls.Label SelectedFontFamilyLabel;
+        public System.Windows.Controls.Label FamilyTypefacesLabel;
         /// <summary>
         /// Its items come from the FamilyTypefaces of whatever family is currently selected, so it
         /// stays empty until a family is picked.
         /// </summary>
         public XrwXAML.ListView FamilyTypefacesListView;
         public XrwXAML.GridView FamilyTypefacesListViewGridView;
-        public XrwXAML.Label SelectedFamilyTypefacesLabel;
+        public System.Windows.Controls.Label SelectedFamilyTypefacesLabel;
         /// <summary>
         /// The range runs from 6 to 72 with a start value of 12; the sample text and the size label
         /// read the value as a float.
@@ -66,8 +58,8 @@ namespace XamlFontApp
         /// The sample sentence takes its family, size, stretch, style and weight from the two lists
         /// and the slider.
         /// </summary>
-        public XrwXAML.TextBlock TextSimulation;
-        public XrwXAML.Label FontSizeLabel;
+        public System.Windows.Controls.TextBlock TextSimulation;
+        public System.Windows.Controls.Label FontSizeLabel;
 
         //------------------------------------------------------
         public MainView()
@@ -85,7 +77,7 @@ namespace XamlFontApp
         /// This method is used to create all GUI elements in this Window
         /// </summary>
         //------------------------------------------------------
-        public override void InitializeComponent()
+        public void InitializeComponent()
         {
             if (this != null)
             {
@@ -100,12 +92,12 @@ namespace XamlFontApp
             // MainGrid
             if (this != null)
             {
-                MainGrid = new XrwXAML.Grid(this);
+                MainGrid = new System.Windows.Controls.Grid();
                 if(MainGrid != null)
                 {
-                    this.AddChild(MainGrid);
+                    ((System.Windows.Markup.IAddChild)this).AddChild(MainGrid);
                     MainGrid.Name = "MainGrid";
-                    MainGrid.Background = "#EBEBEB";
+                    MainGrid.Background = X11BrushInfo.SolidBrushFromColorName("#EBEBEB");
                     MainGrid.AddRow("10");
                     MainGrid.AddRow("28");
                     MainGrid.AddRow("*");
@@ -125,7 +117,7 @@ namespace XamlFontApp
             // FontFamiliesLabel
             if(MainGrid != null)
             {
-                FontFamiliesLabel = new XrwXAML.Label(MainGrid, "");
+                FontFamiliesLabel = new System.Windows.Controls.Label("");
                 if(FontFamiliesLabel != null)
                 {
                     MainGrid.AddChild(FontFamiliesLabel);
@@ -137,7 +129,7 @@ namespace XamlFontApp
                     {
                         MainGrid.SetChildConstraints(FontFamiliesLabel, "", "1", "1", "", "");
                     }
-                    FontFamiliesLabel.Background = "#EBEBEB";
+                    FontFamiliesLabel.Background = (Brush)new BrushConverter().ConvertFromString("#EBEBEB");
                 }
             }
 
@@ -221,14 +213,14 @@ namespace XamlFontApp
                     fontitemSourceColumn.DisplayMemberBinding = new XrwBinding("Source");
 
                     // fontitem.Baseline
-                    fontitemSourceColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCell(XrwList.DrawCommonCell));
+                    fontitemSourceColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCellDelegate(XrwList.DrawCommonCell));
                     FontFamiliesListViewGridView.Columns.Add(fontitemSourceColumn);
                     fontitemSourceColumn.Header = new XrwGridViewColumnHeader("Baseline");
                     fontitemSourceColumn.Width = 0;
                     fontitemSourceColumn.DisplayMemberBinding = new XrwBinding("Baseline");
 
                     // fontitem.LineSpacing
-                    fontitemSourceColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCell(XrwList.DrawCommonCell));
+                    fontitemSourceColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCellDelegate(XrwList.DrawCommonCell));
                     FontFamiliesListViewGridView.Columns.Add(fontitemSourceColumn);
                     fontitemSourceColumn.Header = new XrwGridViewColumnHeader("LineSpacing");
                     fontitemSourceColumn.Width = 0;
@@ -241,7 +233,7 @@ namespace XamlFontApp
             // SelectedFontFamilyLabel
             if (MainGrid != null)
             {
-                SelectedFontFamilyLabel = new XrwXAML.Label(MainGrid, "");
+                SelectedFontFamilyLabel = new System.Windows.Controls.Label("");
                 if (SelectedFontFamilyLabel != null)
                 {
                     MainGrid.AddChild(SelectedFontFamilyLabel);
@@ -275,7 +267,7 @@ namespace XamlFontApp
                     {
                         MainGrid.SetChildConstraints(SelectedFontFamilyLabel, "", "1", "3", "", "");
                     }
-                    SelectedFontFamilyLabel.Background = "#EBEBEB";
+                    SelectedFontFamilyLabel.Background = (Brush)new BrushConverter().ConvertFromString("#EBEBEB");
                 }
             }
 
@@ -283,7 +275,7 @@ namespace XamlFontApp
             // FamilyTypefacesLabel
             if(MainGrid != null)
             {
-                FamilyTypefacesLabel = new XrwXAML.Label(MainGrid, "");
+                FamilyTypefacesLabel = new System.Windows.Controls.Label("");
                 if(FamilyTypefacesLabel != null)
                 {
                     MainGrid.AddChild(FamilyTypefacesLabel);
@@ -295,7 +287,7 @@ namespace XamlFontApp
                     {
                         MainGrid.SetChildConstraints(FamilyTypefacesLabel, "", "3", "1", "", "");
                     }
-                    FamilyTypefacesLabel.Background = "#EBEBEB";
+                    FamilyTypefacesLabel.Background = (Brush)new BrushConverter().ConvertFromString("#EBEBEB");
                 }
             }
 
@@ -379,14 +371,14 @@ namespace XamlFontApp
                     typefaceStyleColumn.DisplayMemberBinding = new XrwBinding("Style");
 
                     // typeface.Weight
-                    typefaceStyleColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCell(XrwList.DrawCommonCell));
+                    typefaceStyleColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCellDelegate(XrwList.DrawCommonCell));
                     FamilyTypefacesListViewGridView.Columns.Add(typefaceStyleColumn);
                     typefaceStyleColumn.Header = new XrwGridViewColumnHeader("Weight");
                     typefaceStyleColumn.Width = 0;
                     typefaceStyleColumn.DisplayMemberBinding = new XrwBinding("Weight");
 
                     // typeface.Stretch
-                    typefaceStyleColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCell(XrwList.DrawCommonCell));
+                    typefaceStyleColumn = new XrwGridViewColumn(new MeasureCell(XrwList.MeasureCommonCell), new MeasureEditorOffset(XrwList.MeasureCommonCellEditorOffset), new DrawCellDelegate(XrwList.DrawCommonCell));
                     FamilyTypefacesListViewGridView.Columns.Add(typefaceStyleColumn);
                     typefaceStyleColumn.Header = new XrwGridViewColumnHeader("Stretch");
                     typefaceStyleColumn.Width = 0;
@@ -399,7 +391,7 @@ namespace XamlFontApp
             // SelectedFamilyTypefacesLabel
             if (MainGrid != null)
             {
-                SelectedFamilyTypefacesLabel = new XrwXAML.Label(MainGrid, "");
+                SelectedFamilyTypefacesLabel = new System.Windows.Controls.Label("");
                 if (SelectedFamilyTypefacesLabel != null)
                 {
                     MainGrid.AddChild(SelectedFamilyTypefacesLabel);
@@ -433,7 +425,7 @@ namespace XamlFontApp
                     {
                         MainGrid.SetChildConstraints(SelectedFamilyTypefacesLabel, "", "3", "3", "", "");
                     }
-                    SelectedFamilyTypefacesLabel.Background = "#EBEBEB";
+                    SelectedFamilyTypefacesLabel.Background = (Brush)new BrushConverter().ConvertFromString("#EBEBEB");
                 }
             }
 
@@ -458,7 +450,7 @@ namespace XamlFontApp
             // TextSimulation
             if (MainGrid != null)
             {
-                TextSimulation = new XrwXAML.TextBlock(MainGrid, "");
+                TextSimulation = new System.Windows.Controls.TextBlock();
                 if (TextSimulation != null)
                 {
                     MainGrid.AddChild(TextSimulation);
@@ -584,7 +576,7 @@ namespace XamlFontApp
                     {
                         MainGrid.SetChildConstraints(TextSimulation, "", "5", "2", "", "");
                     }
-                    TextSimulation.Background = "#F8F8F8";
+                    TextSimulation.Background = (Brush)new BrushConverter().ConvertFromString("#F8F8F8");
                 }
             }
 
@@ -592,7 +584,7 @@ namespace XamlFontApp
             // FontSizeLabel
             if (MainGrid != null)
             {
-                FontSizeLabel = new XrwXAML.Label(MainGrid, "");
+                FontSizeLabel = new System.Windows.Controls.Label("");
                 if (FontSizeLabel != null)
                 {
                     MainGrid.AddChild(FontSizeLabel);
@@ -626,7 +618,7 @@ namespace XamlFontApp
                     {
                         MainGrid.SetChildConstraints(FontSizeLabel, "", "5", "3", "", "");
                     }
-                    FontSizeLabel.Background = "#EBEBEB";
+                    FontSizeLabel.Background = (Brush)new BrushConverter().ConvertFromString("#EBEBEB");
                 }
             }
 

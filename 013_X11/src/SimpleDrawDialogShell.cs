@@ -121,7 +121,7 @@ namespace X11
 			_boxMenu = XrwBox.NewHBoxGadget (dockPanel);
 			dockPanel.AddChild (_boxMenu);
 			dockPanel.SetChildConstraints (_boxMenu, XrwDockPanel.Docking.TOP);
-			_menuFile = XrwMenuButton.NewMenuButtonWidget (_boxMenu, "<markup><b><u>D</u></b>ialog<markup>");
+			_menuFile = XrwMenuButton.NewMenuButtonWidget (_boxMenu, "<markup><b><u>D</u></b>ialog<markup>", null, false, null, false);
 			_menuFile.FrameType = TFrameType.None;
 			_menuFile.ExpandToAvailableHeight = true;
 			_boxMenu.AddChild (_menuFile);

@@ -3,7 +3,6 @@ namespace X11
     using Xrw;
     using System;
     using System.Drawing;
-    using X11Wrapper;
 
     public partial class SimplePixmapDialogShell : XrwDialogShell
     {

@@ -1,6 +1,6 @@
 using System;
 using Xrw;
-using Utils;
+using Xrw.Utils;
 
 namespace X11
 {
@@ -44,14 +44,14 @@ namespace X11
 			mainBox.BorderWidth = XrwTheme.AppShellPrimaryChildBorderWidth;
 			mainBox.FrameWidth = 0;
 
-			var ribbon = XrwRibbon.NewXrwRibbon (this);
+			var ribbon = XrwRibbon.NewRibbonGadget (this);
 			mainBox.AddChild (ribbon);
 			var applicationMenuContainer = ribbon.ApplicationMenu.CommandPanel;
 
 			if (applicationMenuContainer != null)
 			{
 				// Under the METRO style every application menu icon is null. The matching "has
-				// icon" flag passed to NewXrwSmeGadget is then false, so the entries are text
+				// icon" flag passed to NewSmeGadget is then false, so the entries are text
 				// only.
 				var new_16x16 = XrwTheme.Style == XrwTheme.GeneralStyle.XRW_SET_METRO ? null : XrwTheme.GetGraphic(_display, _screenNumber, X11Graphic.StockIcon.NEW_16X16);
 				var open_16x16 = XrwTheme.Style == XrwTheme.GeneralStyle.XRW_SET_METRO ? null : XrwTheme.GetGraphic(_display, _screenNumber, X11Graphic.StockIcon.REMINDER_16X16);
@@ -63,35 +63,35 @@ namespace X11
 
 				// The fourth argument is true only when an icon was actually obtained, so a null
 				// icon is never flagged as present.
-				var newItem   = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "New", new_16x16,  new_16x16  != null);
+				var newItem   = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "New", new_16x16,  new_16x16  != null);
 				applicationMenuContainer.AddChild (newItem);
 
 				// test button release event handler in XrwSme.
-				var openItem  = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "Open", open_16x16,  open_16x16 != null);
+				var openItem  = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "Open", open_16x16,  open_16x16 != null);
 				applicationMenuContainer.AddChild (openItem);
 				// Open and Save as share the file selection handler, so both open the same dialog.
 				openItem.ButtonRelease += HandleFileSelectionDialogButtonRelease;
 				openItem.FrameType = TFrameType.FT_RAISED;
 				openItem.FrameWidth = 1;
 
-				var saveItem  = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "Save", save_16x16,  save_16x16 != null);
+				var saveItem  = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "Save", save_16x16,  save_16x16 != null);
 				applicationMenuContainer.AddChild (saveItem);
 
-				var saveAsItem = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "Save as", save_as_16x16,  save_as_16x16 != null);
+				var saveAsItem = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "Save as", save_as_16x16,  save_as_16x16 != null);
 				applicationMenuContainer.AddChild (saveAsItem);
 				saveAsItem.ButtonRelease += HandleFileSelectionDialogButtonRelease;
 				saveAsItem.FrameType = TFrameType.FT_RAISED;
 				saveAsItem.FrameWidth = 1;
 
-				var optionsItem  = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "Options", options_16x16,  options_16x16 != null);
+				var optionsItem  = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "Options", options_16x16,  options_16x16 != null);
 				applicationMenuContainer.AddChild (optionsItem);
 				
-				var closeItem = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "Close", close_16x16,  close_16x16 != null);
+				var closeItem = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "Close", close_16x16,  close_16x16 != null);
 				applicationMenuContainer.AddChild (closeItem);
 				closeItem.FrameType = TFrameType.FT_RAISED;
 				closeItem.FrameWidth = 1;
 
-				var exitItem = XrwSme.NewXrwSmeGadget (ribbon.ApplicationMenu, "Exit", exit_16x16,  exit_16x16 != null);
+				var exitItem = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "Exit", exit_16x16,  exit_16x16 != null);
 				applicationMenuContainer.AddChild (exitItem);
 				// Exit reuses the close handler, which goes through OnClose just as a window
 				// manager close would.
@@ -102,15 +102,15 @@ namespace X11
 
 			if (detailsContainer != null)
 			{
-				var label1 = XrwLabel.NewXrwLabelGadget (detailsContainer, "Recent documents");
+				var label1 = XrwLabel.NewLabelGadget (detailsContainer, "Recent documents");
 				detailsContainer.AddChild (label1);
-				var item1  = XrwSme.NewXrwSmeGadget (detailsContainer, "File 1");
+				var item1  = XrwSme.NewSmeGadget (detailsContainer, "File 1");
 				detailsContainer.AddChild (item1);
-				var item2  = XrwSme.NewXrwSmeGadget (detailsContainer, "File 2");
+				var item2  = XrwSme.NewSmeGadget (detailsContainer, "File 2");
 				detailsContainer.AddChild (item2);
 			}
 
-			var tab1 = XrwRibbonTab.NewXrwRibbonTab (ribbon, "Dialog test");
+			var tab1 = XrwRibbonTab.NewRibbonTabGadget (ribbon, "Dialog test");
 
 			if (tab1 != null) {
 
@@ -125,7 +125,7 @@ namespace X11
 	
 				// Large button test
 
-				var panelLargeButtons = XrwRibbonPanel.NewXrwRibbonPanel (tab1, "Large buttons");
+				var panelLargeButtons = XrwRibbonPanel.NewRibbonPanelGadget (tab1, "Large buttons");
 
 				if (panelLargeButtons != null) {
 
@@ -137,22 +137,22 @@ namespace X11
 					};
 
 					// The "\n" splits the large button label over two lines.
-					var largeMessageBoxButton = XrwRibbonButton.NewXrwRibbonButton (panelLargeButtons, "Message\nbox", messageBoxIcon, true, messageBoxSplitIcon, true);
+					var largeMessageBoxButton = XrwRibbonButton.NewRibbonButtonGadget (panelLargeButtons, "Message\nbox", messageBoxIcon, true, messageBoxSplitIcon, true);
 					panelLargeButtons.AddChild (largeMessageBoxButton);
 					largeMessageBoxButton.Clicked += HandleMessageBoxButtonClicked;
 
-					var largeFontDialogButton = XrwRibbonButton.NewXrwRibbonButton (panelLargeButtons, "Font\ndialog", fontDialogIcon, true, fontDialogSplitIcon, true);
+					var largeFontDialogButton = XrwRibbonButton.NewRibbonButtonGadget (panelLargeButtons, "Font\ndialog", fontDialogIcon, true, fontDialogSplitIcon, true);
 					panelLargeButtons.AddChild (largeFontDialogButton);
 					largeFontDialogButton.Clicked += HandleFontDialogButtonClicked;
 
-					var largeFileDialogButton = XrwRibbonButton.NewXrwRibbonButton (panelLargeButtons, "File\ndialog", fileDialogIcon, true, fileDialogSplitIcon, true);
+					var largeFileDialogButton = XrwRibbonButton.NewRibbonButtonGadget (panelLargeButtons, "File\ndialog", fileDialogIcon, true, fileDialogSplitIcon, true);
 					panelLargeButtons.AddChild (largeFileDialogButton);
 					largeFileDialogButton.Clicked += HandleFileSelectionDialogButtonClicked;
 				}
 
 				// Medium button test
 
-				var panel2 = XrwRibbonPanel.NewXrwRibbonPanel (tab1, "Medium buttons");
+				var panel2 = XrwRibbonPanel.NewRibbonPanelGadget (tab1, "Medium buttons");
 				
 				if (panelLargeButtons != null) {
 					
@@ -164,23 +164,23 @@ namespace X11
 
 					// Medium buttons pass a null main icon with its flag false, so only the second
 					// icon is used.
-					var mediumMessageBoxButton = XrwRibbonButton.NewXrwRibbonButton (panel2, "Message box", null, false, messageBoxSplitIcon, true);
+					var mediumMessageBoxButton = XrwRibbonButton.NewRibbonButtonGadget (panel2, "Message box", null, false, messageBoxSplitIcon, true);
 					panel2.AddChild (mediumMessageBoxButton);
 					// The medium buttons use ButtonRelease handlers, which forward to the same
 					// Clicked logic used by the large buttons.
 					mediumMessageBoxButton.ButtonRelease += HandleMessageBoxButtonRelease;
 					
-					var mediumFontDialogButton = XrwRibbonButton.NewXrwRibbonButton (panel2, "Font dialog", null, false, fontDialogSplitIcon, true);
+					var mediumFontDialogButton = XrwRibbonButton.NewRibbonButtonGadget (panel2, "Font dialog", null, false, fontDialogSplitIcon, true);
 					panel2.AddChild (mediumFontDialogButton);
 					mediumFontDialogButton.ButtonRelease += HandleFontDialogButtonRelease;
 					
-					var mediumFileDialogButton = XrwRibbonButton.NewXrwRibbonButton (panel2, "File dialog", null, false,  fileDialogSplitIcon, true);
+					var mediumFileDialogButton = XrwRibbonButton.NewRibbonButtonGadget (panel2, "File dialog", null, false,  fileDialogSplitIcon, true);
 					panel2.AddChild (mediumFileDialogButton);
 					mediumFileDialogButton.ButtonRelease += HandleFileSelectionDialogButtonRelease;
 				}								
 			}
 
-			var tab2 = XrwRibbonTab.NewXrwRibbonTab (ribbon, "Radio & toggle test");
+			var tab2 = XrwRibbonTab.NewRibbonTabGadget (ribbon, "Radio & toggle test");
 
 			if (tab2 != null) {
 
@@ -188,7 +188,7 @@ namespace X11
 
 				// Radio test.
 
-				var panelRadioTest = XrwRibbonPanel.NewXrwRibbonPanel (tab1, "Radio");
+				var panelRadioTest = XrwRibbonPanel.NewRibbonPanelGadget (tab1, "Radio");
 
 				if (panelRadioTest != null) {
 					
@@ -203,7 +203,7 @@ namespace X11
 					var alignTextHorzJustifyIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FORMAT_JUSTIFY_FILL_16X16);
 					var alignTextHorzRightIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FORMAT_INDENT_MORE_16X16);
 											
-					var alignTextHorzGroup = XrwRibbonControlGroup.NewXrwRibbonControlGroup (panelRadioTest);
+					var alignTextHorzGroup = XrwRibbonControlGroup.NewRibbonControlGroup (panelRadioTest);
 					panelRadioTest.AddChild (alignTextHorzGroup);
 
 					// Radio nodes in one group are meant to have a single selection at a time;
@@ -219,7 +219,7 @@ namespace X11
 					var alignTextVertMiddleIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.TYPE_VERT_CENTER_16X16);
 					var alignTextVertBottomIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.TYPE_VERT_BOTTOM_16X16);
 					
-					var alignTextVertGroup = XrwRibbonControlGroup.NewXrwRibbonControlGroup (panelRadioTest);
+					var alignTextVertGroup = XrwRibbonControlGroup.NewRibbonControlGroup (panelRadioTest);
 					panelRadioTest.AddChild (alignTextVertGroup);
 					
 					alignTextVertGroup.Nodes.Add (new XrwRibbonControlGroup.XrwRibbonControlGroupRadioNode ("Align text vertically to the top.", alignTextVertTopIcon, true));
@@ -231,7 +231,7 @@ namespace X11
 
 				// Toggle test.
 
-				var panelToggleTest = XrwRibbonPanel.NewXrwRibbonPanel (tab1, "Toggle");
+				var panelToggleTest = XrwRibbonPanel.NewRibbonPanelGadget (tab1, "Toggle");
 				
 				if (panelToggleTest != null) {
 					
@@ -245,7 +245,7 @@ namespace X11
 					var alignTextItalicIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FORMAT_TEXT_ITALIC_16X16);
 					var alignTextUnderlineIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FORMAT_TEXT_UNDERLINE_16X16);
 					
-					var alignTextGroup01 = XrwRibbonControlGroup.NewXrwRibbonControlGroup (panelToggleTest);
+					var alignTextGroup01 = XrwRibbonControlGroup.NewRibbonControlGroup (panelToggleTest);
 					panelToggleTest.AddChild (alignTextGroup01);
 					
 					alignTextGroup01.Nodes.Add (new XrwRibbonControlGroup.XrwRibbonControlGroupToggleNode ("Draw text bold.", alignTextBoldIcon, true));
@@ -257,7 +257,7 @@ namespace X11
 					var alignTextSubIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.TYPE_SUB_16X16);
 					var alignTextSuperIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.TYPE_SUPER_16X16);
 					
-					var alignTextGroup02 = XrwRibbonControlGroup.NewXrwRibbonControlGroup (panelToggleTest);
+					var alignTextGroup02 = XrwRibbonControlGroup.NewRibbonControlGroup (panelToggleTest);
 					panelToggleTest.AddChild (alignTextGroup02);
 					
 					// These two use exclusive toggle nodes, unlike the plain toggle nodes of the
@@ -269,7 +269,7 @@ namespace X11
 				}
 			}
 
-			var tab3 = XrwRibbonTab.NewXrwRibbonTab (ribbon, "Split test");
+			var tab3 = XrwRibbonTab.NewRibbonTabGadget (ribbon, "Split test");
 			
 			if (tab3 != null) {
 				
@@ -277,7 +277,7 @@ namespace X11
 
 				// Large split test.
 
-				var panelLargeSplitTest = XrwRibbonPanel.NewXrwRibbonPanel (tab3, "Large");
+				var panelLargeSplitTest = XrwRibbonPanel.NewRibbonPanelGadget (tab3, "Large");
 				
 				if (panelLargeSplitTest != null) {
 					
@@ -290,21 +290,21 @@ namespace X11
 					var largeInfoIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FONT_16X16);
 					var largeSplitInfoIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DOCUMENT_16X16);
 					
-					var largeSplitButton = XrwRibbonSplitButton.NewXrwRibbonSplitButton (panelLargeSplitTest, "Info", largeInfoIcon, true, largeSplitInfoIcon, true);
+					var largeSplitButton = XrwRibbonSplitButton.NewRibbonSplitButton (panelLargeSplitTest, "Info", largeInfoIcon, true, largeSplitInfoIcon, true);
 					panelLargeSplitTest.AddChild (largeSplitButton);
 
 					var arrowIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DOCUMENT_16X16);
 					
-					var propertiesItem = XrwSme.NewXrwSmeGadget (largeSplitButton.Menu, "About", arrowIcon, true);
+					var propertiesItem = XrwSme.NewSmeGadget (largeSplitButton.Menu, "About", arrowIcon, true);
 					largeSplitButton.Menu.AddChild (propertiesItem);
 					
-					var renameItem = XrwSme.NewXrwSmeGadget (largeSplitButton.Menu, "Help", arrowIcon, true);
+					var renameItem = XrwSme.NewSmeGadget (largeSplitButton.Menu, "Help", arrowIcon, true);
 					largeSplitButton.Menu.AddChild (renameItem);
 				}
 
 				// Medium split test.
 
-				var panelMediumSplitTest = XrwRibbonPanel.NewXrwRibbonPanel (tab3, "Medium");
+				var panelMediumSplitTest = XrwRibbonPanel.NewRibbonPanelGadget (tab3, "Medium");
 				
 				if (panelMediumSplitTest != null) {
 					
@@ -317,15 +317,15 @@ namespace X11
 					var arrowIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DOCUMENT_16X16);
 
 					// With no main icon, only the arrow icon is shown next to the text.
-					var mediumSplitButton = XrwRibbonSplitButton.NewXrwRibbonSplitButton (panelMediumSplitTest, "Info", null, false, arrowIcon, true);
+					var mediumSplitButton = XrwRibbonSplitButton.NewRibbonSplitButton (panelMediumSplitTest, "Info", null, false, arrowIcon, true);
 					panelMediumSplitTest.AddChild (mediumSplitButton);
 
 					var menuItemIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DOCUMENT_16X16);
 
-					var propertiesItem = XrwSme.NewXrwSmeGadget (mediumSplitButton.Menu, "About", menuItemIcon, true, menuItemIcon, true);
+					var propertiesItem = XrwSme.NewSmeGadget (mediumSplitButton.Menu, "About", menuItemIcon, true, menuItemIcon, true);
 					mediumSplitButton.Menu.AddChild (propertiesItem);
 
-					var renameItem = XrwSme.NewXrwSmeGadget (mediumSplitButton.Menu, "Help", menuItemIcon, true, menuItemIcon, true);
+					var renameItem = XrwSme.NewSmeGadget (mediumSplitButton.Menu, "Help", menuItemIcon, true, menuItemIcon, true);
 					mediumSplitButton.Menu.AddChild (renameItem);
 				}
 
@@ -338,12 +338,13 @@ namespace X11
 			viewport.ExpandToAvailableWidth = true;
 			mainBox.AddChild (viewport);
 			
-			var tree = XrwTree.NewXrwTreeWidget (viewport);
+			var tree = XrwTree.NewTreeWidget (viewport);
 			tree.FrameType = TFrameType.FT_FLAT;
 			tree.FrameWidth = 0;
 			tree.ExpandToAvailableHeight = true;
 			tree.ExpandToAvailableWidth = true;
 			viewport.AddChild (tree);
+			tree.SizePreferenceChanged += viewport.HandleSizePreferenceChangedDefault;
 			
 			var image16x16 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.BOMB_16X16);
 			var leafImage16x16 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.LIGHTBULB_16X16);
@@ -422,7 +423,7 @@ namespace X11
 			var popupMenuButtonIcon1 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FILE_16X16);
 			var popupMenuButtonIcon2 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.BOMB_16X16);
 			
-			var menuButton = XrwMenuButton.NewXrwMenuButtonWidget (tab_1_Box1, "Popup menu test", popupMenuButtonIcon1, true, popupMenuButtonIcon2, true);
+			var menuButton = XrwMenuButton.NewMenuButtonWidget (tab_1_Box1, "Popup menu test", popupMenuButtonIcon1, true, popupMenuButtonIcon2, true);
 			// The static frame keeps the menu button visually distinct from the interactive
 			// toggles and radios.
 			menuButton.FrameType = XrwTheme.StaticFrameType;
@@ -434,23 +435,23 @@ namespace X11
 			var popupMenuEntryIcon2 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.MAPS_16X16);
 			var popupMenuEntryIcon3 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.APPROVE_16X16);
 			
-			var menuEntry1 = XrwSme.NewXrwSmeGadget (menuButton.Menu, "Menu test entry 1", popupMenuEntryIcon1, true, popupMenuEntryIcon1, true);
+			var menuEntry1 = XrwSme.NewSmeGadget (menuButton.Menu, "Menu test entry 1", popupMenuEntryIcon1, true, popupMenuEntryIcon1, true);
 			menuButton.Menu.AddChild (menuEntry1);
 
 			menuEntry1.ButtonRelease += HandleMenuEntry1ButtonRelease;
 			
-			var menuEntry2 = XrwSme.NewXrwSmeGadget (menuButton.Menu, "Menu test entry 2", popupMenuEntryIcon2, true, popupMenuEntryIcon2, true);
+			var menuEntry2 = XrwSme.NewSmeGadget (menuButton.Menu, "Menu test entry 2", popupMenuEntryIcon2, true, popupMenuEntryIcon2, true);
 			menuButton.Menu.AddChild (menuEntry2);
 
 			menuEntry2.ButtonRelease += HandleMenuEntry2ButtonRelease;
 			
-			var menuEntry3 = XrwSme.NewXrwSmeGadget (menuButton.Menu, "Menu test entry 3", popupMenuEntryIcon3, true, popupMenuEntryIcon3, true);
+			var menuEntry3 = XrwSme.NewSmeGadget (menuButton.Menu, "Menu test entry 3", popupMenuEntryIcon3, true, popupMenuEntryIcon3, true);
 			menuButton.Menu.AddChild (menuEntry3);
 
 			menuEntry3.ButtonRelease += HandleMenuEntry3ButtonRelease;
 			
 			var closeMenuIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.ADDRESS_16X16);
-			var closeButton = XrwCommand.NewXrwCommandWidget (tab_1_Box1, "Close menu", closeMenuIcon, true);
+			var closeButton = XrwCommand.NewCommandWidget (tab_1_Box1, "Close menu", closeMenuIcon, true);
 			closeButton.FrameType = XrwTheme.StaticFrameType;
 			closeButton.FrameWidth = XrwTheme.StaticFrameWidth;
 			closeButton.ExpandToAvailableHeight = true;
@@ -479,17 +480,17 @@ namespace X11
 			var toggleButtonIcon1 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.APPROVE_NO_16X16);
 			var toggleButtonIcon2 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.APPROVE_YES_16X16);
 			
-			var toggleButton01 = XrwToggle.NewXrwToggleWidget (tab_1_Box2, "Toggle test 1", toggleButtonIcon1, true, toggleButtonIcon2, true);
+			var toggleButton01 = XrwToggle.NewToggleWidget (tab_1_Box2, "Toggle test 1", toggleButtonIcon1, true, toggleButtonIcon2, true);
 			toggleButton01.ExpandToAvailableWidth = false;
 			toggleButton01.FrameWidth = XrwTheme.InteractiveFrameWidth;
 			tab_1_Box2.AddChild (toggleButton01);
 			
-			var toggleButton02 = XrwToggle.NewXrwToggleWidget (tab_1_Box2, "Toggle test 2", toggleButtonIcon1, true, toggleButtonIcon2, true);
+			var toggleButton02 = XrwToggle.NewToggleWidget (tab_1_Box2, "Toggle test 2", toggleButtonIcon1, true, toggleButtonIcon2, true);
 			toggleButton02.ExpandToAvailableWidth = false;
 			toggleButton02.FrameWidth = XrwTheme.InteractiveFrameWidth;
 			tab_1_Box2.AddChild (toggleButton02);
 			
-			var toggleButton03 = XrwToggle.NewXrwToggleWidget (tab_1_Box2, "Toggle test 3", toggleButtonIcon1, true, toggleButtonIcon2, true);
+			var toggleButton03 = XrwToggle.NewToggleWidget (tab_1_Box2, "Toggle test 3", toggleButtonIcon1, true, toggleButtonIcon2, true);
 			toggleButton03.ExpandToAvailableWidth = false;
 			toggleButton03.FrameWidth = XrwTheme.InteractiveFrameWidth;
 			tab_1_Box2.AddChild (toggleButton03);
@@ -514,21 +515,21 @@ namespace X11
 			var radioButtonIcon1 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FAST_BACKWARD_16X16);
 			var radioButtonIcon2 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FAST_FORWARD_16X16);
 			
-			var radio01 = XrwRadio.NewXrwRadioWidget (tab_1_Box3, "Radio test 1", radioButtonIcon1, true, radioButtonIcon2, true);
+			var radio01 = XrwRadio.NewRadioWidget (tab_1_Box3, "Radio test 1", radioButtonIcon1, true, radioButtonIcon2, true);
 			radio01.ExpandToAvailableWidth = false;
-			radio01.FrameType = XrwTheme.InteractiveFrameType;
+			radio01.FrameTypeExt = XrwTheme.InteractiveFrameType;
 			radio01.FrameWidth = XrwTheme.InteractiveFrameWidth;
 			tab_1_Box3.AddChild (radio01);
 			
-			var radio02 = XrwRadio.NewXrwRadioWidget (tab_1_Box3, "Radio test 2", radioButtonIcon1, true, radioButtonIcon2, true);
+			var radio02 = XrwRadio.NewRadioWidget (tab_1_Box3, "Radio test 2", radioButtonIcon1, true, radioButtonIcon2, true);
 			radio02.ExpandToAvailableWidth = false;
-			radio02.FrameType = XrwTheme.InteractiveFrameType;
+			radio02.FrameTypeExt = XrwTheme.InteractiveFrameType;
 			radio02.FrameWidth = XrwTheme.InteractiveFrameWidth;
 			tab_1_Box3.AddChild (radio02);
 			
-			var radio03 = XrwRadio.NewXrwRadioWidget (tab_1_Box3, "Radio test 3", radioButtonIcon1, true, radioButtonIcon2, true);
+			var radio03 = XrwRadio.NewRadioWidget (tab_1_Box3, "Radio test 3", radioButtonIcon1, true, radioButtonIcon2, true);
 			radio03.ExpandToAvailableWidth = false;
-			radio03.FrameType = XrwTheme.InteractiveFrameType;
+			radio03.FrameTypeExt = XrwTheme.InteractiveFrameType;
 			radio03.FrameWidth = XrwTheme.InteractiveFrameWidth;
 			tab_1_Box3.AddChild (radio03);
 
@@ -549,7 +550,7 @@ namespace X11
 			
 			// Spin button test
 
-			var textSpinButton1 = XrwTextSpinButton.NewHXrwTextSpinButton (tab_1_Box4, "Spin text 1\nText 2\nText 3\nText 4\nSpin text 5");
+			var textSpinButton1 = XrwTextSpinButton.NewHTextSpinButton (tab_1_Box4, "Spin text 1\nText 2\nText 3\nText 4\nSpin text 5");
 			textSpinButton1.ExpandToAvailableWidth = false;
 			// 0.5 centres the spin text horizontally.
 			textSpinButton1.HorzTextAlign = 0.5f;
@@ -561,24 +562,24 @@ namespace X11
 			var comboBoxItemIcon3 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.BOMB_16X16);
 			var comboBoxItemIcon4 = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.FILE_16X16);
 			
-			var comboBox01 = XrwComboBox.NewXrwComboBoxWidget (tab_1_Box4);
+			var comboBox01 = XrwComboBox.NewComboBoxWidget (tab_1_Box4);
 			comboBox01.ExpandToAvailableHeight = true;
 			tab_1_Box4.AddChild (comboBox01);
 			
 			// Entries appear in the order they are added; each icon is shared by three entries (A
 			// to AAA use comboBoxItemIcon1, and so on).
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "A", comboBoxItemIcon1, true, comboBoxItemIcon1, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "AA", comboBoxItemIcon1, true, comboBoxItemIcon1, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "AAA", comboBoxItemIcon1, true, comboBoxItemIcon1, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "B", comboBoxItemIcon2, true, comboBoxItemIcon2, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "BB", comboBoxItemIcon2, true, comboBoxItemIcon2, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "BBB", comboBoxItemIcon2, true, comboBoxItemIcon2, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "C", comboBoxItemIcon3, true, comboBoxItemIcon3, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "CC", comboBoxItemIcon3, true, comboBoxItemIcon3, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "CCC", comboBoxItemIcon3, true, comboBoxItemIcon3, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "D", comboBoxItemIcon4, true, comboBoxItemIcon4, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "DD", comboBoxItemIcon4, true, comboBoxItemIcon4, true));
-			comboBox01.Dropdown.AddChild (XrwSme.NewXrwSmeGadget (comboBox01.Dropdown, "DDD", comboBoxItemIcon4, true, comboBoxItemIcon4, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "A", comboBoxItemIcon1, true, comboBoxItemIcon1, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "AA", comboBoxItemIcon1, true, comboBoxItemIcon1, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "AAA", comboBoxItemIcon1, true, comboBoxItemIcon1, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "B", comboBoxItemIcon2, true, comboBoxItemIcon2, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "BB", comboBoxItemIcon2, true, comboBoxItemIcon2, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "BBB", comboBoxItemIcon2, true, comboBoxItemIcon2, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "C", comboBoxItemIcon3, true, comboBoxItemIcon3, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "CC", comboBoxItemIcon3, true, comboBoxItemIcon3, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "CCC", comboBoxItemIcon3, true, comboBoxItemIcon3, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "D", comboBoxItemIcon4, true, comboBoxItemIcon4, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "DD", comboBoxItemIcon4, true, comboBoxItemIcon4, true));
+			comboBox01.Dropdown.AddChild (XrwSme.NewSmeGadget (comboBox01.Dropdown, "DDD", comboBoxItemIcon4, true, comboBoxItemIcon4, true));
 			
 			// Index 0 selects the first dropdown entry, "A".
 			comboBox01.Selection = 0;
@@ -600,7 +601,7 @@ namespace X11
 
 			// Edit test
 			
-			var textWidget1 = XrwText.NewXrwTextWidget (tab_1_Box5);
+			var textWidget1 = XrwText.NewTextWidget (tab_1_Box5);
 			textWidget1.ExpandToAvailableWidth = true;
 			textWidget1.FrameType = TFrameType.FT_SUNKEN;
 			textWidget1.FrameWidth = 1;
@@ -610,7 +611,7 @@ namespace X11
 
 			var labelIcon = XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DOCUMENT_16X16);
 			
-			_labelStatus = XrwLabel.NewXrwLabelWidget (mainBox, "Hello App!\nWith multi lines and icons.", labelIcon, true, labelIcon, true);
+			_labelStatus = XrwLabel.NewLabelWidget (mainBox, "Hello App!\nWith multi lines and icons.", labelIcon, true, labelIcon, true);
 			_labelStatus.FrameType = TFrameType.FT_SUNKEN;
 			_labelStatus.FrameWidth = 1;
 			// A horizontal alignment of 0 left-aligns the status text, and a vertical alignment of
@@ -764,22 +765,22 @@ namespace X11
 		private void HandleMessageBoxButtonClicked (XrwRectObj source)
 		{
 			// Show message box.
-			var position = new TPoint (0, 0);
+			var position = new System.Drawing.Point (0, 0);
 			// The size is passed by ref, so the constructor may replace these values.
-			var size = new TSize (-1, -1);
+			var size = new System.Drawing.Size (-1, -1);
 			var mb = new XrwMessageBox (this, ref position, ref size, "Hallo an alle X11\nund Mono Develop\nFans da draußen!",
-			                            "Mono Develop - Message box", X11Graphic.StockIcon.BUG_48X48);
+			                            "Mono Develop - Message box", System.Windows.MessageBoxButton.OKCancel, System.Windows.MessageBoxImage.Information);
 			ApplicationFramework.SetWmShellIcon(mb, APPICON_FILEPATH);
 
 			// The dialog is registered as a transient of this shell before Run, so it belongs to
 			// the main window while it is shown.
 			AddTransientShell (mb);
-			// Only XRW_RESULT_OK counts as success below; every other result is reported as
+			// Only OK counts as success below; every other result is reported as
 			// Cancel.
 			var result = mb.Run ();
 			
 			// Do with result ...
-			if (result == XrwDialogShell.Result.XRW_RESULT_OK) {
+			if (result == System.Windows.MessageBoxResult.OK) {
 				if (XrwApplicationSettings.VERBOSE_OUTPUT_TO_CONSOLE)
 					Console.WriteLine ("VERBOSE: X11Window::HandleMessageBoxButtonRelease () Message box closed with: OK");
 				ApplicationFramework.WriteStatus ("Message box closed with: OK");
@@ -853,9 +854,9 @@ namespace X11
 		private void HandleFontDialogButtonClicked (XrwRectObj source)
 		{
 			// Show font and pixel size selection.
-			var position = new TPoint (0, 0);
+			var position = new System.Drawing.Point (0, 0);
 			// The size is passed by ref, so the constructor may replace these values.
-			var size = new TSize (-1, -1);
+			var size = new System.Drawing.Size (-1, -1);
 			var fsd = new XrwBitmapAndVectorFontSelectionDialog(this, ref position, ref size, "Mono Develop - Font selection");
 			ApplicationFramework.SetWmShellIcon(fsd, APPICON_FILEPATH);
 			
@@ -898,9 +899,9 @@ namespace X11
 		/// </param>
 		private void HandleFileSelectionDialogButtonClicked (XrwRectObj source)
 		{
-			var position = new TPoint (0, 0);
+			var position = new System.Drawing.Point (0, 0);
 			// The size is passed by ref, so the constructor may replace these values.
-			var size = new TSize (-1, -1);
+			var size = new System.Drawing.Size (-1, -1);
 			// Browsing starts in the process's current working directory.
 			var fsd = new XrwFileSelectionDialog (this, ref position, ref size, "Mono Develop - File selection", Environment.CurrentDirectory);
 			// The dialog's initial assigned size becomes its minimum, so it cannot be shrunk below
@@ -909,11 +910,11 @@ namespace X11
 			ApplicationFramework.SetWmShellIcon(fsd, APPICON_FILEPATH);
 			
 			AddTransientShell (fsd);
-			// Only XRW_RESULT_OK counts as success below; any other result is reported as Cancel.
+			// Only OK counts as success below; any other result is reported as Cancel.
 			var result = fsd.Run ();
 			
 			// Do with result ...
-			if (result == XrwDialogShell.Result.XRW_RESULT_OK) {
+			if (result == System.Windows.MessageBoxResult.OK) {
 				if (XrwApplicationSettings.VERBOSE_OUTPUT_TO_CONSOLE)
 					Console.WriteLine ("VERBOSE: X11Window::HandleFileSelectionDialogButtonRelease () File dialog closed with: OK, File selected is: " +
 					                   fsd.SelectedFile);

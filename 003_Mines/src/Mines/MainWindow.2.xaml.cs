@@ -11,7 +11,6 @@ namespace Mines
 	using System.Windows.Controls.Ribbon;
 	using System.Windows;
 	using System.Windows.ExtControls;
-	using System.Windows.Extensions;
 	using System.Windows.Input;
 	using System.Windows.Media;
 public partial class MainWindow : XrwXAML.Window, IComponentConnector, XrwXAML.IView {

@@ -1,12 +1,8 @@
 using System;
 
 using X11;
-using X11.XRandR;
-using X11.exception;
-using X11.input;
 
 using Xrw;
-using Xrw.XLib;
 
 using System.ComponentModel;
 using System.Diagnostics;
@@ -837,7 +833,7 @@ namespace Mines
 					}
 					if(this.gridPoints != null)
 						{
-							this.borderSmily = new Border();
+							this.borderSmily = new System.Windows.Controls.Border();
 							if(this.borderSmily != null){
 								if(this.gridPoints.IsRibbon() && this.borderSmily.IsRibbonApplicationMenuItem()) {
 									if(this.gridPoints.RibbonApplicationMenu() != null && this.gridPoints.RibbonApplicationMenu().CommandPanel != null && this.borderSmily.IsFrameworkElement())

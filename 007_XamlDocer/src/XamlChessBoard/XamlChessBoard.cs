@@ -39,7 +39,7 @@ namespace XamlChessBoard
 		public void InitializeComponent()
 		{
 			Background = new System.Windows.Media.SolidColorBrush((System.Windows.Media.Color)(System.Windows.Media.ColorConverter.ConvertFromString("#FFDDDDDD")));
-			canvasRoot = new Canvas();;
+			canvasRoot = new Canvas(this);;
 			System.Windows.FrameworkElementExtension.RegisterToParent(this, canvasRoot);
 			canvasRoot.SetInstancePropertyToValue("Name", "canvasRoot");
 			canvasRoot.SetInstancePropertyToValue("Background", "SkyBlue");
@@ -110,8 +110,7 @@ namespace XamlChessBoard
 			}
 			RoutedEventArgs LoadedEvent = new RoutedEventArgs(FrameworkElement.LoadedEvent, this);
 			RaiseEvent(LoadedEvent);
-			System.Windows.FrameworkElementExtension.PropagateMeasureCoreToChildren(this);
-			System.Windows.FrameworkElementExtension.InvokeMeasureCore(this);
+			System.Windows.FrameworkElementExtension.InvokeArrangeAndRender(this);
 		}
 	}
 	

@@ -3,7 +3,7 @@ using System.Windows.ExtControls;
 
 namespace XamlSevenSegment
 {
-    public partial class MainWindow
+    public partial class MainWindow : XrwXAML.Window
     {
         public MainWindow()
             : base(-1, -1)

@@ -990,7 +990,7 @@ namespace Xrw
                     format = "{0}:{{Center:{{{1}}} Radius:{{{2}}}}}";
                 }
 
-                return string.Format(provider, format, new object[] { this.GetType().FullName, this.CenterPoint.ToString(provider), this.RadiusVector.ToString(provider) });
+                return string.Format(provider, format, new object[] { this.GetType().FullName, this.CenterPoint.ToString(provider), this.RadiusVector.ToString(null, provider) });
             }
         }
         #endregion Nested Classes

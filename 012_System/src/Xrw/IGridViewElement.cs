@@ -5,7 +5,7 @@ namespace Xrw
 	/// <summary>
 	/// Disposable because a grid cell may hold resources that the grid must release with it.
 	/// </summary>
-	public interface IGridViewElement :  IDisposable
+	public interface XrwIGridViewElement :  IDisposable
 	{
 		object Data
 		{

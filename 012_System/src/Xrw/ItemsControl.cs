@@ -1,9 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using System.Windows.Automation.Peers;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
-using MS.Internal.Controls;
 
 namespace Xrw
 {

@@ -1,11 +1,7 @@
 using System.Security;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Automation.Peers;
-using MS.Utility;
-using MS.Internal;
 using MS.Internal.KnownBoxes;
-using MS.Internal.PresentationUI;
 
 namespace Xrw
 {

@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Markup;
-using System.Windows.Automation.Peers;
-using MS.Internal;
-using MS.Internal.PresentationCore;
 using MS.Internal.KnownBoxes;
-using MS.Internal.PresentationUI;
 using System.Windows.Media.Animation; 
 
 namespace Xrw

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Drawing;              // class Size
+using Size = System.Drawing.Size;
 
 namespace Xrw
 {
@@ -198,8 +199,8 @@ namespace Xrw
         }
 
         /// <summary>
-        /// Width is the widest line and height the sum of all line heights. Example: lines 40x12
-        /// and 25x12 give 40x24.
+        /// Width is the widest line and height the sum of all line heights, plus the summand.
+        /// Example: lines 40x12 and 25x12 with summand 4x2 give 44x26.
         /// </summary>
         public Size Measure(Size summand)
         {
@@ -209,8 +210,6 @@ namespace Xrw
                 size.Width = Math.Max(size.Width, this[iLine].WidthInPixel);
                 size.Height += this[iLine].HeightInPixel;
             }
-            // Size.Add returns a new Size and leaves size unchanged, so the summand is not added
-            // to the returned value here.
             size.Add(ref size, summand);
             return size;
         }
@@ -254,7 +253,7 @@ namespace Xrw
     }
 }
 
-namespace Xrw
+namespace X11.Text
 {
     // A place in the docu. Here: makeshift remake of TextPointer.
     public struct Place : IEquatable<Place>, IComparable<Place>

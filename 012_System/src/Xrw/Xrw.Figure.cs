@@ -737,6 +737,14 @@ namespace Xrw
             return retVal;
         }
 
+        /// <summary>
+        /// The bounds of drawing points, without a pen.
+        /// </summary>
+        public Rect GetDrawBounds(Point[] drawGeometryPathFlattenedInterpolationPoints)
+        {
+            return GetDrawBounds(drawGeometryPathFlattenedInterpolationPoints, null);
+        }
+
         protected Rect InternalGetBounds(Point[] flattenedInterpolationPoints, X11PenInfo penInfo)
         {
             // For empty input this returns a NaN-positioned, zero-sized rect rather than
@@ -891,6 +899,15 @@ namespace Xrw
 
         public abstract void Redraw(X11PaintEventArgs paintEventArgs,
                                     XrwICompositeChildWrapper wrapper);
+
+        /// <summary>
+        /// Redraws the figure for itself, as a parent that holds it directly does (no XAML wrapper,
+        /// so no triggers apply).
+        /// </summary>
+        public void Redraw(X11PaintEventArgs paintEventArgs)
+        {
+            Redraw(paintEventArgs, this);
+        }
 
         #endregion
 

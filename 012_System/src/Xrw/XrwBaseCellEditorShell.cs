@@ -43,7 +43,7 @@ namespace Xrw {
       Object dataValue = null;
       if (dataBinding.TryGetDataValueAndType(data, false, out dataValue, out dataType) == false) return null;
       else if (dataType == typeof(string)) {
-        System.Drawing.Point position = area.Position();
+        System.Drawing.Point position = area.Location;
         System.Drawing.Size size = area.Size;
         XrwGenericCellEditorShell textEditor = XrwGenericCellEditorShell.NewGenericCellEditorShell(dataParent.ApplicationShell, position, size);
         textEditor.Data = data;
@@ -67,7 +67,7 @@ namespace Xrw {
         textEditor.Realize();
         return textEditor;
       } else if (dataType.BaseType == typeof(Enum)) {
-        System.Drawing.Point position = area.Position();
+        System.Drawing.Point position = area.Location;
         System.Drawing.Size inAreaSize = area.Size;
         XrwDropDownCellEditorShell menuEditor = XrwDropDownCellEditorShell.NewDropDownCellEditorShell(dataParent.ApplicationShell, position, inAreaSize);
         menuEditor.Data = data;

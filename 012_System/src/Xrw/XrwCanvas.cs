@@ -144,9 +144,9 @@ namespace Xrw {
       base.Redraw(paintEventArgs);
       // Redraw all children, too.
       for (int i = 0; i < _children.Count; i++) {
-        XrwICompositeChild iChild = _children[i];
-        if (_children[i].IsRealizable) {
-          XrwCore childWidget = _children[i].AsRealizable;
+        XrwICompositeChild iChild = _children[i].Unwrap();
+        if (iChild.IsRealizable) {
+          XrwCore childWidget = iChild.AsRealizable;
           if (childWidget.HasOwnWindow == false) {
             childWidget.InvokeRedraw();
           }

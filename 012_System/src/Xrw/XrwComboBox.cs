@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 using X11;
 
@@ -12,7 +13,7 @@ namespace Xrw
 	/// Combo box whose choices are the items of a separate spin menu. It shows the selected item,
 	/// or its own label when nothing is selected, next to a down arrow.
 	/// </summary>
-	public class XrwComboBox : XrwLabelBase
+	public partial class XrwComboBox : XrwLabelBase
 	{
 		private void InitializeComboBoxRessources ()
 		{
@@ -32,8 +33,8 @@ namespace Xrw
 			
 			// The dropdown gets a placeholder position and an unset (-1) size here. Its real
 			// geometry is assigned each time it opens.
-			X11.TPoint	mp = new X11.TPoint (20, 20);
-			X11.TSize	ms = new X11.TSize (-1, -1);
+			System.Drawing.Point	mp = new System.Drawing.Point (20, 20);
+			System.Drawing.Size	ms = new System.Drawing.Size (-1, -1);
 			// The dropdown belongs to the application shell, not to this widget, so it opens as
 			// its own top-level popup and is not clipped to the box.
 			_dropdown = XrwSpinMenu.NewSpinMenu (_parent.ApplicationShell, ref mp, ref ms);
@@ -46,8 +47,8 @@ namespace Xrw
 		
 		public static XrwComboBox NewComboBoxWidget (XrwCore parent)
 		{
-			X11.TPoint p = new X11.TPoint (0, 0);
-			X11.TSize s = new X11.TSize (-1, -1);
+			System.Drawing.Point p = new System.Drawing.Point (0, 0);
+			System.Drawing.Size s = new System.Drawing.Size (-1, -1);
 			
 			// "?" is shown only while no dropdown item is selected.
 			return new XrwComboBox (parent, true, ref p, ref s, "?");
@@ -101,7 +102,7 @@ namespace Xrw
 				_rightMargin = value;
 			}
 		}
-		public X11.TPixel	FocusedBackgroundColorLight {
+		public X11.TColor	FocusedBackgroundColorLight {
 			get {
 				return _focusedBackgroundColorLight;
 			}
@@ -109,7 +110,7 @@ namespace Xrw
 				_focusedBackgroundColorLight = value;
 			}
 		}
-		public X11.TPixel	FocusedBackgroundColorMedium {
+		public X11.TColor	FocusedBackgroundColorMedium {
 			get {
 				return _focusedBackgroundColorMedium;
 			}
@@ -117,7 +118,7 @@ namespace Xrw
 				_focusedBackgroundColorMedium = value;
 			}
 		}
-		public X11.TPixel	FocusedBackgroundColorDark {
+		public X11.TColor	FocusedBackgroundColorDark {
 			get {
 				return _focusedBackgroundColorDark;
 			}
@@ -125,7 +126,7 @@ namespace Xrw
 				_focusedBackgroundColorDark = value;
 			}
 		}
-		public X11.TPixel	DelimiterColorLight {
+		public X11.TColor	DelimiterColorLight {
 			get {
 				return _delimiterColorLight;
 			}
@@ -133,7 +134,7 @@ namespace Xrw
 				_delimiterColorLight = value;
 			}
 		}
-		public X11.TPixel	DelimiterColorDark {
+		public X11.TColor	DelimiterColorDark {
 			get {
 				return _delimiterColorDark;
 			}
@@ -178,15 +179,15 @@ namespace Xrw
 		}
 		
 
-		public override X11.TSize MinimumSize ()
+		public override System.Drawing.Size MinimumSize ()
 		{
 			// Reserves at least a 16 x 16 text area.
 			return RequiredSize (16, 16);
 		}
 		
-		public override X11.TSize PreferredSize ()
+		public override System.Drawing.Size PreferredSize (System.Windows.Size availableSize)
 		{
-			X11.TSize	labelSize = _lines.Measure (new X11.TSize (0, 8));
+			X11.TSize	labelSize = MeasureLabel ();
 			return RequiredSize (Math.Max (16, labelSize.Width), Math.Max (16, labelSize.Height));
 		}
 		
@@ -198,12 +199,12 @@ namespace Xrw
 			// With items present, the box is as wide as the dropdown and as tall as its tallest
 			// item, so any choice fits. t starts at -1 and is raised to the largest item size.
 			if (_dropdown != null  &&  _dropdown.ChildCountWithoutNavigarors > 0) {
-				X11.TSize	t = new X11.TSize (-1, -1);
-				X11.TSize	dropdownSize = _dropdown.PreferredSize (ref t);
+				System.Windows.Size	t = new System.Windows.Size (-1, -1);
+				X11.TSize	dropdownSize = (System.Drawing.Size)_dropdown.PreferredSize (ref t);
 				labelSize.Width = Math.Max (labelSize.Width, dropdownSize.Width);
-				labelSize.Height = Math.Max (labelSize.Height, t.Height);
+				labelSize.Height = Math.Max (labelSize.Height, (int)t.Height);
 			} else {
-				X11.TSize	textLinesSize = _lines.Measure (0, _lines.Count - 1);
+				X11.TSize	textLinesSize = MeasureLabel ();
 				labelSize.Width = Math.Max (labelSize.Width, _leftMargin + textLinesSize.Width + 4 + 16 + _rightMargin);
 				labelSize.Height = Math.Max (labelSize.Height, textLinesSize.Height);
 			}
@@ -254,7 +255,7 @@ namespace Xrw
 			
 			if (_dropdown != null  &&  toggleDropdown != false) {
 				// prepare menu items
-				ReadOnlyCollection<XrwCore>	children = _dropdown.Children;
+				ReadOnlyCollection<XrwCore>	children = _dropdown.Children.Select (c => c.Unwrap ().AsRealizable).ToList ().AsReadOnly ();
 				// Children excludes the two navigators, so i is the same index as _selection.
 				for (int i = 0;  i < children.Count;  i++) {
 					XrwSme	menuItem = children [i] as XrwSme;
@@ -293,8 +294,8 @@ namespace Xrw
 				if (dropdownPosition.Y < 5) {
 					// The heights of the first one and two items stand in for the navigator rows.
 					// This needs at least two items.
-					int		addHeight = _dropdown.Children [0].AssignedSize.Height + _dropdown.VertSpacing;
-					int		startHeight = _dropdown.Children [0].AssignedSize.Height + _dropdown.Children [1].AssignedSize.Height + _dropdown.VertSpacing * 2;
+					int		addHeight = children [0].AssignedSize.Height + _dropdown.VertSpacing;
+					int		startHeight = children [0].AssignedSize.Height + children [1].AssignedSize.Height + _dropdown.VertSpacing * 2;
 					for (int i = 0;  i < _selection  &&  i < children.Count - 1;  i++) {
 						// Stop hiding once there is room above for the back navigator.
 						if (dropdownPosition.Y < 5 + addHeight) {
@@ -326,9 +327,9 @@ namespace Xrw
 						// end, but the first two items are never hidden.
 						if (dropdownPosition.Y + dropdownSize.Height > rootHeight) {
 							int		rolledUpHeight;
-							rolledUpHeight = _dropdown.Children [0].AssignedSize.Height + _dropdown.VertSpacing;
+							rolledUpHeight = children [0].AssignedSize.Height + _dropdown.VertSpacing;
 							int		rolledDownHeight;
-							rolledDownHeight = _dropdown.Children [1].AssignedSize.Height + _dropdown.VertSpacing;
+							rolledDownHeight = children [1].AssignedSize.Height + _dropdown.VertSpacing;
 							for (int i = children.Count - 1;  i > 1;  i--) {
 								// Hide items until the forth navigator and a 5 px gap fit below.
 								if (rootHeight < 5 + dropdownPosition.Y + dropdownSize.Height + rolledDownHeight) {
@@ -371,7 +372,7 @@ namespace Xrw
 			e.Result = 1;
 		}
 		
-		private void HandleChildAddedDefault (XrwCore source, XrwCore added)
+		private void HandleChildAddedDefault (XrwCore source, XrwICompositeChildWrapper added)
 		{
 			XrwSme	sme = added as XrwSme;
 			// Only menu entries take part in selection.
@@ -397,7 +398,7 @@ namespace Xrw
 			e.Result = 1;
 		}
 		
-		public override void OnExpose (XrwExposeEvent e)
+		internal override void OnExpose (XrwExposeEvent e)
 		{
 			// Exposures before realization have no window to draw into.
 			if (!_realized) {
@@ -407,41 +408,41 @@ namespace Xrw
 			Redraw ();
 			e.Result = 1;
 		}
-		protected override void Redraw ()
+		protected override void Redraw (X11PaintEventArgs paintEventArgs, XrwICompositeChildWrapper wrapper)
 		{
 			// Nothing is drawn until a non-empty size is assigned.
 			if (_assignedSize.Width < 1  ||  _assignedSize.Height < 1) {
 				return;
 			}
 			
-			X11.TRectangle	r = new X11.TRectangle (_assignedPosition, _assignedSize);
+			X11.TRectangle	r = paintEventArgs.ClipRectangle;
 			X11.TRectangle	inner;
 			if (_focused) {
 				// For rounded frames, the parent's gradient fills the whole rectangle first, so
 				// the corners outside the rounding match the parent. The own gradient is then
 				// inset by the frame width.
 				if (_frameType == TFrameTypeExt.FlatRounded  ||  _frameType == TFrameTypeExt.FlatRoundedTopStraight  ||  _frameType == TFrameTypeExt.FlatRoundedBottomStraight  ||  _frameType == TFrameTypeExt.FlatRoundedLeftStraight  ||  _frameType == TFrameTypeExt.FlatRoundedRightStraight) {
-					DrawBackgroundVGradient (_display, _window, _gc, r, _parent.BackgroundColorLight, _parent.BackgroundColorMedium, _parent.BackgroundColorDark);
+					DrawRectangleVGradient (paintEventArgs.Graphics, r, _parent.BackgroundColorLight, _parent.BackgroundColorMedium, _parent.BackgroundColorDark);
 					inner = r;
 					inner.Inflate (-_frameWidth, -_frameWidth);
-					DrawBackgroundVGradient (_display, _window, _gc, inner, _focusedBackgroundColorLight, _focusedBackgroundColorMedium, _focusedBackgroundColorDark);
+					DrawRectangleVGradient (paintEventArgs.Graphics, inner, _focusedBackgroundColorLight, _focusedBackgroundColorMedium, _focusedBackgroundColorDark);
 				} else {
-					DrawBackgroundVGradient (_display, _window, _gc, r, _focusedBackgroundColorLight, _focusedBackgroundColorMedium, _focusedBackgroundColorDark);
+					DrawRectangleVGradient (paintEventArgs.Graphics, r, _focusedBackgroundColorLight, _focusedBackgroundColorMedium, _focusedBackgroundColorDark);
 				}
 			} else {
 				if (_frameType == TFrameTypeExt.FlatRounded  ||  _frameType == TFrameTypeExt.FlatRoundedTopStraight  ||  _frameType == TFrameTypeExt.FlatRoundedBottomStraight  ||  _frameType == TFrameTypeExt.FlatRoundedLeftStraight  ||  _frameType == TFrameTypeExt.FlatRoundedRightStraight) {
-					DrawBackgroundVGradient (_display, _window, _gc, r, _parent.BackgroundColorLight, _parent.BackgroundColorMedium, _parent.BackgroundColorDark);
+					DrawRectangleVGradient (paintEventArgs.Graphics, r, _parent.BackgroundColorLight, _parent.BackgroundColorMedium, _parent.BackgroundColorDark);
 					inner = r;
 					inner.Inflate (-_frameWidth, -_frameWidth);
-					DrawBackgroundVGradient (_display, _window, _gc, inner, _backgroundColorLight, _backgroundColorMedium, _backgroundColorDark);
+					DrawRectangleVGradient (paintEventArgs.Graphics, inner, _backgroundColorLight, _backgroundColorMedium, _backgroundColorDark);
 				} else {
-					DrawBackgroundVGradient (_display, _window, _gc, r, _backgroundColorLight, _backgroundColorMedium, _backgroundColorDark);
+					DrawRectangleVGradient (paintEventArgs.Graphics, r, _backgroundColorLight, _backgroundColorMedium, _backgroundColorDark);
 				}
 			}
 			
 			if (_borderWidth > 0) {
 				X.XSetForeground (_display, _gc, _borderColor);
-				DrawBorder (_display, _window, _gc, r, _borderWidth);
+				DrawBorder (paintEventArgs.Graphics, r, _borderWidth, _borderColor);
 			}
 			
 			X11.TRectangle	clientArea = ClientArea ();
@@ -457,13 +458,13 @@ namespace Xrw
 				} else if (_pressed  &&  defaultType == TFrameTypeExt.Ledged) {
 					defaultType = TFrameTypeExt.Chiseled;
 				}
-				DrawFrame (_display, _window, _gc, clientArea, defaultType, _frameWidth, _shadowColorDark, _shadowColorLight);
+				DrawFrame (paintEventArgs.Graphics, clientArea, defaultType, _frameWidth, _frameCornerRadius, _shadowColorDark, _shadowColorLight);
 			}
 			
-			RedrawContent ();
+			RedrawContent (paintEventArgs);
 		}
 		
-		protected virtual void RedrawContent ()
+		protected override void RedrawContent (X11PaintEventArgs paintEventArgs)
 		{
 			if (_assignedSize.Width < 1  ||  _assignedSize.Height < 1) {
 				return;
@@ -474,7 +475,7 @@ namespace Xrw
 			// A 16 x 16 arrow sits inside the right margin and is centred vertically. A content
 			// height of 24 gives a top offset of 4.
 			X11.TRectangle	arrowArea = new X11.TRectangle (contentArea.X + contentArea.Width - 16 - _rightMargin, contentArea.Y + contentArea.Height / 2 - 8, 16, 16);
-			DrawArrow (_display, _window, _gc, arrowArea, TArrowOrientation.Down);
+			DrawArrow (_surface, _gc, arrowArea, TArrowOrientation.Down);
 			X.XSetForeground (_display, _gc, _delimiterColorDark);
 			// A dark line and a light line, 1 px apart and inset 4 px top and bottom, form an
 			// etched divider.
@@ -484,7 +485,7 @@ namespace Xrw
 			
 			// The selected item is drawn with its own bitmaps, margins and alignment, so the box
 			// matches its row in the list.
-			ReadOnlyCollection<XrwCore>	children = _dropdown.Children;
+			ReadOnlyCollection<XrwCore>	children = _dropdown.Children.Select (c => c.Unwrap ().AsRealizable).ToList ().AsReadOnly ();
 			XrwSme	childMenuItem = null;
 			if (_selection >= 0  &&  _selection < children.Count  &&  children [_selection] != null) {
 				childMenuItem = children [_selection] as XrwSme;
@@ -517,11 +518,11 @@ namespace Xrw
 				} else {
 					X.XSetForeground (_display, _gc, _textColor);
 				}
-				DrawTextLines (childMenuItem.Lines, contentArea, childMenuItem.HorzTextAlign, childMenuItem.VertTextAlign);
+				DrawTextLines (_surface, _gc, Styles, false, childMenuItem.Lines, contentArea, childMenuItem.HorzTextAlign, childMenuItem.VertTextAlign);
 			} else {
 				contentArea.X = contentArea.X + _leftMargin;
 				contentArea.Width = contentArea.Width - (_leftMargin + _rightMargin + 4);
-				DrawTextLines (_lines, contentArea, _horzTextAlign, _vertTextAlign);
+				DrawTextLines (_surface, _gc, Styles, false, _label, contentArea, _horzTextAlign, _vertTextAlign);
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Diagnostics;
+using System.Windows;
 using X11;
 
 namespace Xrw {
@@ -19,8 +20,8 @@ namespace Xrw {
       System.Drawing.Point actualPosition = new System.Drawing.Point(_borderStyle.Width, _borderStyle.Width);
       availableSize.Add(ref availableSize, -2 * _borderStyle.Width, -2 * _borderStyle.Width);
       for (int i = 0; i < _children.Count; i++) {
-        if (_children[i].IsRealizable) {
-          XrwCore child = _children[i].AsRealizable;
+        if (_children[i].Unwrap().IsRealizable) {
+          XrwCore child = _children[i].Unwrap().AsRealizable;
           GeometryManagerAccess.SetAssignedGeometry(child, actualPosition, availableSize);
         }
       }

@@ -49,8 +49,8 @@ namespace Xrw
 		public static XrwList NewListWidget (
 			XrwCore parent)
 		{
-			System.Windows.Point position	= new System.Windows.Point (0, 0);
-			System.Windows.Size size		= new System.Windows.Size (-1, -1);
+			System.Drawing.Point position	= new System.Drawing.Point (0, 0);
+			System.Drawing.Size size		= new System.Drawing.Size (-1, -1);
 			return new XrwList (parent, true, ref position, ref size);
 		}
 
@@ -102,7 +102,7 @@ namespace Xrw
 		#endregion
 
 		#region events
-		public event EntrySelectionChangedDelegate				EntrySelectionChanged;
+		public event ListEntrySelectionChangedDelegate			EntrySelectionChanged;
 		public event SizePreferenceChangedDelegate				SizePreferenceChanged;
 		public event ListItemCommandInvokeDelegate				ItemCommandInvoke;
 		#endregion
@@ -444,7 +444,7 @@ namespace Xrw
 			return result;
 		}
 
-		public override System.Windows.Size PreferredSize (
+		public override System.Drawing.Size PreferredSize (
 			System.Windows.Size availableSize)
 		{
 			if (this._view == ViewType.Detail) {
@@ -868,7 +868,7 @@ namespace Xrw
 			if (this._ignoreEventDelegates) {
 				return;
 			}
-			EntrySelectionChangedDelegate eh	= this.EntrySelectionChanged;
+			ListEntrySelectionChangedDelegate eh	= this.EntrySelectionChanged;
 			if (eh != null) {
 				eh (this, entry);
 			}

@@ -13,7 +13,7 @@ namespace Xrw
 	/// widget, which will pop a menu up when the button is pressed. The menu is created
 	/// together with the widget and is accessible through the <c>Menu</c> property.
 	/// </summary>
-	public class XrwMenuButton : XrwCommand
+	public partial class XrwMenuButton : XrwCommand
 		{
 		//--------------------------------------------------------------------------------------
 

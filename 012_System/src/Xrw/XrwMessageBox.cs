@@ -15,7 +15,7 @@ namespace Xrw
 	/// Class <c>XrwMessageBox</c> represents a simple grab dialog box which enables
 	/// text to be displayed with a title together with a user reply buttons selection.
 	/// </summary>
-	public class XrwMessageBox : XrwDialogShell
+	public partial class XrwMessageBox : XrwDialogShell
 		{
 		//--------------------------------------------------------------------------------------
 		//	METHODS.

@@ -50,10 +50,10 @@ namespace Xrw {
 			// list is empty.
 			get {
 				for (int i = 0; i < _children.Count; i++) {
-					if (_children[i].IsRealizable) {
-						XrwCore child = _children[i].AsRealizable;
+					if (_children[i].Unwrap().IsRealizable) {
+						XrwCore child = _children[i].Unwrap().AsRealizable;
 						if (child.IsRealized) {
-							return _children[i];
+							return _children[i].Unwrap();
 						}
 					}
 				}
@@ -78,7 +78,7 @@ namespace Xrw {
 
 			// A child that does not belong to this porthole is ignored; otherwise the visible
 			// child would be hidden without a replacement.
-			if (!_children.Contains(child)) return;
+			if (!HasChild(child)) return;
 
 			// RealizedChild unrealisieren.
 			if (RealizedChild != null && RealizedChild.IsRealizable) {
@@ -113,8 +113,8 @@ namespace Xrw {
 								 assignedPosition.Y + _margin.TopAsInt + thickness);
 
 			for (int i = 0; i < _children.Count; i++) {
-				if (_children[i].IsRealizable) {
-					XrwCore child = _children[i].AsRealizable;
+				if (_children[i].Unwrap().IsRealizable) {
+					XrwCore child = _children[i].Unwrap().AsRealizable;
 					Size prefSize = child.PreferredSize();
 					Size minSize = child.MinimumSize();
 
@@ -147,8 +147,8 @@ namespace Xrw {
 			Size minSize = new Size(0, 0);
 
 			for (int i = 0; i < _children.Count; i++) {
-				if (_children[i].IsRealizable) {
-					XrwCore child = _children[i].AsRealizable;
+				if (_children[i].Unwrap().IsRealizable) {
+					XrwCore child = _children[i].Unwrap().AsRealizable;
 					Size childSize = child.MinimumSize();
 					if (childSize.Width > minSize.Width) {
 						minSize.Width = childSize.Width;
@@ -177,8 +177,8 @@ namespace Xrw {
 			Size prefSize = new Size(0, 0);
 
 			for (int i = 0; i < _children.Count; i++) {
-				if (_children[i].IsRealizable) {
-					XrwCore child = _children[i].AsRealizable;
+				if (_children[i].Unwrap().IsRealizable) {
+					XrwCore child = _children[i].Unwrap().AsRealizable;
 					Size tempSize = child.PreferredSize();
 					if (tempSize.Width > prefSize.Width) {
 						prefSize.Width = tempSize.Width;
@@ -225,8 +225,8 @@ namespace Xrw {
 			base.Realize();
 
 			// Child Realisieren (sichscharfschalten).
-			if (_children.Count > 0 && _children[0].IsRealizable) {
-				XrwCore child = _children[0].AsRealizable;
+			if (_children.Count > 0 && _children[0].Unwrap().IsRealizable) {
+				XrwCore child = _children[0].Unwrap().AsRealizable;
 				if (child.Visibility == Visibility.Visible) {
 					child.Realize();
 				}
@@ -267,8 +267,8 @@ namespace Xrw {
 				XrwCore xrw = newChild.AsRealizable;
 				if (xrw != null && xrw.IsRealized) {
 					for (int i = 0; i < _children.Count; i++) {
-						if (_children[i].IsRealizable) {
-							XrwCore child = _children[i].AsRealizable;
+						if (_children[i].Unwrap().IsRealizable) {
+							XrwCore child = _children[i].Unwrap().AsRealizable;
 							if (child != null && child.IsRealized) {
 								child.Unrealize();
 							}
@@ -276,7 +276,7 @@ namespace Xrw {
 					}
 				}
 			}
-			_children.Insert(index, newChild);
+			_children.Insert(index, (XrwICompositeChildWrapper)newChild);
 			XrwCore widget = (newChild as XrwCore);
 			if (widget != null) {
 				widget.Parent = this;
@@ -293,7 +293,7 @@ namespace Xrw {
 			if (child == null) {
 				return;
 			}
-			_children.Remove(child);
+			_children.Remove((XrwICompositeChildWrapper)child);
 			XrwCore widget = (child as XrwCore);
 			if (widget != null) {
 				// A removed widget is handed to the application shell rather than left pointing at

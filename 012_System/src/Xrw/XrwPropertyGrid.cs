@@ -558,7 +558,7 @@ namespace Xrw
 				Size childSize = this.Viewport.PreferredSize(System.Windows.SizeExtension.NanSize());
 				
 				// Two vertical spacings are added for the gaps around the viewport.
-				calcSize.Add(ref calcSize, childSize.Width, childSize.Height + _vertSpacing * 2);
+				calcSize += new Size(childSize.Width, childSize.Height + _vertSpacing * 2);
 			}
 			
 			Size minSize =  this.MinimumSize();
@@ -634,7 +634,7 @@ namespace Xrw
 			}
 			
 			Rectangle clientArea = this.ClientArea();
-			if (_frameType != TFrameType.None)
+			if (_frameType != TFrameTypeExt.None)
 			{
 				DrawFrame(paintEventArgs.Graphics, clientArea, _frameType, AttributeStore.FrameWidth, _frameCornerRadius, lShadowDark, lShadowLight);
 			}

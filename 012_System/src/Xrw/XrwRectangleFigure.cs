@@ -1246,7 +1246,7 @@ namespace Xrw
                         {
                                 if (String.IsNullOrEmpty(format)) { format = "{0}:{{Rectangle:{1} Radius:{2}}}"; }
                                 return String.Format(provider, format, this.GetType().FullName,
-                                        this.Rectangle.ToString(provider), this.RadiusVector.ToString(provider));
+                                        this.Rectangle.ToString(null, provider), this.RadiusVector.ToString(null, provider));
                         }
 		}
 		#endregion class RectangleFigureGeometry

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 
 using X11;
-using X11.Glu;
-using X11.Properties;
 using X11.Text;
 
 using Xrw;

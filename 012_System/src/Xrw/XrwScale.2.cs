@@ -133,12 +133,12 @@ namespace Xrw {
 				// 0..100, value 50 gives (110-10-4)*50/100 = 48, so the thumb starts at x 50. The
 				// horizontal position ignores contentArea.X.
 				pos = (int)(((float)(contentArea.Width - thumbSize - (2 << 1)) * (ThumbValue - _rangeMinValue)) / (_rangeMaxValue - _rangeMinValue) + 0.5f);
-				r.Set (ref r, pos + 2, contentArea.Y + (contentArea.Height / 2 - thumbSize / 2), thumbSize, thumbSize);
+				r = new Rectangle (pos + 2, contentArea.Y + (contentArea.Height / 2 - thumbSize / 2), thumbSize, thumbSize);
 			} else {
 				// Same mapping along the height. A range with equal min and max divides by zero
 				// here.
 				pos = (int)(((float)(contentArea.Height - thumbSize - (2 << 1)) * (ThumbValue - _rangeMinValue)) / (_rangeMaxValue - _rangeMinValue) + 0.5f);
-				r.Set (ref r, contentArea.X + (contentArea.Width / 2 - thumbSize / 2), pos + 2, thumbSize, thumbSize);
+				r = new Rectangle (contentArea.X + (contentArea.Width / 2 - thumbSize / 2), pos + 2, thumbSize, thumbSize);
 			}
 			return r;
 		}
@@ -242,7 +242,7 @@ namespace Xrw {
 
 			// Hover highlight of the thumb is tracked separately from the control focus and
 			// triggers a redraw only on a state change.
-			if (thumbArea.Contained (x, y)) {
+			if (thumbArea.Contains (x, y)) {
 				if (!_thumbFocused) {
 					_thumbFocused = true;
 					needsRedraw = true;
@@ -324,7 +324,7 @@ namespace Xrw {
 			if (this._borderStyle.Width > 0)
 				DrawBorder (paintEventArgs.Graphics, paintEventArgs.ClipRectangle.Inflate (Margin), _borderStyle.Width, _borderStyle.Color);
 			Rectangle clientArea = ClientArea ();
-			if (_frameType != TFrameType.BaoTransparentFrameType)
+			if (FrameType != TFrameType.BaoTransparentFrameType)
 				DrawFrame (paintEventArgs.Graphics, clientArea, _frameType, AttributeStore.FrameWidth, _frameCornerRadius, shadowColorDark, shadowColorLight);
 
 			// Content

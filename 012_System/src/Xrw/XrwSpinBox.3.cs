@@ -4,7 +4,6 @@ using System.Windows;
 
 using X11;
 
-using Visibility = System.Windows.Controls.Visibility;
 
 namespace Xrw
 {

@@ -11,7 +11,7 @@ namespace Xrw {
     {
       _vertSpacing = 0;
       _borderStyle.Width = 1;
-      this._frameType = TFrameTypeExt.None;
+      this._frameType = X11.TFrameTypeExt.None;
 
       var back = XrwSme.NewSmeGadget(this, TextToArrowString.Up, null, false, null, false);
       back.HorzTextAlign = 0.5f;
@@ -28,7 +28,7 @@ namespace Xrw {
     }
 
     public static XrwSpinMenu NewSpinMenu(XrwCore parent,
-      ref Point assignedPosition, ref Size assignedSize)
+      ref System.Drawing.Point assignedPosition, ref System.Drawing.Size assignedSize)
     {
         XrwSpinMenu xrw = new XrwSpinMenu(parent, ref assignedPosition ,ref assignedSize);
       RegisterDefaultEvents(xrw);
@@ -154,7 +154,7 @@ namespace Xrw {
       }
     }
 
-    public override void CalculateChildLayout(Point assignedPosition, Size availableSize) {
+    public override void CalculateChildLayout(System.Drawing.Point assignedPosition, System.Drawing.Size availableSize) {
       double frameWidth = _borderStyle.Width+AttributeStore.FrameWidth;
       double frameWidth2 = frameWidth + frameWidth;
       Point childPosition = new Point(Margin.Left+frameWidth, Margin.Top+frameWidth);
@@ -263,7 +263,7 @@ namespace Xrw {
             if (child.ExpandToMaxSiblingHeight) {
               double addHeight = Math.Min(avSpaceToDistribute, 
                 maxPrefHeight - childData.PreferredSize.Height);
-              childData.PreferredSize.Height += addHeight;
+              childData.PreferredSize.Height += (int)addHeight;
               avSpaceToDistribute -= addHeight;
             }
             if (child.ExpandToAvailableHeight) {
@@ -277,7 +277,7 @@ namespace Xrw {
                 else
                   addHeight = (int)(rem_avSpaceToDistribute*
                     childData.PreferredSize.Height/totalChildrenExpandedHeight);
-                childData.PreferredSize.Height += addHeight;
+                childData.PreferredSize.Height += (int)addHeight;
                 rem_avSpaceToDistribute0 -= addHeight;
               }
               // This counts down so that the branch above can tell when only one expandable entry
@@ -288,12 +288,12 @@ namespace Xrw {
           if (child.ExpandToAvailableWidth) { 
             if (childData.PreferredSize.Width < availableSize.Width -
               Margin.Width - frameWidth2) {
-              childData.PreferredSize.Width = availableSize.Width -
-                Margin.Width - frameWidth2;
+              childData.PreferredSize.Width = (int)(availableSize.Width -
+                Margin.Width - frameWidth2);
             }
           } else if (child.ExpandToMaxSiblingWidth) { 
             if (childData.PreferredSize.Width < maxPrefWidth)
-              childData.PreferredSize.Width = maxPrefWidth;
+              childData.PreferredSize.Width = (int)maxPrefWidth;
           }
         }
       }
@@ -333,7 +333,7 @@ namespace Xrw {
       }
       // The menu is never narrower than its widest entry plus margin and frame. Its height always
       // equals the height it was given.
-      _assignedSize.Width = Math.Max(availableSize.Width,
+      _assignedSize.Width = (int)Math.Max(availableSize.Width,
         maxPrefWidth + Margin.Width + frameWidth2);
       _assignedSize.Height = availableSize.Height;
     }
@@ -342,7 +342,7 @@ namespace Xrw {
     /// The minimum size stacks every entry, including the ones scrolled out of view, and leaves out
     /// the arrows. A positive fixed size is used only when it is larger than the computed one.
     /// </summary>
-    public override Size MinimumSize() {
+    public override System.Drawing.Size MinimumSize() {
       double frameWidth = _borderStyle.Width+AttributeStore.FrameWidth;
       double frameWidth2 = frameWidth + frameWidth;
       Size preferredSize = new Size(0, 0);
@@ -384,7 +384,7 @@ namespace Xrw {
     /// The starting value of -1 lets the first positive child size win the Math.Max comparisons
     /// below.
     /// </summary>
-    public override Size PreferredSize(Size availableSize) {
+    public override System.Drawing.Size PreferredSize(Size availableSize) {
       var maxChildPreferredSize = new Size(-1, -1);
       return PreferredSize(ref maxChildPreferredSize);
     }

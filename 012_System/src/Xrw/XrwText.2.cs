@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using X11;
 using X11.Text;
+using XKeySym = X11.X11lib.XKeySym;
 namespace Xrw
 {
     /// <summary>
@@ -871,7 +872,7 @@ namespace Xrw
 			PrepareFont (
 				fontSpecification, 
 				maxFuzzification, 
-				out newData);
+				ref newData);
 
 			// A failed font lookup leaves all styles untouched.
 			if (newData == null)

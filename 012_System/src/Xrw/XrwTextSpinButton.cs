@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using X11;
-using X11.Constants;
-using X11.Intrinsic;
 
 namespace Xrw
 {
@@ -43,8 +41,8 @@ namespace Xrw
         }
         public static XrwTextSpinButton NewHTextSpinButton(XrwCore parent, string spinValues)
         {
-            Point origin = new Point(0, 0);
-            Size initSize = new Size(-1, -1);
+            System.Drawing.Point origin = new System.Drawing.Point(0, 0);
+            System.Drawing.Size initSize = new System.Drawing.Size(-1, -1);
             XrwTextSpinButton t = new XrwTextSpinButton(parent, true, ref origin, ref initSize, spinValues);
             t._isHorizontal = true;
             // Only the horizontal variant stretches to the available width.
@@ -54,8 +52,8 @@ namespace Xrw
         }
         public static XrwTextSpinButton NewVTextSpinButton(XrwCore parent, string spinValues)
         {
-            Point origin = new Point(0, 0);
-            Size initSize = new Size(-1, -1);
+            System.Drawing.Point origin = new System.Drawing.Point(0, 0);
+            System.Drawing.Size initSize = new System.Drawing.Size(-1, -1);
             XrwTextSpinButton t = new XrwTextSpinButton(parent, true, ref origin, ref initSize, spinValues);
             t._isHorizontal = false;
             RegisterDefaultEvents(t);
@@ -123,11 +121,11 @@ namespace Xrw
 
         #endregion
         #region Methods - public virtual
-        public override Size MinimumSize()
+        public override System.Drawing.Size MinimumSize()
         {
             return RequiredSize(16, 16);
         }
-        public override Size PreferredSize(Size availableSize)
+        public override System.Drawing.Size PreferredSize(Size availableSize)
         {
             Size[] textBoundings = null;
             Size size = _surface.TextBoundings(_gc, Styles, _label, _label.Start, _label.End, out textBoundings);
@@ -307,7 +305,7 @@ namespace Xrw
             // content area.
             if (_assignedSize.Width < 1 || _assignedSize.Height < 1)
                 return;
-            Rect content = ContentArea();
+            System.Drawing.Rectangle content = ContentArea();
             // Each arrow area is 16 by 16, centered across the control and placed at the start
             // (first) or end (second) of the content.
             if (_isHorizontal)

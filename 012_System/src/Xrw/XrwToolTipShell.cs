@@ -17,8 +17,8 @@ namespace Xrw
 
 			// Draw a one pixel border and no frame, so the tip stays a thin outlined box around
 			// its text.
-			this._borderStyle.Width = 1.0d;
-			this.AttributeStore.FrameWidth = 0.0d;
+			this._borderStyle.Width = 1;
+			this.AttributeStore.FrameWidth = 0;
 
 			this._frameType = TFrameTypeExt.None;
 
@@ -37,8 +37,8 @@ namespace Xrw
 		{
 			// A size of -1 by -1 leaves width and height open, so the layout derives them from the
 			// label text. The position starts at the origin until the caller places the tip.
-			var assignedPosition = new System.Windows.Point(0.0d, 0.0d);
-			var assignedSize	 = new System.Windows.Size(-1.0d, -1.0d);
+			var assignedPosition = new System.Drawing.Point(0, 0);
+			var assignedSize	 = new System.Drawing.Size(-1, -1);
 
 			var ret = new XrwToolTipShell( parent, ref assignedPosition, ref assignedSize, label );
 			return ret;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using static System.Windows.SizeExtension;
 using X11;
 
 namespace Xrw {

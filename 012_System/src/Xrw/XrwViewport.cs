@@ -247,7 +247,7 @@ namespace Xrw
                     int availableWidth = availableSize.Width - (AttributeStore.FrameWidth * 2) - (Clip.FrameWidth * 2);
                     // The first width reserves room for the vertical scrollbar, the second is the
                     // full inner width, giving the two variants kept in childSizes.
-                    childSizes = ((XrwIGridView)Child).PreferredSizeGridView(true, Header.FrameWidth, availableWidth - (VScroll != null ? VScroll.MinimumSize().Width - _horzSpacing : 0), availableWidth);
+                    childSizes = Array.ConvertAll(((XrwIGridView)Child).PreferredSizeGridView(true, Header.FrameWidth, availableWidth - (VScroll != null ? VScroll.MinimumSize().Width - _horzSpacing : 0), availableWidth), size => (Size)size);
                 }
                 else
                 {
@@ -524,12 +524,12 @@ namespace Xrw
                 // Visibility of the bar is the stored state; setting it to false collapses the bar
                 // rather than hiding it. Access before the bar exists throws.
                 if (HScroll == null) { SimpleLog.LogLine(TraceEventType.Error, "{0}::InternalShowNavigators.get undefined if HScroll widget isn't initialized.", GetType().Name); throw new NullReferenceException("HScroll widget isn't initialized."); }
-                return HScroll.Visibility == System.Windows.Controls.Visibility.Visible;
+                return HScroll.Visibility == Visibility.Visible;
             }
             set
             {
                 if (HScroll == null) { SimpleLog.LogLine(TraceEventType.Error, "{0}::InternalShowNavigators.set undefined if HScroll widget isn't initialized.", GetType().Name); throw new NullReferenceException("HScroll widget isn't initialized."); }
-                HScroll.Visibility = value ? System.Windows.Controls.Visibility.Visible : System.Windows.Controls.Visibility.Collapsed;
+                HScroll.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
             }
         }
         bool InternalShowVScroll
@@ -537,12 +537,12 @@ namespace Xrw
             get
             {
                 if (VScroll == null) { SimpleLog.LogLine(TraceEventType.Error, "{0}::InternalShowNavigators.get undefined if VScroll widget isn't initialized.", GetType().Name); throw new NullReferenceException("VScroll widget isn't initialized."); }
-                return VScroll.Visibility == System.Windows.Controls.Visibility.Visible;
+                return VScroll.Visibility == Visibility.Visible;
             }
             set
             {
                 if (VScroll == null) { SimpleLog.LogLine(TraceEventType.Error, "{0}::InternalShowNavigators.set undefined if VScroll widget isn't initialized.", GetType().Name); throw new NullReferenceException("VScroll widget isn't initialized."); }
-                VScroll.Visibility = value ? System.Windows.Controls.Visibility.Visible : System.Windows.Controls.Visibility.Collapsed;
+                VScroll.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
             }
         }
         bool InternalShowHeader
@@ -550,12 +550,12 @@ namespace Xrw
             get
             {
                 if (Header == null) { SimpleLog.LogLine(TraceEventType.Error, "{0}::InternalShowNavigators.get undefined if Header widget isn't initialized.", GetType().Name); throw new NullReferenceException("Header widget isn't initialized."); }
-                return Header.Visibility == System.Windows.Controls.Visibility.Visible;
+                return Header.Visibility == Visibility.Visible;
             }
             set
             {
                 if (Header == null) { SimpleLog.LogLine(TraceEventType.Error, "{0}::InternalShowNavigators.set undefined if Header widget isn't initialized.", GetType().Name); throw new NullReferenceException("Header widget isn't initialized."); }
-                Header.Visibility = value ? System.Windows.Controls.Visibility.Visible : System.Windows.Controls.Visibility.Collapsed;
+                Header.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
@@ -1086,6 +1086,9 @@ namespace Xrw
             CalculateChildLayout(_assignedPosition, _assignedSize.ToSize());
 
             InvokeRedraw(AsXrwICompositeChildWrapper);
+            // A child with a window of its own gets no expose from the new layout: it is redrawn here.
+            if (Child != null && Child.HasOwnWindow)
+                Child.InvokeRedraw(Child.AsXrwICompositeChildWrapper);
         }
         #endregion //Responses
     }

@@ -11,7 +11,7 @@ namespace Xrw
     {
         #region Constructors
 
-        protected XrwViewportGridViewHeader(XrwViewport parent, bool hasOwnWindow, ref TPoint assignedPosition, ref TSize assignedSize)
+        protected XrwViewportGridViewHeader(XrwViewport parent, bool hasOwnWindow, ref System.Drawing.Point assignedPosition, ref System.Drawing.Size assignedSize)
         : base(parent, hasOwnWindow, ref assignedPosition, ref assignedSize)
         {
             _frameWidth = XrwTheme.GridViewHeaderFrameWidth;
@@ -32,8 +32,8 @@ namespace Xrw
                 Console.WriteLine("ERROR: XrwViewportGridViewHeader::NewViewportGridViewHeaderWidget () The parent must not be null!");
                 return null;
             }
-            TPoint assignedPosition = new TPoint(0, 0);
-            TSize assignedSize = new TSize(-1, -1);
+            System.Drawing.Point assignedPosition = new System.Drawing.Point(0, 0);
+            System.Drawing.Size assignedSize = new System.Drawing.Size(-1, -1);
             XrwViewportGridViewHeader control = new XrwViewportGridViewHeader(parent, true, ref assignedPosition, ref assignedSize);
             return control;
         }
@@ -77,8 +77,8 @@ namespace Xrw
             {
                 return;
             }
-            TRectangle area = new TRectangle(_assignedPosition, _assignedSize);
-            DrawBackgroundVGradient(_display, _window, _gc, area, _backgroundColorLight, _backgroundColorMedium, _backgroundColorDark);
+            TRectangle area = ClipArea();
+            DrawBackground(new X11Graphics(_surface, _gc), area, TFrameTypeExt.None, 0, 0, BackgroundBrush);
 
             // Draw column headers.
             XrwViewport parent = _parent as XrwViewport;
@@ -100,21 +100,20 @@ namespace Xrw
 
                 for (int i = 0; i < gridView.Columns.Count; i++)
                 {
-                    int columnWidth = gridView.Columns[i].ActualWidth;
+                    int columnWidth = (int)gridView.Columns[i].ActualWidth;
                     if (i == 0)
                     {
                         // The grid view's leading space is added once before the first column.
                         xOffset += gridView.Space;
                     }
                     XrwGridViewColumnHeader cHeader = gridView.Columns[i].Header;
-                    if (!string.IsNullOrEmpty(cHeader.Text))
-                    {// Get text string.
-                        TChar[] text = X11Utils.StringToSByteArray(cHeader.Text);
+                    if (cHeader != null && !string.IsNullOrEmpty(cHeader.Text.TotalText()))
+                    {
                         // Each column cell spans the column width plus the grid view space on both
                         // sides, matching the step added for each column after drawing.
                         TRectangle columnArea = new TRectangle(area.X + xOffset - gridView.Space, area.Y, columnWidth + gridView.Space * 2, area.Height);
 
-                        DrawFrame(_display, _window, _gc, columnArea, _frameType, _frameWidth, _shadowColorDark, _shadowColorLight);
+                        DrawFrame(new X11Graphics(_surface, _gc), columnArea, _frameType, _frameWidth, 0, _shadowColorDark, _shadowColorLight);
 
                         columnArea.Inflate(-(gridView.Space + _frameWidth), -_frameWidth);
                         X11lib.XSetForeground(_display, _gc, cHeader.TextColor);
@@ -123,7 +122,7 @@ namespace Xrw
                         if (area.X + area.Width > columnArea.X)
                         {// Limit header width to constraint width.
                             columnArea.Width = Math.Min(columnArea.Width, area.X + area.Width - columnArea.X);
-                            DrawTextLine(_display, _window, _gc, text, columnArea, 0, 0);
+                            DrawTextLineCliped(_surface, _gc, gridView.Styles, false, cHeader.Text, 0, columnArea, 0, 0, false);
                         }
                     }
                     // Columns with empty header text still advance the offset, so later columns
@@ -135,7 +134,7 @@ namespace Xrw
 
         #region Event Handling
 
-        public override void OnExpose(XrwExposeEvent e)
+        internal override void OnExpose(XrwExposeEvent e)
         {
             if (_realized == false)
             {

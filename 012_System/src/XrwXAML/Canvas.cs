@@ -9,8 +9,9 @@ using System.Xml;
 
 using X11;
 using Xrw;
+using XrwXAML;
 
-namespace XrwXAML
+namespace System.Windows.Controls
 {
 	/// <summary>
 	/// Markup element for absolute positioning that wraps an XrwCanvasForXaml and forwards its
@@ -310,13 +311,13 @@ namespace XrwXAML
 				return;
 			}
 			
-			attributesCode += "\t\t" + attributesCodeIndent + "public XrwXAML.Canvas " + instanceName + ";\n";
+			attributesCode += "\t\t" + attributesCodeIndent + "public System.Windows.Controls.Canvas " + instanceName + ";\n";
 			
 			initializationCode += "\n" + initializationCodeIndent + "// Initialize Canvas '" + instanceName + "'.\n";
 			initializationCode += initializationCodeIndent + "if (" + parentInstanceName + " != null)\n";
 			initializationCode += initializationCodeIndent + "{\n";
 			
-			initializationCode += initializationCodeIndent + "\t" + instanceName + " = new XrwXAML.Canvas (" + parentInstanceName + ");\n";
+			initializationCode += initializationCodeIndent + "\t" + instanceName + " = new System.Windows.Controls.Canvas (" + parentInstanceName + ");\n";
 			initializationCode += initializationCodeIndent + "\tif (" + instanceName + " != null)\n";
 			initializationCode += initializationCodeIndent + "\t{\n";
 			initializationCode += initializationCodeIndent + "\t\t" + parentInstanceName + ".AddChild (" + instanceName + ");\n";
@@ -429,10 +430,10 @@ namespace XrwXAML
 			if (!string.IsNullOrEmpty (left) || !string.IsNullOrEmpty (right) ||
 				!string.IsNullOrEmpty (top) || !string.IsNullOrEmpty (bottom))
 			{
-				code += indent + "if (" + parentInstanceName + " is XrwXAML.Canvas)\n";
+				code += indent + "if (" + parentInstanceName + " is System.Windows.Controls.Canvas)\n";
 				// Values are quoted as-is, so "10" becomes SetChildConstraints (child, "10", "",
 				// "", "") and unset sides stay empty strings.
-				code += indent + "\t(" + parentInstanceName + " as XrwXAML.Canvas).SetChildConstraints (" + instanceName + ", \"" + left + "\", \"" + right +
+				code += indent + "\t(" + parentInstanceName + " as System.Windows.Controls.Canvas).SetChildConstraints (" + instanceName + ", \"" + left + "\", \"" + right +
 					"\", \"" + top + "\", \"" + bottom + "\");";
 			}
 			

@@ -2,10 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
 
 using Xrw;
+using XrwXAML;
 
-namespace XrwXAML
+namespace System.Windows.Controls
 {
 	/// <summary>
 	/// Base for single-child containers; it creates a frame that stretches to the largest sibling
@@ -18,6 +20,21 @@ namespace XrwXAML
 		#endregion
 		
 		#region Constructors and Destructors
+		/// <summary>
+		/// Create a decorator without an Xrw frame (the base of a border the XAML layer draws itself,
+		/// the prototype of a template): its child becomes its visual child.
+		/// </summary>
+		public Decorator () : this (String.Empty)
+		{
+		}
+
+		/// <summary>
+		/// Create a decorator without an Xrw frame (see <see cref="Decorator()"/>).
+		/// </summary>
+		public Decorator (string label)
+		{
+		}
+
 		public Decorator (FrameworkElement parent, string label)
 		{
 			if (parent == null)						{ throw new ArgumentNullException ("parent", "The parent must be a 'FrameworkElement'!"); }
@@ -44,7 +61,17 @@ namespace XrwXAML
 		/// </summary>
 		public void AddChild (FrameworkElement element)
 		{
+			if (this.UnderlayingFrame == null)		{ AddVisualChild (element); return; }
 			this.UnderlayingFrame.AddChild (element.UnderlayingObject);
+		}
+
+		/// <summary>
+		/// A decorator has no text content: white space (around the child element of the XAML) is
+		/// ignored, any other text is refused.
+		/// </summary>
+		public void AddText (string text)
+		{
+			if (!string.IsNullOrWhiteSpace (text))	{ throw new ArgumentException ("A 'Decorator' takes no text content: '" + text + "'."); }
 		}
 		#endregion
 	}

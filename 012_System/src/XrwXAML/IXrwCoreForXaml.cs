@@ -6,11 +6,6 @@ using System.Windows.Media.Animation;
 namespace XrwXAML
 {
 	/// <summary>
-	/// A delegate specifically for Xrw - SharpReactorPatterns version
-	/// </summary>
-	public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
-
-	/// <summary>
 	/// Each font setter returns a bool, so callers can tell whether the widget accepted the new
 	/// value.
 	/// </summary>

@@ -47,7 +47,8 @@ namespace XrwXAML {
 			}
 			// Nothing is raised for an empty or null source.
 			if (arr.Count>0) {
-				RaiseCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset,(IList)arr));
+				// A Reset can carry no items: its listeners read the items from this wrapper.
+				RaiseCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 			}
 		}
 		

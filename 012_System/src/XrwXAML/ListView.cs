@@ -22,7 +22,7 @@ namespace XrwXAML
 		/// <summary>
 		/// The underlaying 'Xrw.XrwList' object.
 		/// </summary>
-		List _list								= null;
+		GridView _list								= null;
 
 		/// <summary>
 		/// The enumarable source for filling the viewport of this class.
@@ -96,10 +96,10 @@ namespace XrwXAML
 			UnderlayingViewport.FrameWidth						= (Xrw.XrwTheme.Style == Xrw.XrwTheme.XrwStyle.Gtk ? 2: 0);							// Overwrite the default frame of the superior wrapper.
 			UnderlayingViewport.FrameType						= (Xrw.XrwTheme.Style == Xrw.XrwTheme.XrwStyle.Gtk ? X11.TFrameType.FRAME_RAISED : X11.TFrameType.FRAME_NONE);							// Overwrite the default frame of the superior wrapper.
 			UnderlayingViewport.ForceBars						= false;											// Don't force scrollbars to be always visible or always invisible.
-			UnderlayingViewport.HeaderVisibility				= Visibility.Visible;								// Show the header.
+			UnderlayingViewport.HeaderVisibility				= Xrw.Visibility.Visible;								// Show the header.
 			UnderlayingViewport.HorzSpacing						= 1;												// The horizontal gap between adjacent elements.
 			UnderlayingViewport.VertSpacing						= 1;												// The vertical gap between adjacent elements.
-			UnderlayingViewport.FrameWidth						= 1.0;												// Build outer frame of size 1.
+			UnderlayingViewport.FrameWidth						= 1;												// Build outer frame of size 1.
 			UnderlayingViewport.FrameType						= X11.TFrameType.FRAME_RAISED;
 			// Making the light shadow equal to the dark shadow draws the raised frame in one
 			// uniform color instead of a bevel.
@@ -115,7 +115,7 @@ namespace XrwXAML
 			}
 
 			// Construct the wrapper for 'XrwList'.
-			_list							= new List (this);
+			_list							= new GridView (this);
 			(_list.UnderlayingObjectForXaml as Xrw.XrwList).SizePreferenceChanged
 											+= new Xrw.SizePreferenceChangedDelegate (UnderlayingViewport.HandleSizePreferenceChangedDefault);
 			(_list.UnderlayingObjectForXaml as Xrw.XrwList).EntrySelectionChanged
@@ -273,17 +273,11 @@ namespace XrwXAML
 	        }
 	        else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
 			{
-				// After a Reset the list is cleared. NewItems is usually null for a Reset, so
-				// normally the list stays empty and the method returns before the restore and
-				// redraw.
+				// After a Reset (it carries no items) the list is built anew from the items source.
 				listEntries.Clear ();
-				if ((e.NewItems == null) || (e.NewItems.Count == 0))
+				foreach (Object item in _itemsSource)
 				{
-					return;
-				}
-				for (int i = 0; i < e.NewItems.Count; i++)
-				{
-		    		Xrw.XrwList.ListItem listEntry								= new Xrw.XrwList.ListItem (e.NewItems[i], null, false, null, false);
+		    		Xrw.XrwList.ListItem listEntry								= new Xrw.XrwList.ListItem (item, null, false, null, false);
 					listEntries.Add (listEntry);
 				}
 			}
@@ -336,7 +330,7 @@ namespace XrwXAML
 
 		/** @brief
 		  *  Gets the view. */
-		public List View
+		public GridView View
 		{
 			get { return _list; }
 		}
@@ -368,7 +362,7 @@ namespace XrwXAML
 					return ParentBuffer;
 				}
 
-				Xrw.XrwCore root											= UnderlayingObjectForXaml;
+				Xrw.XrwCore root											= UnderlayingObjectForXaml as Xrw.XrwCore;
 
 				// Return the needed parent.
 				if (root != null)
@@ -653,6 +647,8 @@ namespace XrwXAML
 		protected virtual void OnSelectedItemChanged (object oldValue, object newValue)
 		{
 			this.RaiseEvent (new RoutedPropertyChangedEventArgs<Object>(oldValue, newValue, SelectedItemChangedEvent));
+			if (PropertyChanged != null)
+				PropertyChanged (this, new PropertyChangedEventArgs ("SelectedItem"));
 		}
 	}
 }

@@ -34,11 +34,13 @@ namespace XrwXAML
             // of construction decides the hierarchy.
             if (XrwApplicationFramework.Instance.ApplicationShell == null)
             {
+               System.Drawing.Point position = assignedPosition;
+               System.Drawing.Size size = assignedSize;
                SetUnderlayingObject (
                     new XrwApplicationShellForXaml (
                         this,
-                        ref assignedPosition, 
-                        ref assignedSize));
+                        ref position, 
+                        ref size));
             }
             else 
             {
@@ -330,6 +332,9 @@ namespace XrwXAML
                 }
                 
                 SetValue (ContentControl.ContentProperty, value);
+                // Content on an Xrw widget joins the window's shell, which lays it out and draws it.
+                if (value is FrameworkElement && (value as FrameworkElement).UnderlayingObjectForXaml is XrwICompositeChild)
+                    InternalAddChild (value as FrameworkElement);
                 
                 // The new content is linked before the old content is unlinked. If both are the
                 // same object, the early return above has already left.
@@ -515,6 +520,15 @@ namespace XrwXAML
 #endregion
 
         /// <summary>
+        /// Attach child element that will be added to the object's visual tree (the code the
+        /// preprocessor generates for a canvas, border or panel in a window calls this).
+        /// </summary>
+        public void AddChild (FrameworkElement element)
+        {
+            InternalAddChild (element);
+        }
+
+        /// <summary>
         /// Attach child element that will be added to the object's visual tree.
         /// </summary>
         protected override void InternalAddChild (FrameworkElement element)
@@ -579,6 +593,14 @@ namespace XrwXAML
 
             // Clean up resources.
             graphics.Cleanup();
+
+            // The widgets drawn in the shell's own window come on top of the XAML drawing.
+            foreach (XrwICompositeChildWrapper childWrapper in (core as XrwComposite).ChildrenFullAccess)
+            {
+                XrwCore child = childWrapper.Unwrap () as XrwCore;
+                if (child != null && !child.HasOwnWindow)
+                    child.InvokeRedraw (childWrapper);
+            }
         }        
         
         /// <summary>Sets the child Xrw element to a single contained object.</summary>

@@ -5,12 +5,14 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Markup;
 using System.Windows.Media;
 
 using SWC = System.Windows.Controls;
 
 using X11;
 using Xrw;
+using XrwXAML;
 using SWM = System.Windows.Media;
 using System.Xml;
 using WinFile = System.IO.File;
@@ -108,7 +110,7 @@ namespace XrwXAML
 				// The constraint code is emitted after AddChild, so the parent already holds the
 				// child when the constraints are applied at runtime. Keep this order if steps are
 				// rearranged.
-				childConstraints = XrwXAML.Grid.PreprocessChildConstraints (initializationCodeIndent + "\t\t", parentInstanceName, instanceName, dockpanelNode);
+				childConstraints = Grid.PreprocessChildConstraints (initializationCodeIndent + "\t\t", parentInstanceName, instanceName, dockpanelNode);
 				initializationCode += ((String.IsNullOrEmpty (childConstraints)) ? "" : childConstraints + "\n");
 			}
 			if (dockpanelNode.ParentNode.Name == XrwXAML.DockPanel.CLASS_NAME) {
@@ -229,6 +231,9 @@ namespace XrwXAML
 
 
 	}
+}
+namespace System.Windows.Controls
+{
 	/// <summary>
 	/// 
 	/// </summary>
@@ -242,13 +247,22 @@ namespace XrwXAML
 		#endregion
 		#region Constructors and Destructors
 		/// <summary>
-		/// 
+		/// Initializes a new instance of the Image class; at least one window must exist, the
+		/// image's gadget is created in the most recently created one.
 		/// </summary>
 		public Image ()
 		{
+			WindowBase window = RecentlyCreatedWindow;
+			if (window == null)
+				throw new NullReferenceException ("The current application must have at least one 'Window'!");
+			SetUnderlayingObject (XrwImageForXaml.NewImageGadgetForXaml (window, this));
 		}
 		#endregion
 		#region Private Fields
+		/// <summary>
+		/// The picture shown.
+		/// </summary>
+		private ImageSource _source = null;
 		/// <summary>
 		/// 
 		/// </summary>
@@ -282,13 +296,36 @@ namespace XrwXAML
 		/// <summary>
 		/// 
 		/// </summary>
-		internal XrwFrameForXaml UnderlayingImage {
+		internal XrwImageForXaml UnderlayingImage {
 			get {
-				return (UnderlayingObject as XrwFrameForXaml);
+				return (UnderlayingObject as XrwImageForXaml);
 			}
 		}
 		#endregion
 		#region Public Properties
+		/// <summary>
+		/// The picture shown: the bitmap of a bitmap image becomes the X11 picture of the image's
+		/// gadget (null shows none; an image file that can't be read is logged and shows none).
+		/// </summary>
+		public ImageSource Source {
+			get {
+				return _source;
+			}
+			set {
+				_source = value;
+				System.Windows.Media.Imaging.BitmapImage bitmapImage = value as System.Windows.Media.Imaging.BitmapImage;
+				X11Surface surface = UnderlayingImage.Surface;
+				X11Graphic picture = null;
+				try {
+					if (bitmapImage != null)
+						picture = new X11Graphic (surface.Display, surface.ScreenNumber, surface.Colormap, surface.Depth, bitmapImage.UnderlayingBitmap);
+				} catch (Exception e) {
+					SimpleLog.LogLine (TraceEventType.Error, "Image::Source_set () The image '" + bitmapImage.UriSource + "' can not be read: " + e.Message);
+				}
+				UnderlayingImage.SetBitmap (picture, false);
+				InvalidateVisual ();
+			}
+		}
 		/// <summary>
 		/// 
 		/// </summary>
@@ -319,8 +356,6 @@ namespace XrwXAML
 		/// </summary>
 		public override object Parent {
 			get {
-				// This returns null, or throws, unless the underlying object is an
-				// XrwFrameForXaml. The Image constructor shown never assigns one.
 				return (UnderlayingImage.XamlParent);
 			}
 		}
@@ -478,13 +513,13 @@ namespace XrwXAML
 			string dataContext = uniformgridNode.AttributeValue ("DataContext");
 
 			// Attributes source code
-			attributesCode += "\t\t" + attributesCodeIndent + "public XrwXAML.UniformGrid " + instanceName + ";\n";
+			attributesCode += "\t\t" + attributesCodeIndent + "public System.Windows.Controls.UniformGrid " + instanceName + ";\n";
 
 			// Initialization source code
-			initializationCode += "\n" + initializationCodeIndent + "// Initialize " + XrwXAML.UniformGrid.CLASS_NAME + " '" + instanceName + "'.\n";
+			initializationCode += "\n" + initializationCodeIndent + "// Initialize " + System.Windows.Controls.UniformGrid.CLASS_NAME + " '" + instanceName + "'.\n";
 			initializationCode += initializationCodeIndent + "if (" + parentInstanceName + " != null)\n";
 			initializationCode += initializationCodeIndent + "{\n";
-			initializationCode += initializationCodeIndent + "\t" + instanceName + " = new XrwXAML.UniformGrid (" + parentInstanceName + ");\n";
+			initializationCode += initializationCodeIndent + "\t" + instanceName + " = new System.Windows.Controls.UniformGrid (" + parentInstanceName + ");\n";
 			initializationCode += initializationCodeIndent + "\tif (" + instanceName + " != null)\n";
 			initializationCode += initializationCodeIndent + "\t{\n";
 
@@ -518,7 +553,7 @@ namespace XrwXAML
 				initializationCode += ((String.IsNullOrEmpty (parentConstraints)) ? "" : parentConstraints + "\n");
 			}
 			if (uniformgridNode.ParentNode.Name == XrwXAML.DockPanel.CLASS_NAME) {
-				parentConstraints = DockPanel.PreprocessChildConstraints (initializationCodeIndent + "\t\t", parentInstanceName, instanceName, uniformgridNode);
+				parentConstraints = XrwXAML.DockPanel.PreprocessChildConstraints (initializationCodeIndent + "\t\t", parentInstanceName, instanceName, uniformgridNode);
 				initializationCode += ((String.IsNullOrEmpty (parentConstraints)) ? "" : parentConstraints + "\n");
 			}
 			// Background
@@ -599,6 +634,11 @@ namespace XrwXAML
 		/// 
 		/// </summary>
 		private static DependencyProperty _zIndexProperty = DependencyProperty.Register ("ZIndex", typeof (int), typeof (Panel));
+		/// <summary>
+		/// The children of a panel that lays them out itself (without an Xrw constraint under it);
+		/// null for a panel whose Xrw constraint holds the children.
+		/// </summary>
+		protected UIElementCollection _uiElementCollection = null;
 		#endregion
 		#region Private Properties
 		/// <summary>
@@ -658,13 +698,24 @@ namespace XrwXAML
 
 
 		/// <summary>
-		/// Always return readonly collection
+		/// The children: the panel's own collection, or a read-only collection of its Xrw constraint's children
 		/// </summary>
 		public UIElementCollection Children {
 			get {
+				if (_uiElementCollection != null) {
+					return _uiElementCollection;
+				}
 				// A new collection is created on each call. Comparing two results by reference
 				// tells nothing, and the returned collection is read-only.
 				return new UIElementCollection (UnderlayingConstraint.ChildrenFullAccess);
+			}
+		}
+		/// <summary>
+		/// The children, for the layout of a derived panel.
+		/// </summary>
+		protected internal UIElementCollection InternalChildren {
+			get {
+				return Children;
 			}
 		}
 		/// <summary>
@@ -731,6 +782,10 @@ namespace XrwXAML
 		/// </summary>
 		public virtual void AddChild (FrameworkElement element)
 		{
+			if (_uiElementCollection != null) {
+				_uiElementCollection.Add (element);
+				return;
+			}
 			// Only panels backed by an XrwConstraint can take children. The child must already
 			// wrap a widget, or an ArgumentException is thrown before anything is added.
 			if (!(UnderlayingObject is XrwConstraint)) {
@@ -740,6 +795,40 @@ namespace XrwXAML
 				throw new ArgumentException ("The 'element' must implement the 'Xrw.IXrwCompositeChild' interface!");
 			}
 			(UnderlayingObject as XrwConstraint).AddChild (element.UnderlayingObject);
+		}
+
+		/// <summary>
+		/// An element was added to the children of a panel that lays them out itself: it becomes a
+		/// visual child of the panel (measured, arranged and drawn with it) and moves with its Xrw
+		/// object to the panel.
+		/// </summary>
+		protected void XrwHandleUiElementCollectionAddElement (UIElementCollection collection, UIElement element)
+		{
+			if (element == null) {
+				return;
+			}
+			AddVisualChild (element);
+			FrameworkElement frameworkElement = element as FrameworkElement;
+			if (frameworkElement != null) {
+				frameworkElement.ParentBuffer = this;
+				frameworkElement.XrwReparent (this);
+				// The widget of a child of a panel without one is drawn by the widget of the nearest
+				// ancestor that has one, at the place this panel arranges the child at.
+				XrwComposite host = (UnderlayingObject == null ? this.ToReparentableXrwCore () as XrwComposite : null);
+				if (host != null && frameworkElement.UnderlayingObject is XrwCore && !host.HasChild (frameworkElement))
+					host.AddChild (frameworkElement);
+			}
+		}
+
+		/// <summary>
+		/// A panel has no text content: white space (between the child elements of the XAML) is
+		/// ignored, any other text is refused.
+		/// </summary>
+		public virtual void AddText (string text)
+		{
+			if (!string.IsNullOrWhiteSpace (text)) {
+				throw new ArgumentException ("A 'Panel' takes no text content: '" + text + "'.");
+			}
 		}
 		#endregion
 	}
@@ -884,13 +973,13 @@ namespace XrwXAML
 			string orientation = stackpanelNode.AttributeValue ("Orientation");
 
 			// Attributes source code
-			attributesCode += "\t\t" + attributesCodeIndent + "public XrwXAML.StackPanel " + instanceName + ";\n";
+			attributesCode += "\t\t" + attributesCodeIndent + "public System.Windows.Controls.StackPanel " + instanceName + ";\n";
 
 			// Initialization source code
-			initializationCode += "\n" + initializationCodeIndent + "// Initialize " + XrwXAML.StackPanel.CLASS_NAME + " '" + instanceName + "'.\n";
+			initializationCode += "\n" + initializationCodeIndent + "// Initialize " + System.Windows.Controls.StackPanel.CLASS_NAME + " '" + instanceName + "'.\n";
 			initializationCode += initializationCodeIndent + "if (" + parentInstanceName + " != null)\n";
 			initializationCode += initializationCodeIndent + "{\n";
-			initializationCode += initializationCodeIndent + "\t" + instanceName + " = new XrwXAML.StackPanel (" + parentInstanceName + ");\n";
+			initializationCode += initializationCodeIndent + "\t" + instanceName + " = new System.Windows.Controls.StackPanel (" + parentInstanceName + ");\n";
 			initializationCode += initializationCodeIndent + "\tif (" + instanceName + " != null)\n";
 			initializationCode += initializationCodeIndent + "\t{\n";
 			// Orientation
@@ -913,7 +1002,7 @@ namespace XrwXAML
 				// The indent passed here is one tab deeper than in the Grid branch above, so the
 				// generated DockPanel constraint lines for a stack panel come out one level
 				// further in. This changes only how the generated source looks, not what it does.
-				parentConstraints = DockPanel.PreprocessChildConstraints (initializationCodeIndent + "\t\t\t", parentInstanceName, instanceName, stackpanelNode);
+				parentConstraints = XrwXAML.DockPanel.PreprocessChildConstraints (initializationCodeIndent + "\t\t\t", parentInstanceName, instanceName, stackpanelNode);
 				initializationCode += ((String.IsNullOrEmpty (parentConstraints)) ? "" : parentConstraints + "\n");
 			}
 			// Background

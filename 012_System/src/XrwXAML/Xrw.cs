@@ -1,6 +1,7 @@
 namespace XrwXAML
 {
     using System;
+    using System.Linq;
     using System.Windows;
 
     using Xrw;

@@ -4,6 +4,9 @@ using System.Windows;
 using Xrw;
 using X11;
 
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
+
 namespace XrwXAML
 {
     /// <summary>

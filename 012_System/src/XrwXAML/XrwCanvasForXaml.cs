@@ -19,18 +19,21 @@ public partial class XrwCanvasForXaml : Xrw.XrwCanvas, XrwICoreForXaml {
   }
   /// <summary>
   /// Draws the canvas itself first, so figures paint on top of it. All figures share one paint
-  /// context, clipped to this canvas.
+  /// context, clipped to this canvas. The drawing is blended as the opacities of the canvas and its
+  /// parents say.
   /// </summary>
   public override void InvokeRedraw() {
     X11PaintEventArgs paintEventArgs = new X11PaintEventArgs(new X11Graphics(_surface, _gc), this.ClipArea());
-    this.RedrawWithoutChildren(paintEventArgs);
-    // Only non-realizable children that implement XrwIFigureForXaml are drawn here. Realizable
-    // children are not redrawn by this method.
-    foreach (XrwICompositeChild child in _children) {
-      if (child.IsRealizable == false) {
-        if (child is XrwIFigureForXaml) (child as XrwIFigureForXaml).Draw(paintEventArgs);
+    DrawBlended(() => {
+      this.RedrawWithoutChildren(paintEventArgs);
+      // Only non-realizable children that implement XrwIFigureForXaml are drawn here. Realizable
+      // children are not redrawn by this method.
+      foreach (XrwICompositeChildWrapper childWrapper in _children) {
+        XrwICompositeChild child = childWrapper.Unwrap(); if (child != null && child.IsRealizable == false) {
+          if (child is XrwIFigureForXaml) (child as XrwIFigureForXaml).Draw(paintEventArgs);
+        }
       }
-    }
+    });
   }
 
   /// <summary>

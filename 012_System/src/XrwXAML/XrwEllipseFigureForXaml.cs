@@ -2,7 +2,6 @@ using System;
 using X11;
 using System.Drawing;
 using Xrw;
-using Xrw.Collections;
 using System.Windows;
 using System.Windows.Controls;
 using System.Diagnostics;

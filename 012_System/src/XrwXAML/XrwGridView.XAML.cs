@@ -34,7 +34,7 @@ namespace XrwXAML
 					return;
 				}
 				for (int i = 0; i < e.NewItems.Count; i++) {
-					XrwList.ListItem tmpListItem = new XrwList.ListItem (e.NewItems [i]);
+					XrwList.ListItem tmpListItem = new XrwList.ListItem (e.NewItems [i], null, false, null, false);
 					_items.Add (tmpListItem);
 				}
 			} else if (e.Action == NotifyCollectionChangedAction.Remove) {
@@ -52,12 +52,10 @@ namespace XrwXAML
 					}
 				}
 			} else if (e.Action == NotifyCollectionChangedAction.Reset) {
+				// A Reset carries no items: the rows are built anew from the collection that sent it.
 				_items.Clear ();
-				if (e.NewItems == null || e.NewItems.Count == 0) {
-					return;
-				}
-				for (int i = 0; i < e.NewItems.Count; i++) {
-					XrwList.ListItem tmpListItem = new XrwList.ListItem (e.NewItems [i]);
+				foreach (object item in (sender as IEnumerable) ?? new object[0]) {
+					XrwList.ListItem tmpListItem = new XrwList.ListItem (item, null, false, null, false);
 					_items.Add (tmpListItem);
 				}
 			}
@@ -150,7 +148,7 @@ namespace XrwXAML
 				if (_elementValueAccessorInstance == null) {
 					RaiseCollectionChanged (NotifyCollectionChangedAction.Reset, null);
 				} else {
-					// The snapshot lets listeners receive the full new content with the Reset.
+					// The listeners read the new content from this wrapper on the Reset.
 					ArrayList tmpArrayList = new ArrayList ();
 					foreach (object tmpItem in _elementValueAccessorInstance) {
 						tmpArrayList.Add (tmpItem);
@@ -192,7 +190,7 @@ namespace XrwXAML
 				IEnumerator tmpIterator = _elementValueAccessorInstance.GetEnumerator ();
 				return tmpIterator;
 			}
-			return null;
+			return new object[0].GetEnumerator ();
 		}
 
 		public void InitItemSourceCollection ()
@@ -212,7 +210,8 @@ namespace XrwXAML
 		public void RaiseCollectionChanged (NotifyCollectionChangedAction action, IList changedItems)
 		{
 			if (CollectionChanged != null) {
-				CollectionChanged (this, new NotifyCollectionChangedEventArgs (action, changedItems));
+				// A Reset can carry no items: its listeners read the new items from this wrapper.
+				CollectionChanged (this, (action == NotifyCollectionChangedAction.Reset) ? new NotifyCollectionChangedEventArgs (action) : new NotifyCollectionChangedEventArgs (action, changedItems));
 			}
 		}
 	}

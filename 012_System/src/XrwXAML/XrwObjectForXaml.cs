@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows;
 
 using Xrw;
-using Extensions;
 
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;

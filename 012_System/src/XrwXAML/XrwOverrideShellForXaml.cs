@@ -1,7 +1,6 @@
 using System.Diagnostics;      
 using System.Windows;
 
-using Gdk;
 using X11;
 
 using Xrw;
@@ -42,11 +41,11 @@ namespace XrwXAML {
     }
     #endregion // accessors
 
-    public void SetMinimumSize(Size minimumSize) {
+    public void SetMinimumSize(System.Drawing.Size minimumSize) {
       // this method is intentionally no code as PopupWindow has no application shell or window manager to respect minimum sizes
     }
 
-    public void SetAssignedSize(Size assignedSize) {
+    public void SetAssignedSize(System.Drawing.Size assignedSize) {
       // A zero or negative width or height is dropped without any change to the stored or native
       // size.
       if (assignedSize.Width <= 0.0 || assignedSize.Height <= 0.0) {

@@ -2,7 +2,6 @@ using System;
 using X11;
 using System.Drawing;
 using Xrw;
-using Xrw.Collections;
 using System.Windows;
 using System.Windows.Controls;
 using System.Diagnostics;
@@ -54,6 +53,25 @@ namespace XrwXAML
 			StrokeColor = TColor.FromARGB(0,255,255,255);
 		}
 		
+		/// <summary>
+		/// The width of the path. A path given a size is drawn into a box of its own at its position
+		/// (the canvas position): its outline fills the box.
+		/// </summary>
+		public override double Width
+		{
+			get { return base.Width; }
+			set { base.Width = value; _intendedX = 0.0; }
+		}
+
+		/// <summary>
+		/// The height of the path (see <see cref="Width"/>).
+		/// </summary>
+		public override double Height
+		{
+			get { return base.Height; }
+			set { base.Height = value; _intendedY = 0.0; }
+		}
+
 		#region XrwIFigureForXaml Member
 		
 		/// <summary>

@@ -2,7 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows;
 using Xrw;
-using Xrw.Enums;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 using X11;
 
 namespace XrwXAML

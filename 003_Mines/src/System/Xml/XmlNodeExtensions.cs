@@ -4,7 +4,7 @@ namespace System.Xml
 {
     public static class XmlNodeExtensions
     {
-        public static string AttributeValue(this XmlNode thisNode, string name, string fallbackValue)
+        public static string AttributeValue(this XmlNode thisNode, string name, string fallbackValue = null)
         {
             if (thisNode == null || thisNode.Attributes == null) return fallbackValue;
             // Matches the qualified name, so a prefixed attribute needs its prefix here.

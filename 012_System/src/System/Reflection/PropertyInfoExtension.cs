@@ -56,12 +56,6 @@ namespace System.Reflection
                 // Not found, search each type
                 if (TryGetValueBySearch(classAndPropertyAsArr[0], classAndPropertyAsArr[1], ref result))
                 {
-                    // Both branches unwrap a SystemResourceKey into its Resource, so callers get
-                    // the usable value rather than the key object.
-                    if(result is SystemResourceKey)
-                    {
-                        result = (result as SystemResourceKey).Resource;
-                    }
                     return true;
                 }
                 else
@@ -98,10 +92,6 @@ namespace System.Reflection
                 // The null target means the property must be static; an instance property found
                 // above throws here.
                 result = propInfo.GetValue(null, null);
-                if (result is SystemResourceKey)
-                {
-                    result = (result as SystemResourceKey).Resource;
-                }
                 return true;
             }
         }
@@ -213,9 +203,6 @@ namespace System.Reflection
                         if (propInfo.Name.Equals(propertyName) &&
                             propInfo.CanRead)
                         {
-                            // Unlike the Type.GetType path, this does not unwrap
-                            // SystemResourceKey; the string overload does it for callers of that
-                            // method.
                             result = propInfo.GetValue(null, null);
                             return true;
                         }

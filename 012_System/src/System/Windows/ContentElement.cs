@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Markup;
 using MS.Internal.KnownBoxes;
-using MS.Utility;
 
 namespace System.Windows
 {

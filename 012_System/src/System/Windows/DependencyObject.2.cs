@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using MS.Internal;
-using MS.Internal.WindowsBase;
-using MS.Utility;
 
 namespace System.Windows
 {

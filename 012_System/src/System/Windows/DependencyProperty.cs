@@ -293,6 +293,14 @@ namespace System.Windows
       }
 
       /// <summary>
+      /// Registers an attached property with the specified property name, property type, owner type and property metadata.
+      /// </summary>
+      public static DependencyProperty RegisterAttached(string name, Type propertyType, Type ownerType, PropertyMetadata typeMetadata)
+      {
+         return RegisterAttached(name, propertyType, ownerType, typeMetadata, null);
+      }
+
+      /// <summary>
       /// Registers an attached property with the specified property name, property type, owner type, property metadata, and value validation callback.
       /// </summary>
       public static DependencyProperty RegisterAttached(string name, Type propertyType, Type ownerType, PropertyMetadata typeMetadata, ValidateValueCallback validateValueCallback)

@@ -864,7 +864,7 @@ namespace System.Windows
 		private ResourceDictionary _resources = new ResourceDictionary ();
 		private Object _localRegisteredDataContext = null;
 	    protected Rect _previousFinalRect;
-        private XrwIObjectForXaml _underlayingObject = null;
+        protected XrwIObjectForXaml _underlayingObject = null;
 		private Style _themeStyleCache = null;
 
         internal virtual DependencyObjectType ThemeStyleKey {
@@ -893,6 +893,13 @@ namespace System.Windows
             get { return _underlayingObject; }
             }
 
+        /// <summary>
+        /// The Xrw widget or figure under this element (the same as UnderlayingObjectForXaml).
+        /// </summary>
+        public XrwIObjectForXaml UnderlayingObject {
+            get { return _underlayingObject; }
+            }
+
         public FrameworkElement ParentBuffer {
             get { return _parentBuffer; }
             set { _parentBuffer = value; }
@@ -904,6 +911,15 @@ namespace System.Windows
             }
 
         protected Dictionary<DependencyProperty, BindingExpression> _bindings = new Dictionary<DependencyProperty, BindingExpression> ();
+
+        /// <summary>
+        /// The dependency properties the element's value is handed on to when it changes.
+        /// </summary>
+        public List<ValueChangedTargetForBinding> ValueChangedTargetsForBinding {
+            get { return _valueChangedTargetsForBinding; }
+            }
+
+        private List<ValueChangedTargetForBinding> _valueChangedTargetsForBinding = new List<ValueChangedTargetForBinding> ();
         private FrameworkElement _parentBuffer = null;
 
 		// Summary:
@@ -949,8 +965,20 @@ namespace System.Windows
             get { return null; }
             }
 
+        /// <summary>
+        /// The logical parent: the buffered parent, else the XAML parent of the underlaying
+        /// object, else the element this one was added to (its visual parent), or null.
+        /// </summary>
         public virtual object Parent {
-            get { throw new NotImplementedException (); }
+            get {
+                if (ParentBuffer != null)
+                    return ParentBuffer;
+
+                if (_underlayingObject != null && _underlayingObject.XamlParent != null)
+                    return _underlayingObject.XamlParent;
+
+                return InternalVisualParent;
+                }
             }
 
 		[System.ComponentModel.Bindable (true), System.ComponentModel.Category ("Appearance")]
@@ -988,8 +1016,6 @@ namespace System.Windows
 			if (requestor._localRegisteredDataContext != null)
 				return requestor._localRegisteredDataContext;
 
-			// The base Parent throws NotImplementedException, so this search needs a subclass that
-			// overrides it.
 			Object parent = requestor.Parent;
 
 			while (parent != null) {
@@ -1135,7 +1161,7 @@ namespace System.Windows
 		// Summary:
 		//  Gets or sets the opacity of class derived from FrameworkElement.
 		[System.ComponentModel.Bindable (true), System.ComponentModel.Category ("Data")]
-		public virtual object Opacity
+		public virtual double Opacity
 		{
 			get { return (double) GetValue (OpacityProperty); }
 			set { SetValue (OpacityProperty, value); }
@@ -1389,10 +1415,36 @@ namespace System.Windows
             // be invalidated too.
             if (_underlayingObject is XrwICoreForXaml && _underlayingObject is XrwVisibleRectObj && !(_underlayingObject as XrwVisibleRectObj).HasOwnWindow)
 				(_underlayingObject as XrwICoreForXaml).XamlParent.InvalidateVisual ();
+			// A core with a window of its own is drawn again when its window is exposed, and so are
+			// the widgets with a window of their own within it.
+			else if (_underlayingObject is XrwCore && (_underlayingObject as XrwCore).IsRealized) {
+				XrwCore core = _underlayingObject as XrwCore;
+				XrwObject.SendExposeEvent (core.Surface.Display, core.Surface.Drawable, core.WmShell.Surface.Drawable);
+				ExposeWindowsWithin (core);
+				}
 
 			InvalidateMeasure ();
 			InvalidateArrange ();
 		    InvalidateRender ();
+			}
+
+		/// <summary>
+		/// Sends an expose to the window of each realized widget with a window of its own within a
+		/// core (the widgets without one are drawn with the window they are in).
+		/// </summary>
+		private static void ExposeWindowsWithin (XrwCore core)
+		{
+			if (!(core is XrwComposite))
+				return;
+
+			foreach (XrwICompositeChildWrapper childWrapper in (core as XrwComposite).ChildrenFullAccess) {
+				XrwCore child = childWrapper.Unwrap () as XrwCore;
+				if (child == null || !child.IsRealized)
+					continue;
+				if (child.HasOwnWindow)
+					XrwObject.SendExposeEvent (child.Surface.Display, child.Surface.Drawable, child.WmShell.Surface.Drawable);
+				ExposeWindowsWithin (child);
+				}
 			}
 
 		/// <summary>
@@ -1606,6 +1658,11 @@ namespace System.Windows
 				ArrangeInProgress = false;
 				}
 
+			// A panel without underlaying object places the widgets of its children where it
+			// arranged them.
+			if (this is Panel && _underlayingObject == null)
+				XrwPlaceArrangedWidgets ();
+
 			// The size and offset are compared exactly, not with AreClose, so even a tiny change
 			// triggers a re-render.
 			bool sizeChanged = RenderSize.Width != previousRenderSize.Width || RenderSize.Height != previousRenderSize.Height;
@@ -1663,7 +1720,7 @@ namespace System.Windows
 			// The pipe's parent offset adds up the visual offsets of the ancestors. Bounds are in
 			// the parent's space, so the pipe can be placed in absolute terms.
 			drawingContext.ShaderPipe.AggregatedParentOffset = UIElementExtension.AggregateVisualOffsets (System.Windows.Media.VisualTreeHelper.GetParent (this) as UIElement);
-			drawingContext.ShaderPipe.Bounds = new Rect (VisualOffset, RenderSize);
+			drawingContext.ShaderPipe.Bounds = new Rect (VisualOffset.X, VisualOffset.Y, RenderSize.Width, RenderSize.Height);
 
 			try {
 				OnRender (drawingContext);
@@ -2217,7 +2274,9 @@ namespace System.Windows
             if (parent == null)
                 throw new ArgumentNullException ("parent", "The parent must be a 'FrameworkElement'!");
 
-            if (parent.UnderlayingObjectForXaml == null)
+            // A parent without underlaying object (a panel that arranges its children itself)
+            // hands the widget on to the nearest ancestor that has one.
+            if (parent.ToReparentableXrwCore () == null)
                 return; // Can't reparent to an instance without underlaying object!
 
             if (this.UnderlayingObjectForXaml is XrwICoreForXaml && (this.UnderlayingObjectForXaml as XrwICoreForXaml).XamlParent != parent)
@@ -2225,6 +2284,33 @@ namespace System.Windows
             else if (this.UnderlayingObjectForXaml is XrwIFigureForXaml && (this.UnderlayingObjectForXaml as XrwIFigureForXaml).XamlParent != parent)
                 (this.UnderlayingObjectForXaml as XrwIFigureForXaml).Reparent (parent);
             }
+
+		/// <summary>
+		/// The widgets of the children of the panels without underlaying object within this element
+		/// take the place their panel arranged them at, in the coordinates of the window.
+		/// </summary>
+		internal void XrwPlaceArrangedWidgets ()
+		{
+			Panel panel = this as Panel;
+			List<object> children = new List<object> ();
+			if (panel != null)
+				children.AddRange (panel.Children);
+			else if (this is ContentControl)
+				children.Add ((this as ContentControl).Content);
+			if (VisualChildrenCount > 0)
+				children.Add (GetVisualChild (0));
+			foreach (object item in children) {
+				FrameworkElement child = item as FrameworkElement;
+				if (child == null)
+					continue;
+				if (child._underlayingObject == null)
+					child.XrwPlaceArrangedWidgets ();
+				else if (panel != null && _underlayingObject == null && child._underlayingObject is XrwCore) {
+					Vector offset = UIElementExtension.AggregateVisualOffsets (child);
+					(child._underlayingObject as XrwCore).SetAssignedGeometry (new System.Drawing.Point ((int)offset.X, (int)offset.Y), child.RenderSize);
+					}
+				}
+			}
 
 		void XrwICompositeChildXamlWrapper.Arrange (Rect finalRect)
 		{
@@ -2349,8 +2435,7 @@ namespace System.Windows
 
 		internal void UpdateThemeStyleProperty ()
 		{ 
-			// The flag guards against reentry. A non-null theme style always throws, and then the
-			// flag is not reset.
+			// The flag guards against reentry.
 			if (!this.IsThemeStyleUpdateInProgress) {
 				this.IsThemeStyleUpdateInProgress = true;
 
@@ -2358,7 +2443,7 @@ namespace System.Windows
 	            Style newStyle = ThemeStyle;
 				// Update Style for this element
 				if (newStyle != null)
-					throw new NotImplementedException ();
+					UpdateStyle (null, newStyle);
 
 				this.IsThemeStyleUpdateInProgress = false;
 				}

@@ -15,32 +15,32 @@ namespace System.Windows
 {
 	public static class FrameworkElementExtension
 	{
-		public static bool IsFrameworkElement(object element)
+		public static bool IsFrameworkElement(this object element)
 		{
 			return (element != null && element is FrameworkElement) ? true : false;
 		}
 		
-		public static FrameworkElement ToFrameworkElement(object element)
+		public static FrameworkElement ToFrameworkElement(this object element)
 		{
 			return element as FrameworkElement;
 		}
 		
-		public static bool ImplementsIAddChild(object element)
+		public static bool ImplementsIAddChild(this object element)
 		{
 			return (element != null && element is IAddChild) ? true : false;
 		}
 		
-		public static IAddChild ToIAddChild(object element)
+		public static IAddChild ToIAddChild(this object element)
 		{
 			return element as IAddChild;
 		}
 		
-		public static bool RegisterToParent(object parentElement, object childElement)
+		public static bool RegisterToParent(this object parentElement, object childElement)
 		{
 			return FrameworkElementExtension.RegisterToParent(parentElement, childElement, false);
 		}
 		
-		public static bool RegisterToParent(object parentElement, object childElement, bool preventMultiRegistration)
+		public static bool RegisterToParent(this object parentElement, object childElement, bool preventMultiRegistration)
 		{
 			if(System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(parentElement) && System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(childElement))
 			{
@@ -80,6 +80,13 @@ namespace System.Windows
 			}
 			else if(System.Windows.Controls.ContentControlExtension.IsContentControl(parentElement))
 			{
+				// A user control takes the widget of its content element into its frame.
+				if(parentElement is System.Windows.Controls.UserControl && FrameworkElementExtension.IsFrameworkElement(childElement))
+				{
+					(parentElement as System.Windows.Controls.UserControl).AddChild(FrameworkElementExtension.ToFrameworkElement(childElement));
+					
+					return true;
+				}
 				PropertyInfo pi = parentElement.GetType().GetProperty("Content");
 				if(pi != null)
 				{
@@ -233,7 +240,7 @@ namespace System.Windows
 			return children;
 		}
 		
-		public static bool SetInstancePropertyToValue(object target, string propertyName, string propertyValue)
+		public static bool SetInstancePropertyToValue(this object target, string propertyName, string propertyValue)
 		{
 			PropertyInfo propertyInfo = target.GetType().GetProperty(propertyName);
 			if(propertyInfo != null)
@@ -268,7 +275,7 @@ namespace System.Windows
 			return false;
 		}
 		
-		public static bool SetInstancePropertyToValue(object target, PropertyInfo propertyInfo, string propertyValue)
+		public static bool SetInstancePropertyToValue(this object target, PropertyInfo propertyInfo, string propertyValue)
 		{
 			try
 			{
@@ -676,12 +683,12 @@ namespace System.Windows
 	
 	public static class UIElementExtension
 	{
-		public static bool IsUIElement(object element)
+		public static bool IsUIElement(this object element)
 		{
 			return (element != null && element is UIElement) ? true : false;
 		}
 		
-		public static UIElement ToUIElement(object element)
+		public static UIElement ToUIElement(this object element)
 		{
 			return element as UIElement;
 		}

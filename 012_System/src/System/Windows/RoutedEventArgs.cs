@@ -199,6 +199,14 @@ namespace System.Windows
 			}
 		}
 		
+		/// <summary>
+		/// Calls a handler through InvokeEventHandler; the element that routes the event uses it.
+		/// </summary>
+		internal void InvokeHandler(Delegate handler, Object target)
+		{
+			InvokeEventHandler(handler, target);
+		}
+
 		//
 		// Summary:
 		//     Called when the System.Windows.RoutedEventArgs.Source property value is set

@@ -34,5 +34,14 @@ namespace System.Windows
 		{
 			result = new System.Drawing.Size (size.Width + width, size.Height + height);
 		}
+
+		/// <summary>
+		/// Stores size - (width, height) in result. Called as <c>size.Subtract (ref size, w, h)</c> it
+		/// shrinks size in place.
+		/// </summary>
+		public static void Subtract (this System.Drawing.Size size, ref System.Drawing.Size result, int width, int height)
+		{
+			result = new System.Drawing.Size (size.Width - width, size.Height - height);
+		}
 	}
 }

@@ -340,7 +340,7 @@ namespace System.Windows
             else if (parentFE is Markup.IAddChild)
             {
                 var addChild = parentFE as Markup.IAddChild;
-                addChild.AddChild(childFE as UIElement);
+                addChild.AddChild(childFE);
             }
             else
             {

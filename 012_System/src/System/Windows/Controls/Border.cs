@@ -1,22 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Automation.Peers;
-using System.Windows.Automation;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
-using System.Windows.Annotations;
-using System.Windows.Resources;
 using System.Windows.Forms;
-using System.Windows.Ink;
 using XrwXAML;
 using Xrw;
 using X11; // PixelFormat
 using Drawing=System.Drawing;
-using Rectangle=Xrw.Rectangle;
 using SizeDouble=System.Windows.Size;
 using PointDouble=System.Windows.Point;
 using RectangleDouble=System.Windows.Rect;
@@ -438,9 +432,9 @@ namespace System.Windows.Controls
             }
             // Has it a new border thichness in case of enter?
             Setter borderThicknessSetter = this.FindSetter(trigger, BorderThicknessProperty.Name);
-            if (borderThicknessSetter != null && borderThicknessSetter.Value as Thickness != null)
+            if (borderThicknessSetter != null && borderThicknessSetter.Value is Thickness)
             {
-                borderThickness = borderThicknessSetter.Value as Thickness;
+                borderThickness = (Thickness)borderThicknessSetter.Value;
             }
         }
 

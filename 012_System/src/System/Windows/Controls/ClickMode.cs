@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Threading;
 
 using MS.Internal;
-using MS.Internal.PresentationCore;     
 
 using MS.Internal.KnownBoxes;
 

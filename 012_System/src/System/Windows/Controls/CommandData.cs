@@ -1,12 +1,10 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Automation.Peers;
 using System.Windows.Input;
 using System.Windows.Markup;
 
 
 using MS.Internal;
-using MS.Internal.PresentationCore;
 
 namespace System.Windows.Controls
 {

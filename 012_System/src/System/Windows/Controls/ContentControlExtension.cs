@@ -4,7 +4,7 @@ namespace System.Windows.Controls
 {
 	public static class ContentControlExtension
 	{
-		public static bool IsContentControl(object element)
+		public static bool IsContentControl(this object element)
 		{
 			return (element != null && element is ContentControl) ? true : false;
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using X11;
-using XrwAux;
 using XrwXAML;
 
 namespace System.Windows.Controls
@@ -69,7 +68,7 @@ namespace System.Windows.Controls
             coreLabel.ShadowColorLight = coreLabel.ShadowColorDark;
 
             coreLabel.FrameType = TFrameType.RAISED;
-            coreLabel.FrameWidth = 0.0;
+            coreLabel.FrameWidth = 0;
 
             //
             // Set transparent Background

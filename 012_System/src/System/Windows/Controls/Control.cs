@@ -988,9 +988,7 @@ namespace System.Windows.Controls
                 borderBrushInfo = (sBoB.Value as Brush).X11BrushInfo;
 
             Setter sBoTh = FindSetter(trigger, BorderThicknessProperty.Name);
-            // Thickness is a struct, so an "as" test against it does not exclude non-Thickness
-            // values. A setter of another type makes the cast below throw.
-            if (sBoTh != null && (sBoTh.Value as Thickness != null))
+            if (sBoTh != null && (sBoTh.Value is Thickness))
                 borderThickness = (Thickness)sBoTh.Value;
         }
 

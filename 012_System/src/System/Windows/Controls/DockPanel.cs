@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Xml;
 
 namespace System.Windows.Controls
 {
@@ -414,7 +415,7 @@ namespace System.Windows.Controls
 			}
 			else
 			{
-				Xrw.XrwUtils.ConsoleWriteLine ("ERROR!");
+				Console.WriteLine ("ERROR!");
 			}
 
 			// The Tmp names do not match their values: _innerRightTmp holds the left frame width,
@@ -427,6 +428,12 @@ namespace System.Windows.Controls
 			double _innerLeftNewChild = _innerRightTmp + _usedRight;
 			double _innerTopNewChild = _innerLeftTmp + _usedTop;
 			bool _lastDynamicChild = false;
+			// The children take their strips one after the other from the room within the frame
+			// that the children before them left.
+			double _roomLeft = AttributeStore.FrameWidth;
+			double _roomTop = AttributeStore.FrameWidth;
+			double _roomRight = arrangeSize.Width - AttributeStore.FrameWidth;
+			double _roomBottom = arrangeSize.Height - AttributeStore.FrameWidth;
 			for (int _c = 0; _c < _children.Count; _c++)
 			{
 				FrameworkElement _child = _children [_c] as FrameworkElement;
@@ -456,41 +463,41 @@ namespace System.Windows.Controls
 						// edge in the first pass.
 						_child.Measure (new Size (_availWidth, _usedTop));
 						Size _desiredSize = _child.DesiredSize;
-						_offset.X = _innerCalculatedLeft;
-						_offset.Y = _outerTop;
-						_outerTop += _desiredSize.Height;
-						_size.Width = _availWidth;
+						_offset.X = _roomLeft;
+						_offset.Y = _roomTop;
+						_roomTop += _desiredSize.Height;
+						_size.Width = _roomRight - _roomLeft;
 						_size.Height = _desiredSize.Height;
 					}
 					else if (_constraints.Docking == DockStyle.Bottom)
 					{
 						_child.Measure (new Size (_availWidth, _usedBottom));
 						Size _desiredSize = _child.DesiredSize;
-						_offset.X = _innerCalculatedLeft;
-						_offset.Y = _top - _desiredSize.Height;
-						_top -= _desiredSize.Height;
-						_size.Width = _availWidth;
+						_offset.X = _roomLeft;
+						_offset.Y = _roomBottom - _desiredSize.Height;
+						_roomBottom -= _desiredSize.Height;
+						_size.Width = _roomRight - _roomLeft;
 						_size.Height = _desiredSize.Height;
 					}
 					else if (_constraints.Docking == DockStyle.Left)
 					{
 						_child.Measure (new Size (_usedLeft, _availHeight));
 						Size _desiredSize = _child.DesiredSize;
-						_offset.X = _outerLeft;
-						_offset.Y = _innerCalculatedTop;
-						_outerLeft += _desiredSize.Width;
+						_offset.X = _roomLeft;
+						_offset.Y = _roomTop;
+						_roomLeft += _desiredSize.Width;
 						_size.Width = _desiredSize.Width;
-						_size.Height = _availHeight;
+						_size.Height = _roomBottom - _roomTop;
 					}
 					else if (_constraints.Docking == DockStyle.Right)
 					{
 						_child.Measure (new Size (_usedRight, _availHeight));
 						Size _desiredSize = _child.DesiredSize;
-						_offset.X = _left - _desiredSize.Width;
-						_offset.Y = _innerCalculatedTop;
-						_left -= _desiredSize.Width;
+						_offset.X = _roomRight - _desiredSize.Width;
+						_offset.Y = _roomTop;
+						_roomRight -= _desiredSize.Width;
 						_size.Width = _desiredSize.Width;
-						_size.Height = _availHeight;
+						_size.Height = _roomBottom - _roomTop;
 					}
 					else if (_constraints.Docking == DockStyle.Fill)
 					{
@@ -511,11 +518,11 @@ namespace System.Windows.Controls
 						{
 							_desiredSize = new Size (_availWidth, _availHeight);
 						}
-						_offset.X = _innerLeftNewChild;
-						_offset.Y = _innerTopNewChild;
-						_innerTopNewChild += _desiredSize.Height;
-						_size.Width = _availWidth;
-						_size.Height = _availHeight;
+						_offset.X = _roomLeft;
+						_offset.Y = _roomTop;
+						_size.Width = _roomRight - _roomLeft;
+						_size.Height = (_lastDynamicChild ? _desiredSize.Height : _roomBottom - _roomTop);
+						_roomTop += _size.Height;
 					}
 					// Arrange is skipped when the offset and size are unchanged and the child is
 					// not marked arrange-dirty.

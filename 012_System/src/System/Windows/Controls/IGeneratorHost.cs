@@ -2,11 +2,9 @@ using System.Runtime;
 using System.Security;
 using System.Security.Permissions;
 using System.Windows;
-using System.Windows.Automation.Peers;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives; 
 using MS.Internal.KnownBoxes;
-using MS.Internal.PresentationUI;
 using System.Windows.Markup;
 
 namespace System.Windows.Controls

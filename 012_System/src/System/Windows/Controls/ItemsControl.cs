@@ -511,11 +511,12 @@ namespace System.Windows.Controls {
 		}
 
 		private void OnItemCollectionChanged(Object sender, NotifyCollectionChangedEventArgs e) {
+			this.HasItems = this.InternalHasItems();
 			this.OnItemsChanged(e);
 		}
 
 		/// <summary>
-		/// Called for every change of Items; the base does nothing and does not update HasItems.
+		/// Called for every change of Items, after HasItems has been updated; the base does nothing.
 		/// </summary>
 		protected virtual void OnItemsChanged(NotifyCollectionChangedEventArgs e) {
 		}

@@ -4,7 +4,7 @@ namespace System.Windows.Controls
 {
 	public static class ItemsControlExtension
 	{
-		public static bool IsItemsControl(object element)
+		public static bool IsItemsControl(this object element)
 		{
 			return (element != null && element is ItemsControl) ? true : false;
 		}

@@ -18,12 +18,35 @@ namespace System.Windows.Controls
 
         private AttributeStoreForStylableText _contentPresenterAttributeStore = null;
 
+        /// <summary>
+        /// A label made while a window exists shows its content on an Xrw label gadget of the most
+        /// recently created window, so it can be a child of a panel on an Xrw widget.
+        /// </summary>
         public Label(string label)
         {
+            XrwXAML.WindowBase window = RecentlyCreatedWindow;
+            if (window != null)
+                SetUnderlayingObject(XrwXAML.XrwLabelForXaml.NewLabelGadgetForXaml(window, this, label));
+            Content = label;
         }
         static Label()
         {
             _dType = DependencyObjectType.FromClrType(typeof(Label));
+            ContentProperty.OverrideMetadata(typeof(Label), new FrameworkPropertyMetadata((object)"",
+                FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback(OnLabelContentChanged)));
+        }
+
+        /// <summary>
+        /// The content becomes the logical child; a content that is no element is the text of the gadget.
+        /// </summary>
+        private static void OnLabelContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            Label label = d as Label;
+            label.RemoveLogicalChild(e.OldValue);
+            label.AddLogicalChild(e.NewValue);
+            if (label.UnderlayingObjectForXaml is XrwXAML.XrwLabelForXaml && !(e.NewValue is FrameworkElement))
+                (label.UnderlayingObjectForXaml as XrwXAML.XrwLabelForXaml).Label = (e.NewValue != null ? e.NewValue.ToString() : "");
+            FrameworkElement.InvalidateVisualAfterPropertyChanged(d, e);
         }
 
         #endregion Constructors
@@ -58,7 +81,7 @@ namespace System.Windows.Controls
             }
             set
             {
-                this.AttributeStore.FrameWidth = value;
+                this.AttributeStore.FrameWidth = (int)value;
             }
         }
         public override object Parent
@@ -249,6 +272,9 @@ namespace System.Windows.Controls
             AttributeStoreForStylableText attributeStore = this.AttributeStore as AttributeStoreForStylableText;
             attributeStore.EnsureFirstCairoStyle();
             attributeStore.CairoStyles[0].FontWeight = fontWeight;
+            // The gadget of a label in a window draws the text in that weight, too.
+            if (this.UnderlayingCore != null)
+                this.UnderlayingCore.SetFontWeight(fontWeight);
             return true;
         }
         

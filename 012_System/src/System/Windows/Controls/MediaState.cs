@@ -1,25 +1,16 @@
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
-using System.IO.Packaging;
-using System.Windows.Automation.Peers;
 using System.Windows.Media.Animation;
 
 using System.Runtime.CompilerServices;
 
 using MS.Internal;
 using MS.Internal.KnownBoxes;
-using MS.Utility;
-using MS.Internal.Commands;
-using MS.Internal.PresentationCore;
 
-using MediaPlayer = System.Windows.Media.MediaPlayer;
 
-using System.Windows.Media.Media3D;
 using Transform = System.Windows.Media.Transform;
 
-using PointValueSerializer = System.Windows.Media.Media3D.Point3DCollectionValueSerializer;
-using System.Windows.Media.Composition.DUCE;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 

@@ -1,6 +1,8 @@
 namespace System.Windows.Controls {
 	using System;
 	using System.Windows;
+	using System.Windows.Controls.Primitives;
+	using System.Windows.Media;
 	using System.Collections.Generic;
 	using System.Collections.Specialized;
 	using System.Diagnostics;
@@ -149,7 +151,7 @@ namespace System.Windows.Controls {
 			}
 
 			if (menuNode.ParentNode.Name == "DockPanel") {
-				preprocessorCode = DockPanel.PreprocessChildConstraints 
+				preprocessorCode = XrwXAML.DockPanel.PreprocessChildConstraints 
 					(definitionCodeIndent + "\t\t\t", parentInstanceName, instanceName, menuNode);
 				definitionCode += (!String.IsNullOrEmpty (preprocessorCode) ? preprocessorCode + "\n" : "");
 			}

@@ -1,9 +1,6 @@
 using System.Windows;
-using System.Windows.Automation.Peers;
 using System.Runtime.CompilerServices;
 using MS.Internal.KnownBoxes;
-using MS.Internal.PresentationFramework;
-using MS.Utility;
 
 namespace System.Windows.Controls
 {

@@ -4,7 +4,7 @@ namespace System.Windows.Controls
 {
 	public static class PanelExtension
 	{
-		public static bool IsPanel(object element)
+		public static bool IsPanel(this object element)
 		{
 			return (element != null && element is Panel) ? true : false;
 		}

@@ -1,22 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Automation.Peers;
-using System.Windows.Automation;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
-using System.Windows.Annotations;
-using System.Windows.Resources;
 using System.Windows.Forms;
-using System.Windows.Ink;
 using XrwXAML;
 using Xrw;
 using X11; // PixelFormat
 using Drawing=System.Drawing;
-using Rectangle=Xrw.Rectangle;
 using SizeDouble=System.Windows.Size;
 using PointDouble=System.Windows.Point;
 using RectangleDouble=System.Windows.Rect;
@@ -92,7 +86,7 @@ namespace System.Windows.Controls
             newText.ShadowColorLight = newText.ShadowColorDark; // This should be close to the parents background color, so the filled parents background area is visible.
 			// Standard border.
 			newText.FrameType = X11.TFrameType.Flat;
-			newText.FrameWidth = 0.0;
+			newText.FrameWidth = 0;
 			// A bit special: When XrwText has an enter, leave or value changed-event,
 			// I have to instruct the correspondent DependencyObject to call backs with:
 			newText.RegisterDefaultEvents();
@@ -227,11 +221,11 @@ namespace System.Windows.Controls
             // Left, values above 0.75 map to Right, and everything in between maps to Center.
             // Example: 0.5 maps to Center.
             if (((TextBox)d).UnderlayingText.HorzTextAlign < ((float)0.25)) {
-                return System.Windows.TextAlignment.Left;
+                return TextAlignment.Left;
             } else if (((TextBox)d).UnderlayingText.HorzTextAlign > ((float)0.75)) {
-                return System.Windows.TextAlignment.Right;
+                return TextAlignment.Right;
             } else {
-                return System.Windows.TextAlignment.Center;
+                return TextAlignment.Center;
             }
 		}
 		// Defines a setter instead of a Get-,SetValue trick, which would make it inflexible.
@@ -239,11 +233,11 @@ namespace System.Windows.Controls
 			if (!(d is TextBox))
 				throw new System.ArgumentException("The DependencyObject 'd' must be of type 'TextBox'.");
 			// The exact type must match. A boxed integer with the same numeric value is rejected.
-			if (typeof(System.Windows.TextAlignment) != value.GetType())
-				throw new System.ArgumentException("The object 'value' must be of type 'System.Windows.TextAlignment'.");
-			if ((System.Windows.TextAlignment)value == System.Windows.TextAlignment.Left) {
+			if (typeof(TextAlignment) != value.GetType())
+				throw new System.ArgumentException("The object 'value' must be of type 'Xrw.TextAlignment'.");
+			if ((TextAlignment)value == TextAlignment.Left) {
 			    ((TextBox)d).UnderlayingText.HorzTextAlign = 0.0f;
-			} else if ((System.Windows.TextAlignment)value == System.Windows.TextAlignment.Right) {
+			} else if ((TextAlignment)value == TextAlignment.Right) {
 			    ((TextBox)d).UnderlayingText.HorzTextAlign = 1.0f;
 			} else {
 			    ((TextBox)d).UnderlayingText.HorzTextAlign = 0.5f;

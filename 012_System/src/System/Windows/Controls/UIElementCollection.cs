@@ -1,7 +1,5 @@
 using System.Windows;
 
-using MS.Utility;
-using MS.Internal.PresentationCore;
 
 namespace System.Windows.Controls
 {

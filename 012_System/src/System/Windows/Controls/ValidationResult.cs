@@ -27,6 +27,15 @@ namespace System.Windows.Controls {
 			}
 		}
 
+		/// <summary>
+		/// The result of a value that passes a rule: valid, without error content.
+		/// </summary>
+		public static ValidationResult ValidResult {
+			get {
+				return new ValidationResult(true, null);
+			}
+		}
+
 		public Boolean Equals(ValidationResult validationResult) {
 			if (Object.ReferenceEquals(validationResult, null)) {
 				return false;

@@ -1,6 +1,5 @@
 using Rect = System.Windows.Rect;
 using Transform = System.Windows.Media.Transform;
-using MS.Internal.Input;
 
 namespace System.Windows.Input
 {

@@ -1,5 +1,3 @@
-using System.Windows.ExtensionMethods;
-using XrwAux;
 using XrwXAML;
 
 namespace System.Windows.Input

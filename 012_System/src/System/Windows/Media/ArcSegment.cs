@@ -139,6 +139,18 @@ namespace System.Windows.Media
 			set {SetValue(SweepDirectionProperty, value);}
 			}
 
+		/// <summary>Gets the angle the arc starts at, that of its X11 segment.</summary>
+		public double StartAngle
+			{
+			get {return (_underlayingSegment as X11.X11ArcPathSegment).StartAngle;}
+			}
+
+		/// <summary>Gets the centre of the ellipse, that of its X11 segment.</summary>
+		public Point Center()
+			{
+			return (_underlayingSegment as X11.X11ArcPathSegment).Center();
+			}
+
 		#endregion
 
 
@@ -150,7 +162,7 @@ namespace System.Windows.Media
 			// Invariant culture keeps the decimal point fixed in markup regardless of the user's
 			// locale; IsLargeArc and SweepDirection are not written.
 			return "A " + Point.ToString(CultureInfo.InvariantCulture) +
-					" " + Size.ToString(CultureInfo.InvariantCulture) +
+					" " + Size.ToString(null, CultureInfo.InvariantCulture) +
 					" "  + RotationAngle.ToString(CultureInfo.InvariantCulture);
 			}
 
@@ -176,7 +188,7 @@ namespace System.Windows.Media
 			// invariant culture even when a provider is passed.
 			if(string.IsNullOrEmpty(format))	{format = "{0}:{{Center:{1} Radius:{2} Angle:{3}}}";}
 			return string.Format(provider, format, GetType().FullName,
-									Point.ToString(provider), Size.ToString(provider), RotationAngle.ToString(CultureInfo.InvariantCulture));
+									Point.ToString(provider), Size.ToString(null, provider), RotationAngle.ToString(CultureInfo.InvariantCulture));
 			}
 
 		#endregion

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
-using MS.Internal.PresentationCore;
 
 namespace System.Windows.Media
 {

@@ -8,6 +8,7 @@ namespace System.Windows.Media
     /// <summary>
     /// Describes an ARGB color.
     /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(ColorConverter))]
     public struct Color : IEquatable<Color>, IFormattable
     {
         #region Color()
@@ -229,6 +230,16 @@ namespace System.Windows.Media
             // R=0xFF, G=0x40, B=0x20. The int is widened before masking, so an argb with its top
             // bit set (a negative int) still yields its top byte as alpha.
             return new Color((byte)((argb & 0xFF000000) >> 24), (byte)((argb & 0x00FF0000) >> 16), (byte)((argb & 0x0000FF00) >> 8), (byte)(argb & 0x000000FF));
+        }
+
+        /// <summary>
+        /// Creates a System.Windows.Media.Color from an unsigned ARGB value (0xAARRGGBB).
+        /// </summary>
+        /// <param name="argb"> The color. </param>
+        /// <returns>Returns System.Windows.Media.Color. </returns>
+        public static Color FromScUInt32(uint argb)
+        {
+            return FromArgb(unchecked((int)argb));
         }
 
         /// <summary>

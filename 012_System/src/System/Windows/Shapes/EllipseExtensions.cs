@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Xml;
 using X11;
-using X11.Graphics;
 
 using XrwXAML;
 

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Linq;
 
 using X11;
-using X11.Graphics;
 
 namespace System.Windows.Shapes {
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
-using X11.X11lib;
+using static X11.X11lib;
 
 namespace System.Windows.Shapes
 {

@@ -5,12 +5,12 @@ namespace System.Windows.Controls.Ribbon
 {
 	public static class RibbonExtension
 	{
-		public static bool IsRibbon(object element)
+		public static bool IsRibbon(this object element)
 		{
 			return (element != null && element is Ribbon) ? true : false;
 		}
 		
-		public static RibbonApplicationMenu RibbonApplicationMenu(object element)
+		public static RibbonApplicationMenu RibbonApplicationMenu(this object element)
 		{
 			return (element != null && element is Ribbon) ? (element as Ribbon).ApplicationMenu : null;
 		}
@@ -26,7 +26,7 @@ namespace System.Windows.Controls.Ribbon
 	
 	public static class RibbonApplicationMenuItemExtension
 	{
-		public static bool IsRibbonApplicationMenuItem(object element)
+		public static bool IsRibbonApplicationMenuItem(this object element)
 		{
 			return (element != null && element is RibbonApplicationMenuItem) ? true : false;
 		}
@@ -34,7 +34,7 @@ namespace System.Windows.Controls.Ribbon
 	
 	public static class RibbonMenuItemExtension
 	{
-		public static bool IsRibbonMenuItem(object element)
+		public static bool IsRibbonMenuItem(this object element)
 		{
 			return (element != null && element is RibbonMenuItem) ? true : false;
 		}
@@ -42,12 +42,12 @@ namespace System.Windows.Controls.Ribbon
 	
 	public static class RibbonSplitButtonExtension
 	{
-		public static bool IsRibbonSplitButton(object element)
+		public static bool IsRibbonSplitButton(this object element)
 		{
 			return (element != null && element is RibbonSplitButton) ? true : false;
 		}
 		
-		public static RibbonButtonMenu RibbonSplitButtonMenu(object element)
+		public static RibbonButtonMenu RibbonSplitButtonMenu(this object element)
 		{
 			return (element != null && element is RibbonSplitButton) ? (element as RibbonSplitButton).Menu : null;
 		}

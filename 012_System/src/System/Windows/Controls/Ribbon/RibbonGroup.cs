@@ -1,22 +1,16 @@
 namespace System.Windows.Controls.Ribbon {
 	using System;
 	using System.Windows;
-	using System.Windows.Automation.Peers;
-	using System.Windows.Automation;
 	using System.Windows.Media;
 	using System.Windows.Shapes;
 	using System.Windows.Media.Animation;
 	using System.Windows.Controls.Primitives;
 	using System.Windows.Markup;
-	using System.Windows.Annotations;
-	using System.Windows.Resources;
 	using System.Windows.Forms;
-	using System.Windows.Ink;
 	using XrwXAML;
 	using Xrw;
 	using X11; // PixelFormat
 	using Drawing=System.Drawing;
-	using Rectangle=Xrw.Rectangle;
 	using SizeDouble=System.Windows.Size;
 	using PointDouble=System.Windows.Point;
 	using RectangleDouble=System.Windows.Rect;

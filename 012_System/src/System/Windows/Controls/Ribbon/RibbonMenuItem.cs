@@ -151,7 +151,7 @@ namespace System.Windows.Controls.Ribbon
 			}
 			set
 			{
-				UnderlayingSme.FrameWidth = value;
+				UnderlayingSme.FrameWidth = (int)value;
 			}
 		}
 

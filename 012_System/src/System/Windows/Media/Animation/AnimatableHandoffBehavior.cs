@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Media.Animation;
 using MS.Internal;
-using MS.Internal.Media.Animation;
 using System.Security;
 using System.Security.Permissions;
 

@@ -1,0 +1,30 @@
+using X11;
+
+namespace Xrw
+{
+	/// <summary>
+	/// The argument of the expose handling of an Xrw widget: the X expose event of the window the widget is drawn in.
+	/// </summary>
+	public class XrwExposeEvent
+	{
+		/// <summary>
+		/// The X event as the server sent it (a field, so it can be passed on by reference).
+		/// </summary>
+		public XExposeEvent Event;
+
+		/// <summary>
+		/// Set by a handler that has processed the event: non-zero means processed, and the event
+		/// is not passed on (to further widgets or to a default action).
+		/// </summary>
+		public int Result = 0;
+
+		/// <summary>
+		/// Wrap an X event.
+		/// </summary>
+		/// <param name="x11Event">The X event; it is copied.</param>
+		public XrwExposeEvent (ref XExposeEvent x11Event)
+		{
+			Event = x11Event;
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Media;
+using AlienSokoban;
+using AlienSokoban.Controls;
+using X11;
+using Xunit;
+
+namespace Xrw.Tests
+{
+	/// <summary>The job of AlienSokoban (004_AlienSokoban/AlienSokoban.csproj): its window shows the faint alien background.</summary>
+	public class AlienSokobanTests
+	{
+		static ulong Pixel (XrwCore widget, int x, int y)
+		{
+			IntPtr image = X11lib.XGetImage (widget.Display, widget.Window, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
+			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
+			X11lib.XDestroyImage (image);
+			return pixel;
+		}
+
+		[Fact]
+		public void TheWindowShowsTheShapesOfTheBackgroundControlAtATenthOfTheirOpacity ()
+		{
+			// Build the window as AlienSokoban.App does (its message loop is left to the test).
+			new XrwXAML.Application ();
+			MainWindow window = new MainWindow ();
+			XrwApplicationShell shell = (XrwApplicationShell)window.UnderlayingObjectForXaml;
+			try
+			{
+				// The canvas holds the 64 shapes of the XAML in its order; legs, bodies and eyes
+				// have radial gradients, the mouths are black.
+				BackgroundControl background = window.ZZUnnamed00084;
+				XrwComposite canvas = (XrwComposite)background.Layer_2.UnderlayingObjectForXaml;
+				Assert.Equal (64, canvas.ChildrenFullAccess.Count);
+				Assert.Same (background.Alien4_LeftLeg.UnderlayingObjectForXaml, canvas.ChildrenFullAccess.First ().Unwrap ());
+				Assert.Same (background.Alien1_RightNail3.UnderlayingObjectForXaml, canvas.ChildrenFullAccess.Last ().Unwrap ());
+				Assert.Equal (16, canvas.ChildrenFullAccess.Count (child => ((XrwFigure)child.Unwrap ()).Fill is RadialGradientBrush));
+				RadialGradientBrush body = Assert.IsType<RadialGradientBrush> (background.Alien2_Body.Fill);
+				Assert.Equal (new[] { "#FF00FF00", "#FF14D800", "#FF0D8301" }, body.GradientStops.Select (stop => stop.Color.ToString ()));
+				Assert.Equal (0.1, background.Opacity);
+
+				window.SetAssignedSize (new System.Drawing.Size (820, 840));
+				shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
+				shell.Realize ();
+				XrwCore canvasWidget = (XrwCore)canvas;
+				for (DateTime end = DateTime.Now.AddSeconds (5); Pixel (canvasWidget, 5, 5) != 0xE0E0E0UL && DateTime.Now < end; )
+					if (X11lib.XPending (shell.Display) > 0) shell.DoEvent ();
+
+				// A tenth of white, of a green body, and of the black pupil and mouth over the grey window.
+				Assert.Equal (0xE0E0E0UL, Pixel (canvasWidget, 5, 5));
+				ulong green = Pixel (canvasWidget, 60, 200);
+				Assert.InRange (green >> 16, 0xC0UL, 0xD0UL);
+				Assert.InRange ((green >> 8) & 0xFF, 0xD8UL, 0xE0UL);
+				Assert.Equal (0xC7C7C7UL, Pixel (canvasWidget, 185, 145));
+				// The mouth path is drawn into its box (Canvas.Left 46, Top 284, 262 x 114).
+				Assert.Equal (0xC7C7C7UL, Pixel (canvasWidget, 200, 345));
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+	}
+}

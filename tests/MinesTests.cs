@@ -1,0 +1,359 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Xml;
+using Mines;
+using X11;
+using Xunit;
+
+namespace Xrw.Tests
+{
+	/// <summary>The Mines window and the application shell are shared state: these tests run alone.</summary>
+	[CollectionDefinition ("Mines", DisableParallelization = true)]
+	public class MinesCollection
+	{
+	}
+
+	/// <summary>
+	/// The jobs of Mines (003_Mines/Mines.csproj): the main window as App builds it, played through
+	/// the handlers of its cells and menu items. The scores file lies in a temporary per-user
+	/// application data folder (XDG_DATA_HOME).
+	/// </summary>
+	[Collection ("Mines")]
+	public class MinesTests : IDisposable
+	{
+		readonly XrwXAML.Application _application = new XrwXAML.Application ();
+		readonly MainWindow _window;
+		readonly string _dataHome = Path.Combine (Path.GetTempPath (), "MinesTests" + Guid.NewGuid ().ToString ("N"));
+		readonly string _previousDataHome = Environment.GetEnvironmentVariable ("XDG_DATA_HOME");
+		readonly string _scoresFile;
+
+		public MinesTests ()
+		{
+			Environment.SetEnvironmentVariable ("XDG_DATA_HOME", _dataHome);
+			_scoresFile = Path.Combine (_dataHome, "Mines", "scores.xml");
+			Directory.CreateDirectory (Path.GetDirectoryName (_scoresFile));
+			WriteScores ();
+			_application.MainWindow = _window = new MainWindow ();
+		}
+
+		public void Dispose ()
+		{
+			if (XrwApplicationFramework.Instance.ApplicationShell != null)
+				XrwApplicationFramework.Instance.ApplicationShell.Dispose ();
+			Environment.SetEnvironmentVariable ("XDG_DATA_HOME", _previousDataHome);
+			Directory.Delete (_dataHome, true);
+		}
+
+		/// <summary>A scores file with these entries that asks for no warning about the per-user folder.</summary>
+		void WriteScores (params string[] scores)
+		{
+			File.WriteAllText (_scoresFile, "<Mines><Scores>" + string.Concat (scores) +
+			                   "</Scores><Settings><SuppressNoCommonAppDataWarning value=\"true\" /></Settings></Mines>");
+		}
+
+		static string Score (int score, int time, string player)
+		{
+			return "<Score score=\"" + score + "\" time=\"" + time + "\" date=\"d\" player=\"" + player + "\" />";
+		}
+
+		/// <summary>A cell by its row and column ("A01" ... "H08").</summary>
+		BoardCell Cell (string name)
+		{
+			return (BoardCell)typeof (MainWindow).GetField ("boardcell0" + name).GetValue (_window);
+		}
+
+		IEnumerable<BoardCell> Cells ()
+		{
+			return typeof (MainWindow).GetFields ().Where (f => f.FieldType == typeof (BoardCell)).Select (f => (BoardCell)f.GetValue (_window));
+		}
+
+		/// <summary>Hide the mines in these cells only.</summary>
+		void Arrange (params string[] mines)
+		{
+			foreach (BoardCell cell in Cells ())
+				cell.HasMine = mines.Any (name => Cell (name) == cell);
+		}
+
+		void Shows (string cell, string resourceKey)
+		{
+			Assert.Same (_window.FindResource (resourceKey), Cell (cell).imageBoardCell.Source);
+		}
+
+		static void Raise (UIElement element, RoutedEvent routedEvent, MouseButton button)
+		{
+			MouseButtonEventArgs e = new MouseButtonEventArgs (new MouseDevice (), 0, button);
+			e.RoutedEvent = routedEvent;
+			element.RaiseEvent (e);
+		}
+
+		/// <summary>Click a cell (its image).</summary>
+		void Click (string cell, MouseButton button)
+		{
+			Raise (Cell (cell).imageBoardCell, UIElement.MouseUpEvent, button);
+		}
+
+		static void Click (MenuItem item)
+		{
+			Raise (item, UIElement.MouseLeftButtonUpEvent, MouseButton.Left);
+		}
+
+		static string Digits (params System.Windows.ExtControls.SimpleSevenSegment[] digits)
+		{
+			return new string (digits.Select (d => d.DisplayCharacter).ToArray ());
+		}
+
+		string MineCounter ()
+		{
+			return Digits (_window.sevensegmentTwoMines, _window.sevensegmentOneMines, _window.sevensegmentZeroMines);
+		}
+
+		string Clock ()
+		{
+			return Digits (_window.sevensegmentThreeElapsed, _window.sevensegmentTwoElapsed, _window.sevensegmentOneElapsed, _window.sevensegmentZeroElapsed);
+		}
+
+		/// <summary>Process the events (the timers) until a condition holds, at most so many seconds.</summary>
+		static void Pump (Func<bool> condition, double seconds)
+		{
+			XrwApplicationShell shell = XrwApplicationFramework.Instance.ApplicationShell;
+			for (DateTime end = DateTime.Now.AddSeconds (seconds); !condition () && DateTime.Now < end; )
+			{
+				if ((int)X11lib.XPending (shell.Display) > 0)
+					shell.DoEvent ();
+				else
+					Thread.Sleep (10);
+			}
+		}
+
+		/// <summary>
+		/// Run an action that runs an event loop (a modal window, a message box, the application):
+		/// a timer on that loop hands the first window find returns to answer, which ends the loop.
+		/// Fails when nothing is found within 10 s.
+		/// </summary>
+		static void Answer<T> (Action action, Func<T> find, Action<T> answer) where T : class
+		{
+			bool answered = false;
+			DateTime end = DateTime.Now.AddSeconds (10);
+			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
+			timer.Interval = 50;
+			timer.Tick += new EventHandler ((sender, e) => {
+				T found = (answered ? null : find ());
+				Assert.True (answered || found != null || DateTime.Now < end, "Nothing to answer opened.");
+				if (found != null)
+				{
+					answered = true;
+					answer (found);
+				}
+			});
+			timer.Start ();
+			try
+			{
+				action ();
+			}
+			finally
+			{
+				timer.Stop ();
+				timer.Dispose ();
+			}
+			Assert.True (answered);
+		}
+
+		/// <summary>Run an action that shows the Scores dialog: the list it shows, closed with OK.</summary>
+		List<ScoreItem> ShowScores (Action action)
+		{
+			List<ScoreItem> shown = null;
+			Answer (action, () => {
+				Scores scores = _application.XrwRecentlyCreatedWindow as Scores;
+				return (scores != null && ((XrwCore)scores.UnderlayingObjectForXaml).IsRealized ? scores : null);
+			}, scores => {
+				shown = ((IEnumerable)scores.ScoresListView.ItemsSource).Cast<ScoreItem> ().ToList ();
+				scores.OkButton.RaiseEvent (new RoutedEventArgs (ButtonBase.ClickEvent, scores.OkButton));
+			});
+			return shown;
+		}
+
+		/// <summary>Rank a score into the scores file (as a win does) and show the list.</summary>
+		List<ScoreItem> ShowScores (ScoreItem newScore)
+		{
+			MethodInfo update = typeof (MainWindow).GetMethod ("UpdateAndShowScores", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof (ScoreItem) }, null);
+			return ShowScores (() => update.Invoke (_window, new object[] { newScore }));
+		}
+
+		void AssertNewGame ()
+		{
+			Assert.All (Cells (), cell => Assert.Same (_window.FindResource (MainWindow.Untouched), cell.imageBoardCell.Source));
+			Assert.Equal (10, Cells ().Count (cell => cell.HasMine));
+			Assert.Equal ("010", MineCounter ());
+			Assert.Equal ("0000", Clock ());
+			Assert.Same (_window.FindResource ("SmilyGood"), _window.imageSmily.Source);
+		}
+
+		[Fact]
+		public void ANewGameStartsOnStartOnRestartAndOnASmileyClick ()
+		{
+			AssertNewGame ();
+
+			Click ("A01", MouseButton.Right);
+			Click (_window.MenuItemFileRestart);
+			AssertNewGame ();
+
+			Raise (Cells ().First (cell => cell.HasMine).imageBoardCell, UIElement.MouseUpEvent, MouseButton.Left);
+			Raise (_window.imageSmily, UIElement.MouseUpEvent, MouseButton.Left);
+			AssertNewGame ();
+		}
+
+		[Fact]
+		public void LeftClickShowsTheCountOpensAroundA0AndAMineEndsTheGame ()
+		{
+			// A01 is free but walled in by mines, so opening the board does not win.
+			Arrange ("A02", "B01", "B02");
+			Click ("C03", MouseButton.Left);
+			Shows ("C03", MainWindow.OneNeighbour);
+			Click ("C02", MouseButton.Left);
+			Shows ("C02", MainWindow.TwoNeighbour);
+
+			// A 0 opens the cells around it, on to the cells beside mines; a flagged cell stays.
+			Click ("G07", MouseButton.Right);
+			Click ("H08", MouseButton.Left);
+			Shows ("H08", MainWindow.NoNeighbour);
+			Shows ("A04", MainWindow.NoNeighbour);
+			Shows ("A03", MainWindow.TwoNeighbour);
+			Shows ("G07", MainWindow.MarkedMine);
+			Shows ("A01", MainWindow.Untouched);
+
+			Click ("A02", MouseButton.Left);
+			Shows ("A02", MainWindow.ExplodedMine);
+			Assert.False (_window.GameStateGood);
+			Assert.Same (_window.FindResource ("SmilyBad"), _window.imageSmily.Source);
+			Click ("A01", MouseButton.Left);
+			Shows ("A01", MainWindow.Untouched);
+		}
+
+		[Fact]
+		public void RightClickFlagsAndUnflagsACoveredCellAndTheCounterStaysAtOrAbove0 ()
+		{
+			Click ("A01", MouseButton.Right);
+			Shows ("A01", MainWindow.MarkedMine);
+			Assert.Equal ("009", MineCounter ());
+			Click ("A01", MouseButton.Right);
+			Shows ("A01", MainWindow.Untouched);
+			Assert.Equal ("010", MineCounter ());
+
+			// No more flags than mines.
+			_window.UndetectedMines = 1;
+			Click ("A01", MouseButton.Right);
+			Click ("A02", MouseButton.Right);
+			Shows ("A02", MainWindow.Untouched);
+			Assert.Equal ("000", MineCounter ());
+
+			// An uncovered cell takes no flag.
+			Arrange ("B01", "B02", "B03");
+			Click ("C02", MouseButton.Left);
+			Click ("A01", MouseButton.Right);
+			Click ("C02", MouseButton.Right);
+			Shows ("C02", MainWindow.ThreeNeighbour);
+			Assert.Equal ("001", MineCounter ());
+		}
+
+		[Fact]
+		public void TheClockCountsWhileAGameRunsAndStopsWhenItIsWon ()
+		{
+			Pump (() => Clock () != "0000", 3);
+			Assert.Equal ("0001", Clock ());
+
+			Arrange ("A01");
+			ShowScores (() => Click ("H08", MouseButton.Left));
+			string stopped = Clock ();
+			Pump (() => false, 1.5);
+			Assert.Equal (stopped, Clock ());
+		}
+
+		[Fact]
+		public void AWinIsRankedIntoTheScoresShownAndFileScoreShowsThemAgain ()
+		{
+			Arrange ("A01");
+			Click ("A02", MouseButton.Left);
+			ScoreItem won = Assert.Single (ShowScores (() => Click ("H08", MouseButton.Left)));
+			Assert.Equal (1, won.Place);
+			// 10 mines × 100 points less the seconds played.
+			Assert.InRange (won.Score, 990, 1000);
+			Assert.Equal (1000 - won.Score, won.Time);
+			Assert.Equal (Environment.UserName, won.Player);
+
+			ScoreItem stored = Assert.Single (ShowScores (() => Click (_window.MenuItemFileScore)));
+			Assert.Equal (won.Score, stored.Score);
+			Assert.Equal (won.Date, stored.Date);
+		}
+
+		[Fact]
+		public void ScoresRankByScoreThenByTimeAndTheListKeeps25 ()
+		{
+			WriteScores (new[] { Score (120, 45, "a"), Score (100, 30, "b"), Score (100, 50, "c") }
+			             .Concat (Enumerable.Range (0, 22).Select (i => Score (50, 10, "z" + i))).ToArray ());
+			List<ScoreItem> shown = ShowScores (new ScoreItem (0, 100, 40, "d", "new"));
+			Assert.Equal (new[] { "a", "b", "new", "c", "z0" }, shown.Take (5).Select (s => s.Player));
+			Assert.Equal (Enumerable.Range (1, 25), shown.Select (s => s.Place));
+			Assert.Equal ("z20", shown[24].Player);
+
+			// Last on a full list: dropped at once, and the file keeps 25.
+			shown = ShowScores (new ScoreItem (0, 50, 11, "d", "last"));
+			Assert.DoesNotContain (shown, s => s.Player == "last");
+			XmlDocument file = new XmlDocument ();
+			file.Load (_scoresFile);
+			Assert.Equal (25, file.SelectNodes ("/Mines/Scores/Score").Count);
+		}
+
+		[Fact]
+		public void NeighbourMinesAreCountedAtCornersEdgesAndInside ()
+		{
+			foreach (BoardCell cell in Cells ())
+				cell.HasMine = true;
+			Assert.Equal (3, _window.CountNeighbourMines (Cell ("A01")));
+			Assert.Equal (3, _window.CountNeighbourMines (Cell ("H08")));
+			Assert.Equal (5, _window.CountNeighbourMines (Cell ("A04")));
+			Assert.Equal (5, _window.CountNeighbourMines (Cell ("E08")));
+			Assert.Equal (8, _window.CountNeighbourMines (Cell ("D04")));
+		}
+
+		[Fact]
+		public void HelpAndAboutShowTheirMessageBoxes ()
+		{
+			foreach (var (item, caption) in new[] { (_window.MenuItemQmarkHelp, "Help for Mines for WPF application"),
+			                                         (_window.MenuItemQmarkAbout, "About Mines for WPF application") })
+			{
+				string title = null;
+				Answer (() => Click (item),
+				        () => XrwApplicationFramework.Instance.ApplicationShell.Shells.OfType<XrwMessageBox> ().FirstOrDefault (box => box.IsRealized),
+				        box => { title = box.Title; box.DefaultClose (); });
+				Assert.Equal (caption, title);
+			}
+		}
+
+		[Fact]
+		public void FileExitEndsTheProgram ()
+		{
+			Answer (() => _application.Run (), () => _window, window => Click (window.MenuItemFileEdit));
+			Assert.Null (XrwApplicationFramework.Instance.ApplicationShell);
+		}
+
+		[Fact]
+		public void XamlMinesPrintsItsGreeting ()
+		{
+			ProcessStartInfo start = new ProcessStartInfo ("mono", "\"" + Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "XamlMines.exe") + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (Process program = Process.Start (start))
+				Assert.Equal ("Hello World!", program.StandardOutput.ReadToEnd ().Trim ());
+		}
+	}
+}

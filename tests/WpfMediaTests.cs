@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Media;
+using X11;
+using Xunit;
+using Bitmap = System.Drawing.Bitmap;
+using Rectangle = System.Drawing.Rectangle;
+using Size = System.Drawing.Size;
+using Point = System.Windows.Point;
+using Rect = System.Windows.Rect;
+
+namespace Xrw.Tests
+{
+	/// <summary>Brushes, transforms, drawings and shapes of System.Windows.Media (drawing on the X server of DISPLAY).</summary>
+	public class WpfMediaTests : IDisposable
+	{
+		/// <summary>A parent element for shapes.</summary>
+		class Host : System.Windows.FrameworkElement { }
+
+		private readonly IntPtr _display = X11lib.XOpenDisplay (null);
+
+		public void Dispose ()
+		{
+			X11lib.XCloseDisplay (_display);
+		}
+
+		private X11Image NewImage (int width, int height)
+		{
+			TInt screen = X11lib.XDefaultScreen (_display);
+			return new X11Image (_display, screen, X11lib.XDefaultColormap (_display, screen), X11lib.XDefaultDepth (_display, screen), width, height);
+		}
+
+		private static PathGeometry Path (string data)
+		{
+			PathGeometry geometry = new PathGeometry ();
+			Assert.True (PathGeometry.TryParsePathData (data, ref geometry));
+			return geometry;
+		}
+
+		private static uint Rgb (Bitmap bitmap, int x, int y)
+		{
+			return (uint)bitmap.GetPixel (x, y).ToArgb () & 0xFFFFFF;
+		}
+
+		[Fact]
+		public void ColourTextsOfTheAppsBecomeColoursAndSolidBrushes ()
+		{
+			Assert.Equal (Color.FromArgb (0xFF, 0xDD, 0xDD, 0xDD), (Color)ColorConverter.ConvertFromString ("#FFDDDDDD"));
+			Assert.Equal (Color.FromRgb (0xCE, 0xDD, 0xDF), (Color)ColorConverter.ConvertFromString ("#CEDDDF"));
+			Assert.Equal (Color.FromRgb (0, 0, 0), (Color)ColorConverter.ConvertFromString ("Black"));
+			Assert.Equal ((Color)ColorConverter.ConvertFromString ("#FF87CEEB"), (Color)TypeDescriptor.GetConverter (typeof (Color)).ConvertFrom ("SkyBlue"));
+			Assert.Throws<FormatException> (() => ColorConverter.ConvertFromString ("#12345"));
+
+			SolidColorBrush brush = (SolidColorBrush)TypeDescriptor.GetConverter (typeof (Brush)).ConvertFrom ("#80FF0000");
+			Assert.Equal (TColor.FromARGB (0x80, 255, 0, 0), ((X11SolidColorBrushInfo)brush.X11BrushInfo).TColor);
+			Assert.Equal (X11BrushInfo.BrushType.Solid, brush.Type);
+		}
+
+		[Fact]
+		public void GradientStopsReachTheBrushInfoAndSurviveTheTextForm ()
+		{
+			LinearGradientBrush linear = new LinearGradientBrush ();
+			linear.GradientStops.Add (new GradientStop ((Color)ColorConverter.ConvertFromString ("Gray"), 1));
+			linear.GradientStops.Add (new GradientStop (Color.FromRgb (0, 0, 0), 0));
+			linear.EndPoint = new Point (1, 0);
+			X11LinearGradientBrushInfo info = (X11LinearGradientBrushInfo)linear.X11BrushInfo;
+			Assert.Equal (new double[] { 0, 1 }, new[] { info.GradientStops[0].Offset, info.GradientStops[1].Offset });
+			Assert.Equal (new Point (1, 0), info.EndPoint);
+
+			RadialGradientBrush radial = new RadialGradientBrush { RadiusX = 0.25 };
+			radial.GradientStops.Add (new GradientStop (Color.FromRgb (0, 255, 0), 0.5));
+			RadialGradientBrush parsed;
+			Assert.True (RadialGradientBrush.TryParse (radial.ToString (), out parsed));
+			Assert.Equal (0.25, parsed.RadiusX);
+			GradientStop stop = Assert.Single (parsed.GradientStops);
+			Assert.Equal (0.5, stop.Offset);
+			Assert.Equal (TColor.FromRGB (0, 255, 0), ((X11RadialGradientBrushInfo)parsed.X11BrushInfo).GradientStops[0].Color);
+		}
+
+		[Fact]
+		public void ATransformGroupAppliesItsChildrenInOrder ()
+		{
+			// Moved by (10, 0), then turned a quarter: (1, 0) becomes (11, 0), then (0, 11).
+			TransformGroup group = new TransformGroup ();
+			group.Children.Add (new MatrixTransform (1, 0, 0, 1, 10, 0));
+			group.Children.Add (new MatrixTransform (0, 1, -1, 0, 0, 0));
+			Assert.Equal (new Point (0, 11), group.TransformPoint (new Point (1, 0)));
+			Assert.Equal (Math.PI / 2, group.RotationAngleRadiants (), 9);
+
+			// Translate comes after the children, TranslatePrepend before them.
+			group = new TransformGroup ();
+			group.Children.Add (new ScaleTransform (2, 3));
+			group.Translate (1, 1);
+			group.TranslatePrepend (10, 0);
+			Assert.Equal (new Point (23, 4), group.TransformPoint (new Point (1, 1)));
+			Assert.Equal (new Point (1, 1), ((Transform)group.Inverse).TransformPoint (new Point (23, 4)));
+		}
+
+		[Fact]
+		public void ADrawingImageRendersItsGeometriesIntoABitmap ()
+		{
+			TInt screen = X11lib.XDefaultScreen (_display);
+			X11Surface surface = new X11Surface (_display, screen, X11lib.XRootWindow (_display, screen));
+			DrawingImage image = new DrawingImage {
+				Drawing = new DrawingGroup {
+					Children = {
+						new GeometryDrawing { Geometry = Path ("M 10,10 L 50,10 L 50,40 L 10,40 Z"), Brush = new SolidColorBrush (Color.FromRgb (255, 0, 0)) },
+						new GeometryDrawing { Geometry = Path ("M 10,10 L 30,10 L 10,30 Z"), Brush = new SolidColorBrush (Color.FromRgb (0, 0, 255)),
+						                      Pen = new Pen { Brush = new SolidColorBrush (Color.FromRgb (0, 255, 0)), Thickness = 2 } }
+					}
+				}
+			};
+			// The pen lies half outside the geometry: the bounds start at (9, 9).
+			Assert.Equal (new Rect (9, 9, 41, 31), image.Drawing.GeometryBounds);
+
+			Bitmap bitmap = image.Drawing.XrwDrawToBitmap (surface, true);
+			Assert.Equal (new Size (41, 31), bitmap.Size);
+			Assert.Equal (0xFF0000u, Rgb (bitmap, 35, 25));
+			Assert.Equal (0x0000FFu, Rgb (bitmap, 6, 6));
+			Assert.Equal (0x00FF00u, Rgb (bitmap, 0, 5));
+			Assert.Equal (0, bitmap.GetPixel (0, 30).A);
+			Assert.Equal (255, image.Drawing.XrwDrawToBitmap (surface, false).GetPixel (0, 30).A);
+		}
+
+		[Fact]
+		public void ADrawingBrushTilesItsDrawingOverTheFilledArea ()
+		{
+			// The chess board: a white square with a black quarter, four tiles per side.
+			DrawingBrush board = new DrawingBrush { TileMode = TileMode.Tile, Viewport = new Rect (0, 0, 0.25, 0.25) };
+			GeometryGroup black = new GeometryGroup ();
+			black.AddChild (new RectangleGeometry { Rect = new Rect (0, 0, 50, 50) });
+			board.Drawing = new DrawingGroup {
+				Children = {
+					new GeometryDrawing { Geometry = new RectangleGeometry { Rect = new Rect (0, 0, 100, 100) }, Brush = new SolidColorBrush (Color.FromRgb (255, 255, 255)) },
+					new GeometryDrawing { Geometry = black, Brush = new SolidColorBrush (Color.FromRgb (0, 0, 0)) }
+				}
+			};
+			X11DrawingBrushInfo info = (X11DrawingBrushInfo)board.X11BrushInfo;
+			// 80 pixels filled with tiles of a quarter: the 100 units of the drawing become 20 pixels.
+			info.DrawingScale = new Point (0.2, 0.2);
+			using (X11Image image = NewImage (80, 80))
+			{
+				IntPtr gc = X11lib.XCreateGC (_display, image.ImagePixmap, (TUlong)0, IntPtr.Zero);
+				image.Surface.FillRectangle (gc, new Rectangle (0, 0, 80, 80), info);
+				X11lib.XFreeGC (_display, gc);
+				Bitmap bitmap = image.GetBitmap ();
+				Assert.Equal (new uint[] { 0, 0xFFFFFF, 0, 0xFFFFFF }, new[] { Rgb (bitmap, 5, 5), Rgb (bitmap, 15, 5), Rgb (bitmap, 65, 65), Rgb (bitmap, 75, 65) });
+			}
+		}
+
+		[Fact]
+		public void AShapesFillAndStrokeReachItsFigure ()
+		{
+			System.Windows.Shapes.Path path = new System.Windows.Shapes.Path (new Host ());
+			PathGeometry geometry = path.Geometry as PathGeometry;
+			Assert.True (PathGeometry.TryParsePathData ("M 5,5 L 35,5 L 35,25 L 5,25 Z", ref geometry));
+			path.Geometry = geometry;
+			path.Fill = new SolidColorBrush (Color.FromRgb (255, 0, 0));
+			path.Stroke = (Brush)new BrushConverter ().ConvertFrom ("#0000FF");
+			path.StrokeThickness = 3;
+			Assert.Same (path.Fill, path.UnderlayingPathFigure.Fill);
+			Assert.Same (path.Stroke, path.UnderlayingPathFigure.Stroke);
+			Assert.Equal (3, path.UnderlayingPathFigure.StrokeThickness);
+
+			using (X11Image image = NewImage (40, 30))
+			{
+				IntPtr gc = X11lib.XCreateGC (_display, image.ImagePixmap, (TUlong)0, IntPtr.Zero);
+				image.Surface.FillRectangle (gc, 0, 0, 40, 30, TColor.FromRGB (255, 255, 255));
+				path.UnderlayingPathFigure.XrwDrawToPixmap (new X11PaintEventArgs (new X11Graphics (image.Surface, gc), new Rectangle (0, 0, 40, 30)),
+				                                            new Point (0, 0), new Point (1, 1));
+				X11lib.XFreeGC (_display, gc);
+				Bitmap bitmap = image.GetBitmap ();
+				Assert.Equal (new uint[] { 0xFF0000, 0x0000FF, 0xFFFFFF }, new[] { Rgb (bitmap, 20, 15), Rgb (bitmap, 35, 15), Rgb (bitmap, 20, 28) });
+			}
+		}
+		[Fact]
+		public void ShapeElementsBecomeTheirConstructionCode ()
+		{
+			System.Xml.XmlDocument xaml = new System.Xml.XmlDocument ();
+			xaml.LoadXml ("<Grid><Line X1='1' Y1='2' X2='30' Y2='4.5' Stroke='#FF0000'/><Rectangle Width='40' RadiusX='5'/>" +
+			              "<Polyline x:Name='zigzag' Points='0,0 10,10' xmlns:x='x'/></Grid>");
+			string declarations = "", definitions = "", initializations = "";
+			int i = 0;
+			foreach (System.Xml.XmlNode node in xaml.DocumentElement.ChildNodes)
+				System.Windows.Shapes.Shape.PreprocessorParseShape ("canvas", "shape" + i++, ref declarations, ref definitions, ref initializations, "", "", node,
+				                                                          new Dictionary<string, string> (), new Dictionary<string, string> ());
+			Assert.Contains ("shape0 = new System.Windows.Shapes.Line (1, 2, 30, 4.5);", definitions);
+			Assert.Contains ("shape0.Stroke = (System.Windows.Media.Brush)", definitions);
+			Assert.Contains ("shape1.Width = 40;", definitions);
+			Assert.Contains ("shape1.RadiusX = 5;", definitions);
+			Assert.Contains ("shape2.Name = \"zigzag\";", definitions);
+			Assert.Contains ("ParsePolylinePoints (\"0,0 10,10\", shape2);", definitions);
+			Assert.Contains ("public System.Windows.Shapes.Polyline shape2;", declarations);
+		}
+
+		[Fact]
+		public void TheSystemFontFamiliesAreThoseOfTheXServer ()
+		{
+			FontFamily fixedFamily = FontFamily.FindFontFamily (Fonts.SystemFontFamilies, "Misc-Fixed");
+			Assert.NotNull (fixedFamily);
+			FamilyTypeface bold = fixedFamily.TypeFace (System.Windows.FontWeight.Bold, System.Windows.FontStyle.Normal);
+			Assert.All (bold.FontNames, name => Assert.StartsWith ("-misc-fixed-bold-r-", name));
+		}
+	}
+}

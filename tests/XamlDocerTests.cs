@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Controls;
+using X11;
+using XamlDocer;
+using Xunit;
+
+using Point = System.Drawing.Point;
+
+namespace Xrw.Tests
+{
+	/// <summary>
+	/// The jobs of XamlDocer (008), on the sample library (002) copied to a folder of the test's
+	/// own, through the commands of the program's window and its view model. Each test has a new
+	/// settings file in that folder.
+	/// </summary>
+	public class XamlDocerTests : IDisposable
+	{
+		readonly string _folder = Path.Combine (Path.GetTempPath (), "XamlDocerTests" + Guid.NewGuid ().ToString ("N"));
+		readonly string _configHome = Environment.GetEnvironmentVariable ("XDG_CONFIG_HOME");
+		readonly string _dll, _xml;
+
+		public XamlDocerTests ()
+		{
+			Directory.CreateDirectory (_folder);
+			_dll = Path.Combine (_folder, "XamlDocerTestAssembly.dll");
+			_xml = Path.Combine (_folder, "XamlDocerTestAssembly.xml");
+			File.Copy (Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "XamlDocerTestAssembly.dll"), _dll);
+			File.Copy (Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "XamlDocerTestAssembly.xml"), _xml);
+			Environment.SetEnvironmentVariable ("XDG_CONFIG_HOME", _folder);
+			NextStart ();
+		}
+
+		public void Dispose ()
+		{
+			if (XrwApplicationFramework.Instance.ApplicationShell != null)
+				XrwApplicationFramework.Instance.ApplicationShell.Dispose ();
+			Environment.SetEnvironmentVariable ("XDG_CONFIG_HOME", _configHome);
+			Directory.Delete (_folder, true);
+		}
+
+		/// <summary>The settings are read anew from the settings file, as on the program's next start.</summary>
+		static void NextStart ()
+		{
+			typeof (SystemSettings).GetField ("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
+		}
+
+		/// <summary>Build the window as XamlDocer.App does (its message loop is left to the test).</summary>
+		static MainWindow Start ()
+		{
+			new XrwXAML.Application ();
+			MainWindow window = new MainWindow ();
+			XrwXAML.Application.Current.MainWindow = window;
+			window.SetAssignedSize (new System.Windows.Size (600.0, 550.0));
+			window.InitializeComponent ();
+			return window;
+		}
+
+		static MainWindowViewModel Model (MainWindow window)
+		{
+			return (MainWindowViewModel)window.MainDock.DataContext;
+		}
+
+		/// <summary>
+		/// Act on the next pass of the event loop (a modal box's loop or the program's); boxes
+		/// still open 10 s later are closed, so a failing test ends.
+		/// </summary>
+		static void Later (Action act)
+		{
+			DateTime end = DateTime.Now.AddSeconds (10);
+			bool acted = false;
+			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
+			timer.Interval = 50;
+			timer.Tick += new EventHandler ((sender, e) => {
+				if (!acted)
+				{
+					acted = true;
+					act ();
+				}
+				else if (DateTime.Now > end)
+				{
+					timer.Stop ();
+					foreach (XrwDialogShell box in Boxes<XrwDialogShell> ())
+						box.DefaultClose ();
+				}
+			});
+			timer.Start ();
+		}
+
+		/// <summary>The modal boxes of that type that are shown.</summary>
+		static List<T> Boxes<T> () where T : XrwShell
+		{
+			return XrwApplicationFramework.Instance.ApplicationShell.Shells.OfType<T> ().Where (box => box.IsRealized).ToList ();
+		}
+
+		static T Find<T> (XrwComposite composite, Func<T, bool> match) where T : XrwCore
+		{
+			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
+			{
+				XrwCore child = wrapper.Unwrap ().AsRealizable;
+				T found = (child is T && match ((T)child) ? (T)child : null);
+				if (found == null && child is XrwComposite)
+					found = Find ((XrwComposite)child, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>Press a button of a box as a user does: move the pointer onto it, press and release.</summary>
+		static void Press (XrwComposite box, string label)
+		{
+			XrwCore button = Find<XrwLabelBase> (box, widget => widget.Label == label);
+			Point at = (button.HasOwnWindow ? new Point (0, 0) : button.AssignedPosition);
+			at.Offset (button.AssignedSize.Width / 2, button.AssignedSize.Height / 2);
+			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
+			{
+				XEvent e = new XEvent ();
+				e.ButtonEvent.type = type;
+				e.ButtonEvent.window = button.Window;
+				e.ButtonEvent.x = at.X;
+				e.ButtonEvent.y = at.Y;
+				e.ButtonEvent.button = 1;
+				e.ButtonEvent.same_screen = TBoolean.True;
+				X11lib.XSendEvent (button.Display, button.Window, TBoolean.False, (TLong)0, ref e);
+			}
+			X11lib.XFlush (button.Display);
+		}
+
+		/// <summary>Enter a file into the open file dialog and confirm it.</summary>
+		static void Choose (string path)
+		{
+			XrwFileSelectionDialog dialog = Boxes<XrwFileSelectionDialog> ().Last ();
+			Find<XrwText> (dialog, text => true).Text = path;
+			Press (dialog, "OK");
+		}
+
+		[Fact]
+		public void ChoosingTheDllShowsItsPathFindsItsXmlAndEnablesCompile ()
+		{
+			MainWindow window = Start ();
+			Assert.False (window.buttonCompile.IsEnabled);
+			Later (() => Choose (_dll));
+			window.buttonDllFile.Command.Execute (null);
+			Assert.Equal (_dll, window.textblockDllFile.Text);
+			Assert.Equal (_xml, window.textblockXmlFile.Text);
+			Assert.True (window.buttonCompile.IsEnabled);
+		}
+
+		[Fact]
+		public void TheXmlButtonChoosesAnotherDocumentationFile ()
+		{
+			string other = Path.Combine (_folder, "Other.xml");
+			File.Copy (_xml, other);
+			MainWindow window = Start ();
+			Later (() => Choose (other));
+			window.buttonXmlFile.Command.Execute (null);
+			Assert.Equal (other, window.textblockXmlFile.Text);
+		}
+
+		[Fact]
+		public void TogglesSwitchTheirCaptionAndWhatCompileWrites ()
+		{
+			MainWindow window = Start ();
+			Model (window).DllFilePath = _dll;
+			string internalTypePage = Path.Combine (_folder, "members", "XamlDocerTestNamespace.InternalTestClass.html");
+			window.buttonCompile.Command.Execute (null);
+			Assert.False (File.Exists (internalTypePage));
+
+			window.buttonNonPublicTypes.Command.Execute (null);
+			Assert.Equal ("show non-public\ntypes", window.buttonNonPublicTypes.Content);
+			window.buttonCompile.Command.Execute (null);
+			Assert.True (File.Exists (internalTypePage));
+
+			window.buttonNonPublicTypes.Command.Execute (null);
+			Assert.Equal ("hide non-public\ntypes", window.buttonNonPublicTypes.Content);
+		}
+
+		[Fact]
+		public void CompileWritesThePagesBesideTheDllAndReportsUnknownEntries ()
+		{
+			File.WriteAllText (_xml, File.ReadAllText (_xml).Replace ("<members>", "<members><member name=\"T:XamlDocerTestNamespace.Missing\"/>"));
+			MainWindow window = Start ();
+			Model (window).DllFilePath = _dll;
+			Model (window).XmlFilePath = _xml;
+			window.buttonCompile.Command.Execute (null);
+
+			string members = Path.Combine (_folder, "members");
+			Assert.True (File.Exists (Path.Combine (_folder, "_index.html")));
+			Assert.True (File.Exists (Path.Combine (_folder, "images", "class.gif")));
+			Assert.Contains ("Class <a href=\"./XamlDocerTestNamespace.PublicTestBaseClass.html\">", File.ReadAllText (Path.Combine (members, "XamlDocerTestAssembly.dll.XamlDocerTestNamespace.html")));
+			Assert.Contains ("The interface is met only by", File.ReadAllText (Path.Combine (members, "XamlDocerTestNamespace.PublicTestBaseClass.html")));
+			string constructorPage = File.ReadAllText (Path.Combine (members, "XamlDocerTestNamespace.PublicTestBaseClass.PublicTestBaseClass(Int32).html"));
+			Assert.Contains ("Constructor: PublicTestBaseClass(Int32)", constructorPage);
+			Assert.Contains ("This is the only constructor that sets any state.", constructorPage);
+			Assert.StartsWith ("Write type ", window.textblockStatus.Text);
+			Assert.Contains ("Unable to find type 'XamlDocerTestNamespace.Missing'.", window.textboxCompile.Text);
+		}
+
+		[Fact]
+		public void ChosenPathsComeBackOnTheNextStart ()
+		{
+			MainWindowViewModel model = new MainWindowViewModel ();
+			model.DllFilePath = _dll;
+			model.XmlFilePath = _xml;
+			NextStart ();
+			model = new MainWindowViewModel ();
+			Assert.Equal (_dll, model.DllFilePath);
+			Assert.Equal (_xml, model.XmlFilePath);
+			Assert.True (model.EnableCompile);
+
+			// An unreadable settings file gives a start without settings.
+			File.WriteAllText (Path.Combine (_folder, "XamlDocer", "settings.xml"), "<settings");
+			NextStart ();
+			Assert.Equal ("", new MainWindowViewModel ().DllFilePath);
+		}
+
+		[Fact]
+		public void HelpAndAboutShowTheirBoxesAndExitEndsTheProgram ()
+		{
+			MainWindow window = Start ();
+			List<string> shown = new List<string> ();
+			foreach (MenuItem item in new[] { window.menuitemQmarkHelp, window.menuitemQmarkAbout })
+			{
+				Later (() => {
+					XrwMessageBox box = Boxes<XrwMessageBox> ().Last ();
+					shown.Add (box.Title + ": " + Find<XrwLabelBase> (box, label => label.Label.Length > 40).Label);
+					Press (box, "OK");
+				});
+				item.Command.Execute (null);
+			}
+			Assert.StartsWith ("Help: This application creates HTML help", shown[0]);
+			Assert.StartsWith ("About: This is XamlDocer version 0.30", shown[1]);
+
+			// File > Exit, chosen while the program runs, ends its message loop.
+			Later (() => window.menuitemFileExit.Command.Execute (null));
+			XrwXAML.Application.Current.Run ();
+			Assert.Null (XrwApplicationFramework.Instance.ApplicationShell);
+		}
+	}
+}

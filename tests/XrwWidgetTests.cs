@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using X11;
+using Xunit;
+
+namespace Xrw.Tests
+{
+	/// <summary>The everyday Xrw widgets (buttons, radio boxes, notebook, menus, tree, box), on the X server of DISPLAY.</summary>
+	public class XrwWidgetTests
+	{
+		static XrwApplicationShell NewShell (int width, int height)
+		{
+			Point p = new Point (0, 0);
+			Size s = new Size (width, height);
+			return new XrwApplicationShell (ref p, ref s);
+		}
+
+		/// <summary>Lay out and show the shell.</summary>
+		static void Show (XrwApplicationShell shell)
+		{
+			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
+			shell.Realize ();
+		}
+
+		/// <summary>Send a press and a release of button 1 to the window a widget is drawn in (at two positions of it) and process them.</summary>
+		static void Click (XrwApplicationShell shell, XrwCore widget, int x, int y, int releaseX, int releaseY)
+		{
+			foreach (var (type, ex, ey) in new[] { (XEventName.ButtonPress, x, y), (XEventName.ButtonRelease, releaseX, releaseY) })
+			{
+				XEvent e = new XEvent ();
+				e.ButtonEvent.type = type;
+				e.ButtonEvent.window = widget.Window;
+				e.ButtonEvent.x = ex;
+				e.ButtonEvent.y = ey;
+				e.ButtonEvent.button = 1;
+				e.ButtonEvent.same_screen = TBoolean.True;
+				XEventMask mask = (type == XEventName.ButtonPress ? XEventMask.ButtonPressMask : XEventMask.ButtonReleaseMask);
+				X11lib.XSendEvent (shell.Display, widget.Window, TBoolean.False, (TLong)mask, ref e);
+			}
+			X11lib.XSync (shell.Display, TBoolean.False);
+			while ((int)X11lib.XPending (shell.Display) > 0)
+				shell.DoEvent ();
+		}
+
+		[Fact]
+		public void CommandIsClickedByAReleaseOnIt ()
+		{
+			XrwApplicationShell shell = NewShell (200, 100);
+			try
+			{
+				XrwCommand command = XrwCommand.NewCommandWidget (shell, "OK");
+				shell.AddChild (command);
+				Show (shell);
+				int clicks = 0;
+				command.Clicked += source => clicks++;
+
+				Click (shell, command, 5, 5, 6, 6);
+				Assert.Equal (1, clicks);
+				// A release beside the button (the pointer has been moved away) is no click.
+				Click (shell, command, 5, 5, 500, 6);
+				Assert.Equal (1, clicks);
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+
+		[Fact]
+		public void RadioInARadioBoxSwitchesTheOthersOff ()
+		{
+			XrwApplicationShell shell = NewShell (300, 100);
+			try
+			{
+				XrwRadioBox box = XrwRadioBox.NewHRadioBoxGadget (shell);
+				shell.AddChild (box);
+				List<string> changes = new List<string> ();
+				XrwRadio[] radios = new XrwRadio[3];
+				for (int i = 0; i < 3; i++)
+				{
+					radios[i] = XrwRadio.NewRadioWidget (box, "Radio " + i, null, false, null, false);
+					string name = "" + i;
+					radios[i].SwitchedOn += source => changes.Add ("on " + name);
+					radios[i].SwitchedOff += source => changes.Add ("off " + name);
+					box.AddChild (radios[i]);
+				}
+				Show (shell);
+
+				Click (shell, radios[0], 2, 2, 2, 2);
+				Click (shell, radios[1], 2, 2, 2, 2);
+				// A click on the radio that is on leaves it on.
+				Click (shell, radios[1], 2, 2, 2, 2);
+				Assert.Equal (new[] { "on 0", "on 1", "off 0" }, changes);
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+
+		[Fact]
+		public void NotebookTabShowsItsPage ()
+		{
+			XrwApplicationShell shell = NewShell (300, 200);
+			try
+			{
+				XrwNotebook notebook = XrwNotebook.NewBottomTabbedNotebook (shell);
+				shell.AddChild (notebook);
+				XrwBox first = XrwBox.NewHBoxGadget (notebook);
+				XrwBox second = XrwBox.NewHBoxGadget (notebook);
+				notebook.AddChild (first);
+				notebook.AddChild (second);
+				Show (shell);
+				Assert.Equal (2, notebook.CountPages);
+				Assert.True (first.IsRealized && !second.IsRealized);
+
+				Click (shell, notebook.TabWidget (1), 2, 2, 2, 2);
+				Assert.True (second.IsRealized && !first.IsRealized);
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+
+		[Fact]
+		public void MenuEntryReleaseRaisesItsHandlerAndClosesTheMenu ()
+		{
+			XrwApplicationShell shell = NewShell (200, 100);
+			try
+			{
+				Point position = new Point (20, 20);
+				Size size = new Size (-1, -1);
+				XrwSimpleMenu menu = XrwSimpleMenu.NewSimpleMenu (shell, ref position, ref size);
+				XrwSme open = XrwSme.NewSmeGadget (menu, "Open");
+				XrwSme close = XrwSme.NewSmeGadget (menu, "Close");
+				menu.AddChild (open);
+				menu.AddChild (close);
+				XrwRectObj released = null;
+				open.ButtonRelease += (source, e) => released = source;
+				close.ButtonRelease += (source, e) => released = source;
+				Show (shell);
+				Size menuSize = menu.PreferredSize ();
+				menu.MoveResize (position, menuSize);
+				menu.Realize ();
+
+				Point inClose = close.AssignedPosition;
+				Click (shell, menu, inClose.X + 2, inClose.Y + 2, inClose.X + 2, inClose.Y + 2);
+				Assert.Same (close, released);
+				Assert.False (menu.IsRealized);
+
+				// A press outside the menu closes it without choosing an entry.
+				released = null;
+				menu.Realize ();
+				Click (shell, menu, -5, -5, -5, -5);
+				Assert.Null (released);
+				Assert.False (menu.IsRealized);
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+
+		[Fact]
+		public void TreeExpandAndCollapseChangeTheVisibleRows ()
+		{
+			XrwApplicationShell shell = NewShell (300, 300);
+			try
+			{
+				XrwTree tree = XrwTree.NewTreeWidget (shell);
+				tree.FrameWidth = 0;
+				shell.AddChild (tree);
+				// Node 1 > (Node 1a > Node 1aa), Node 1b; built by Child and Next links as X11Window does.
+				var root = new XrwTree.TreeNode ("Node 1", null, false, null, false);
+				tree.Root = root;
+				var a = new XrwTree.TreeNode ("Node 1a", null, false, null, false);
+				root.Child = a;
+				a.Next = new XrwTree.TreeNode ("Node 1b", null, false, null, false);
+				a.Child = new XrwTree.TreeNode ("Node 1aa", null, false, null, false);
+				Show (shell);
+				Func<int> height = () => tree.PreferredSize (System.Windows.SizeExtension.NanSize ()).Height;
+				int collapsed = height ();
+
+				Click (shell, tree, 3 + XrwTree.INDENT / 2, 3, 3, 3);
+				int rootExpanded = height ();
+				int row = (rootExpanded - collapsed) / 2;
+				Assert.True (row > 0);
+				int padding = (collapsed - row) / 2;
+
+				// The expander of "Node 1a" in the second row.
+				Click (shell, tree, padding + XrwTree.INDENT + XrwTree.INDENT / 2, padding + row + row / 2, 0, 0);
+				Assert.Equal (rootExpanded + row, height ());
+
+				Click (shell, tree, padding + XrwTree.INDENT / 2, padding + row / 2, 0, 0);
+				Assert.Equal (collapsed, height ());
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+
+		[Fact]
+		public void BoxGivesChildrenTheSizesOfItsRules ()
+		{
+			XrwApplicationShell shell = NewShell (300, 100);
+			try
+			{
+				Func<XrwBox, int, int, XrwCore> fixedChild = (box, width, height) =>
+				{
+					Point p = new Point (0, 0);
+					Size s = new Size (-1, -1);
+					XrwCore child = new XrwCore (box, false, ref p, ref s);
+					child.SetFixedWidth (width);
+					child.SetFixedHeight (height);
+					box.AddChild (child);
+					return child;
+				};
+
+				// A row: the child that wants the available width gets what is left, the others their
+				// size, with 2 pixels of spacing; across, the child that wants it gets the box's height.
+				XrwBox row = XrwBox.NewHBoxGadget (shell);
+				XrwCore left = fixedChild (row, 50, 20);
+				XrwCore wide = fixedChild (row, 30, 10);
+				XrwCore right = fixedChild (row, 40, 20);
+				wide.ExpandToAvailableWidth = true;
+				wide.ExpandToAvailableHeight = true;
+				row.CalculateChildLayout (new Point (0, 0), new Size (300, 100));
+				Assert.Equal (new Rectangle (0, 0, 50, 20), new Rectangle (left.AssignedPosition, left.AssignedSize));
+				Assert.Equal (new Rectangle (52, 0, 206, 100), new Rectangle (wide.AssignedPosition, wide.AssignedSize));
+				Assert.Equal (new Rectangle (260, 0, 40, 20), new Rectangle (right.AssignedPosition, right.AssignedSize));
+				Assert.Equal (new Size (124, 20), row.PreferredSize (System.Windows.SizeExtension.NanSize ()));
+
+				// A column aligned to its end: nobody takes the space left, so the children move down
+				// by all of it; the child that wants its widest sibling's width gets it.
+				XrwBox column = XrwBox.NewVBoxGadget (shell);
+				column.ChildAlign = 1.0f;
+				XrwCore top = fixedChild (column, 50, 20);
+				XrwCore bottom = fixedChild (column, 30, 10);
+				bottom.ExpandToMaxSiblingWidth = true;
+				column.CalculateChildLayout (new Point (10, 10), new Size (300, 100));
+				Assert.Equal (new Rectangle (10, 78, 50, 20), new Rectangle (top.AssignedPosition, top.AssignedSize));
+				Assert.Equal (new Rectangle (10, 100, 50, 10), new Rectangle (bottom.AssignedPosition, bottom.AssignedSize));
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+	}
+}
