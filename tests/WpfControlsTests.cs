@@ -86,6 +86,41 @@ namespace Xrw.Tests
 		}
 
 		[Fact]
+		public void ADockPanelWithoutWidgetPlacesTheWidgetsOfItsChildrenInTheirStrips ()
+		{
+			if (XrwXAML.Application.Current == null)
+				new XrwXAML.Application ();
+			XrwXAML.Window window = new XrwXAML.Window (0, 0, 300, 200) { Width = 300, Height = 200 };
+			XrwApplicationShell shell = (XrwApplicationShell)window.UnderlayingObjectForXaml;
+			try
+			{
+				DockPanel dock = new DockPanel ();
+				window.Content = dock;
+				Label top = new Label ("top"), bottom = new Label ("bottom");
+				Grid rest = new Grid ();
+				foreach (FrameworkElement child in new FrameworkElement[] { top, bottom, rest })
+					dock.Children.Add (child);
+				dock.SetChildConstraints (top, "Top");
+				dock.SetChildConstraints (bottom, "Bottom");
+				FrameworkElementExtension.InvokeArrangeAndRender (window);
+				// The shell draws the widgets and its own layout keeps the places the panel arranged.
+				shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
+
+				XrwCore a = (XrwCore)top.UnderlayingObjectForXaml, b = (XrwCore)bottom.UnderlayingObjectForXaml, c = (XrwCore)rest.UnderlayingObjectForXaml;
+				Assert.True (shell.HasChild ((XrwICompositeChildWrapper)rest));
+				Assert.Equal (new System.Drawing.Rectangle (0, 0, 300, a.AssignedSize.Height), new System.Drawing.Rectangle (a.AssignedPosition, a.AssignedSize));
+				Assert.Equal (new System.Drawing.Point (0, 200 - b.AssignedSize.Height), b.AssignedPosition);
+				Assert.Equal (new System.Drawing.Rectangle (0, a.AssignedSize.Height, 300, 200 - a.AssignedSize.Height - b.AssignedSize.Height),
+				              new System.Drawing.Rectangle (c.AssignedPosition, c.AssignedSize));
+			}
+			finally
+			{
+				window.Dispose ();
+				shell.Dispose ();
+			}
+		}
+
+		[Fact]
 		public void GridPlacesItsChildrenInTheirCellsAndAButtonClickRunsItsCommand ()
 		{
 			if (XrwXAML.Application.Current == null)

@@ -50,6 +50,9 @@ namespace Xrw.Tests
 			Assert.Equal (Color.FromRgb (0xCE, 0xDD, 0xDF), (Color)ColorConverter.ConvertFromString ("#CEDDDF"));
 			Assert.Equal (Color.FromRgb (0, 0, 0), (Color)ColorConverter.ConvertFromString ("Black"));
 			Assert.Equal ((Color)ColorConverter.ConvertFromString ("#FF87CEEB"), (Color)TypeDescriptor.GetConverter (typeof (Color)).ConvertFrom ("SkyBlue"));
+			// The WPF names come before those of X11 ("Gray" is #BEBEBE there).
+			Assert.Equal (Color.FromRgb (0x80, 0x80, 0x80), (Color)ColorConverter.ConvertFromString ("Gray"));
+			Assert.Equal (Color.FromRgb (0xC0, 0xC0, 0xC0), (Color)ColorConverter.ConvertFromString ("Silver"));
 			Assert.Throws<FormatException> (() => ColorConverter.ConvertFromString ("#12345"));
 
 			SolidColorBrush brush = (SolidColorBrush)TypeDescriptor.GetConverter (typeof (Brush)).ConvertFrom ("#80FF0000");

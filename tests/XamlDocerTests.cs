@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Controls;
 using X11;
 using XamlDocer;
 using Xunit;
@@ -14,8 +13,8 @@ namespace Xrw.Tests
 {
 	/// <summary>
 	/// The jobs of XamlDocer (008), on the sample library (002) copied to a folder of the test's
-	/// own, through the commands of the program's window and its view model. Each test has a new
-	/// settings file in that folder.
+	/// own, through the program's window (its menus, its buttons' commands) and its view model.
+	/// Each test has a new settings file in that folder.
 	/// </summary>
 	public class XamlDocerTests : IDisposable
 	{
@@ -65,29 +64,41 @@ namespace Xrw.Tests
 		}
 
 		/// <summary>
-		/// Act on the next pass of the event loop (a modal box's loop or the program's); boxes
-		/// still open 10 s later are closed, so a failing test ends.
+		/// The user's steps, one on each pass of the event loop (a modal box's loop or the
+		/// program's, every 200 ms: a menu opens again only 150 ms after it has closed); a message
+		/// box newly shown is noted ("title: text") and confirmed before the next step. Ten
+		/// seconds later the boxes still open and the program are closed ("timed out" is noted),
+		/// so a failing test ends.
 		/// </summary>
-		static void Later (Action act)
+		static List<string> Later (params Action[] steps)
 		{
+			List<string> shown = new List<string> ();
+			List<XrwMessageBox> seen = new List<XrwMessageBox> ();
+			Queue<Action> queue = new Queue<Action> (steps);
 			DateTime end = DateTime.Now.AddSeconds (10);
-			bool acted = false;
 			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
-			timer.Interval = 50;
+			timer.Interval = 200;
 			timer.Tick += new EventHandler ((sender, e) => {
-				if (!acted)
+				XrwMessageBox box = Boxes<XrwMessageBox> ().Except (seen).LastOrDefault ();
+				if (box != null)
 				{
-					acted = true;
-					act ();
+					seen.Add (box);
+					shown.Add (box.Title + ": " + Find<XrwLabelBase> (box, label => label.Label.Length > 40).Label);
+					Press (box, "OK");
 				}
+				else if (queue.Count > 0)
+					queue.Dequeue () ();
 				else if (DateTime.Now > end)
 				{
 					timer.Stop ();
-					foreach (XrwDialogShell box in Boxes<XrwDialogShell> ())
-						box.DefaultClose ();
+					shown.Add ("timed out");
+					foreach (XrwDialogShell dialog in Boxes<XrwDialogShell> ())
+						dialog.DefaultClose ();
+					XrwApplicationFramework.Instance.ApplicationShell.DefaultClose ();
 				}
 			});
 			timer.Start ();
+			return shown;
 		}
 
 		/// <summary>The modal boxes of that type that are shown.</summary>
@@ -222,22 +233,17 @@ namespace Xrw.Tests
 		public void HelpAndAboutShowTheirBoxesAndExitEndsTheProgram ()
 		{
 			MainWindow window = Start ();
-			List<string> shown = new List<string> ();
-			foreach (MenuItem item in new[] { window.menuitemQmarkHelp, window.menuitemQmarkAbout })
-			{
-				Later (() => {
-					XrwMessageBox box = Boxes<XrwMessageBox> ().Last ();
-					shown.Add (box.Title + ": " + Find<XrwLabelBase> (box, label => label.Label.Length > 40).Label);
-					Press (box, "OK");
-				});
-				item.Command.Execute (null);
-			}
+			XrwComposite bar = (XrwComposite)window.menuMain.UnderlayingObjectForXaml;
+			List<string> shown = Later (
+				() => Press (bar, "?"), () => Press (Boxes<XrwSimpleMenu> ().Last (), "Help"),
+				() => Press (bar, "?"), () => Press (Boxes<XrwSimpleMenu> ().Last (), "About"),
+				() => Press (bar, "File"), () => Press (Boxes<XrwSimpleMenu> ().Last (), "Exit"));
+			XrwXAML.Application.Current.Run ();
+
+			// Each box is shown once; File > Exit ends the program's message loop.
+			Assert.Equal (2, shown.Count);
 			Assert.StartsWith ("Help: This application creates HTML help", shown[0]);
 			Assert.StartsWith ("About: This is XamlDocer version 0.30", shown[1]);
-
-			// File > Exit, chosen while the program runs, ends its message loop.
-			Later (() => window.menuitemFileExit.Command.Execute (null));
-			XrwXAML.Application.Current.Run ();
 			Assert.Null (XrwApplicationFramework.Instance.ApplicationShell);
 		}
 	}

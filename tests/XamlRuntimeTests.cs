@@ -61,8 +61,10 @@ namespace Xrw.Tests
 			Assert.True (XamlRuntimeTestApp.RunReturned);
 			// The window's configure event reached the XAML window, which took over the size.
 			Assert.Equal (220.0, XamlRuntimeTestApp.Started.MainWindow.Width);
-			// The loop disposed the application shell and closed the display.
+			// The loop disposed the application shell and closed the display; its window no longer
+			// takes the elements created now.
 			Assert.Null (XrwApplicationFramework.Instance.ApplicationShell);
+			Assert.Null (FrameworkElement.RecentlyCreatedWindow);
 		}
 
 		[Fact]

@@ -391,6 +391,13 @@ namespace System.Windows.Controls
 			XrwUniformGridForXaml uniformGrid = XrwUniformGridForXaml.NewUniformGridGadgetForXaml (parent, this);
 			_underlayingObject = uniformGrid;
 		}
+		/// <summary>
+		/// A uniform grid whose gadget is created in the most recently created window (the code
+		/// generated for a window adds it to its parent afterwards).
+		/// </summary>
+		public UniformGrid () : this (RecentlyCreatedWindow)
+		{
+		}
 		#endregion
 		#region Private Fields
 		/// <summary>

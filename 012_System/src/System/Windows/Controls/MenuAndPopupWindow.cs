@@ -17,9 +17,19 @@ namespace System.Windows.Controls {
 	public class Menu : MenuBase {
 		private static DependencyObjectType _dType;
 
+		/// <summary>
+		/// A menu made while a window exists is a bar on an Xrw box of the most recently created
+		/// window: its items are menu buttons in the box.
+		/// </summary>
 		public Menu()
 		{
 			(Items as INotifyCollectionChanged).CollectionChanged += new NotifyCollectionChangedEventHandler (HandleCollectionChanged);
+			WindowBase window = RecentlyCreatedWindow;
+			if (window != null) {
+				XrwBoxForXaml bar = XrwBoxForXaml.NewHBoxGadgetForXaml (window, this);
+				bar.ChildAlign = 0.0f;
+				SetUnderlayingObject (bar);
+			}
 		}
 
 		static Menu ()
@@ -192,6 +202,15 @@ namespace System.Windows.Controls {
 			if (element != null) {
 				element._parent = this;
 			}
+			if (element is MenuItem)
+				(element as MenuItem).XrwAddTo (this);
+		}
+
+		/// <summary>A menu bar on an Xrw box is as large as its box wants to be (not its items panel).</summary>
+		protected override Size MeasureOverride (Size availableSize)
+		{
+			XrwCore bar = UnderlayingObjectForXaml as XrwCore;
+			return (bar != null ? (Size)bar.PreferredSize (availableSize) : base.MeasureOverride (availableSize));
 		}
 
 		protected override int VisualChildrenCount {

@@ -6,13 +6,16 @@ using System.Windows.Input;
 using System.Windows.Media;
 
 using X11;
+using Xrw;
+using XrwXAML;
 
 namespace System.Windows.Controls
 {
 	/// <summary>
-	/// An item of a menu, drawn by the menu's window: its header (or a line, for a separator),
-	/// and its sub-items. A click with the left mouse button raises Click and executes the
-	/// item's command.
+	/// An item of a menu: its header (or a line, for a separator), and its sub-items. In a menu
+	/// bar on an Xrw box it is a menu button that drops its sub-items down, each an entry of the
+	/// button's menu; otherwise the window draws it. A click with the left mouse button raises
+	/// Click and executes the item's command.
 	/// </summary>
 	public class MenuItem : HeaderedItemsControl, ICommandSource
 	{
@@ -41,7 +44,7 @@ namespace System.Windows.Controls
 			_dType = DependencyObjectType.FromClrType (typeof (MenuItem));
 			ClickEvent = EventManager.RegisterRoutedEvent ("Click", RoutingStrategy.Bubble, typeof (RoutedEventHandler), typeof (MenuItem));
 			IconProperty = DependencyProperty.Register ("Icon", typeof (object), typeof (MenuItem),
-				new FrameworkPropertyMetadata (null, FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback (FrameworkElement.InvalidateVisualAfterPropertyChanged)));
+				new FrameworkPropertyMetadata (null, FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback (OnIconChanged)));
 		}
 
 		/// <summary>
@@ -134,6 +137,58 @@ namespace System.Windows.Controls
 			_commandData.Parameter = parameter;
 		}
 
+		/// <summary>
+		/// Gives the item its widget when it is added to a menu bar on an Xrw box (a menu button) or
+		/// to an item of such a bar (an entry of that item's drop-down menu); a release on the widget
+		/// is a click on the item.
+		/// </summary>
+		/// <param name="parent">The menu or menu item the item is added to.</param>
+		internal void XrwAddTo (FrameworkElement parent)
+		{
+			XrwMenuButton button = parent.UnderlayingObjectForXaml as XrwMenuButton;
+			XrwCore widget = null;
+			if (parent.UnderlayingObjectForXaml is XrwBox) {
+				widget = XrwMenuButtonForXaml.NewMenuButtonForXaml (parent, this, HeaderText);
+				(parent.UnderlayingObjectForXaml as XrwBox).AddChild (widget);
+			} else if (button != null && button.Menu != null) {
+				widget = XrwSmeForXaml.NewSmeGadgetForXaml (parent, this, HeaderText);
+				// The menu closes on the release before the item acts on it.
+				button.Menu.AddChild (widget);
+			}
+			if (widget == null)
+				return;
+			SetUnderlayingObject (widget as XrwIObjectForXaml);
+			OnIconChanged (this, new DependencyPropertyChangedEventArgs (IconProperty, null, Icon));
+		}
+
+		/// <summary>A sub-item joins the drop-down menu of this item's menu button.</summary>
+		protected override void InternalAddChild (FrameworkElement element)
+		{
+			base.InternalAddChild (element);
+			if (element is MenuItem)
+				(element as MenuItem).XrwAddTo (this);
+		}
+
+		/// <summary>The header is the label of the item's widget, too.</summary>
+		protected override bool InternalSetHeader (object text)
+		{
+			base.InternalSetHeader (text);
+			if (UnderlayingObjectForXaml is XrwLabelBase)
+				(UnderlayingObjectForXaml as XrwLabelBase).Label = HeaderText;
+			return true;
+		}
+
+		/// <summary>The picture of an image icon is shown left of the label of the item's widget.</summary>
+		private static void OnIconChanged (DependencyObject d, DependencyPropertyChangedEventArgs e)
+		{
+			MenuItem item = d as MenuItem;
+			Image image = e.NewValue as Image;
+			XrwImage picture = (image != null ? image.UnderlayingObjectForXaml as XrwImage : null);
+			if (item.UnderlayingObjectForXaml is XrwLabelBase && picture != null && picture.Bitmap != null)
+				(item.UnderlayingObjectForXaml as XrwLabelBase).SetLeftBitmap (picture.Bitmap, true);
+			FrameworkElement.InvalidateVisualAfterPropertyChanged (d, e);
+		}
+
 		/// <summary>The header as it is shown: without the underscore that marks the access key.</summary>
 		private string HeaderText
 		{
@@ -147,7 +202,9 @@ namespace System.Windows.Controls
 
 		private void HandleMouseLeftButtonUp (object sender, MouseButtonEventArgs e)
 		{
-			if (_isSeparator || !IsEnabled)
+			// An item on its own widget is clicked by the widget's release: FrameworkElement
+			// raises Click and executes the command then.
+			if (_isSeparator || !IsEnabled || UnderlayingObjectForXaml != null)
 				return;
 
 			e.Handled = true;
