@@ -44,6 +44,12 @@ namespace Xrw.Tests
 			Directory.CreateDirectory (Path.GetDirectoryName (_scoresFile));
 			WriteScores ();
 			_application.MainWindow = _window = new MainWindow ();
+			// Shown as App shows it (Application.Run does so), so that the user's presses reach its widgets.
+			_window.SetAssignedSize (new System.Drawing.Size (500, 650));
+			XrwCore shell = (XrwCore)_window.UnderlayingObjectForXaml;
+			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
+			shell.Realize ();
+			Pump (() => ((XrwCore)Cell ("H08").imageBoardCell.UnderlayingObjectForXaml).AssignedSize.Width > 0, 5);
 		}
 
 		public void Dispose ()
@@ -70,6 +76,18 @@ namespace Xrw.Tests
 		BoardCell Cell (string name)
 		{
 			return (BoardCell)typeof (MainWindow).GetField ("boardcell0" + name).GetValue (_window);
+		}
+
+		/// <summary>The pixel the window shows (after its redraw) just right of the middle of an image.</summary>
+		ulong Centre (Image picture)
+		{
+			XrwCore image = (XrwCore)picture.UnderlayingObjectForXaml;
+			Pump (() => false, 0.3);
+			IntPtr shot = X11lib.XGetImage (image.Display, image.Window, (TInt)(image.AssignedPosition.X + image.AssignedSize.Width / 2 + 1),
+			                                (TInt)(image.AssignedPosition.Y + image.AssignedSize.Height / 2), (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
+			ulong pixel = (ulong)X11lib.XGetPixel (shot, (TInt)0, (TInt)0);
+			X11lib.XDestroyImage (shot);
+			return pixel;
 		}
 
 		IEnumerable<BoardCell> Cells ()
@@ -102,9 +120,48 @@ namespace Xrw.Tests
 			Raise (Cell (cell).imageBoardCell, UIElement.MouseUpEvent, button);
 		}
 
-		static void Click (MenuItem item)
+		/// <summary>Press a widget as a user does: move the pointer onto it, press and release a button (1 left, 3 right).</summary>
+		static void Press (XrwCore widget, uint button = 1)
 		{
-			Raise (item, UIElement.MouseLeftButtonUpEvent, MouseButton.Left);
+			System.Drawing.Point at = (widget.HasOwnWindow ? new System.Drawing.Point (0, 0) : widget.AssignedPosition);
+			at.Offset (widget.AssignedSize.Width / 2, widget.AssignedSize.Height / 2);
+			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
+			{
+				XEvent e = new XEvent ();
+				e.ButtonEvent.type = type;
+				e.ButtonEvent.window = widget.Window;
+				e.ButtonEvent.x = at.X;
+				e.ButtonEvent.y = at.Y;
+				e.ButtonEvent.button = button;
+				e.ButtonEvent.same_screen = TBoolean.True;
+				X11lib.XSendEvent (widget.Display, widget.Window, TBoolean.False, (TLong)0, ref e);
+			}
+			X11lib.XFlush (widget.Display);
+		}
+
+		/// <summary>The widget with this label within a composite.</summary>
+		static XrwLabelBase Labelled (XrwComposite composite, string label)
+		{
+			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
+			{
+				XrwCore child = wrapper.Unwrap ().AsRealizable;
+				XrwLabelBase found = (child is XrwLabelBase && ((XrwLabelBase)child).Label.Trim () == label ? (XrwLabelBase)child : null);
+				if (found == null && child is XrwComposite)
+					found = Labelled ((XrwComposite)child, label);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>Choose an entry of a menu of the menu bar (a menu opens again only 150 ms after it has closed).</summary>
+		void Choose (string menu, string entry)
+		{
+			Pump (() => false, 0.2);
+			Press (Labelled ((XrwComposite)_window.MainMenu.UnderlayingObjectForXaml, menu));
+			XrwSimpleMenu shown = null;
+			Pump (() => (shown = XrwApplicationFramework.Instance.ApplicationShell.Shells.OfType<XrwSimpleMenu> ().FirstOrDefault (m => m.IsRealized)) != null, 5);
+			Press (Labelled (shown, entry));
 		}
 
 		static string Digits (params System.Windows.ExtControls.SimpleSevenSegment[] digits)
@@ -122,33 +179,33 @@ namespace Xrw.Tests
 			return Digits (_window.sevensegmentThreeElapsed, _window.sevensegmentTwoElapsed, _window.sevensegmentOneElapsed, _window.sevensegmentZeroElapsed);
 		}
 
-		/// <summary>Process the events (the timers) until a condition holds, at most so many seconds.</summary>
-		static void Pump (Func<bool> condition, double seconds)
+		/// <summary>Process the events as the program's loop does until a condition holds, at most so many seconds.</summary>
+		void Pump (Func<bool> condition, double seconds)
 		{
 			XrwApplicationShell shell = XrwApplicationFramework.Instance.ApplicationShell;
+			MethodInfo doEvent = typeof (XrwXAML.Application).GetMethod ("XrwDoEvent", BindingFlags.NonPublic | BindingFlags.Instance);
 			for (DateTime end = DateTime.Now.AddSeconds (seconds); !condition () && DateTime.Now < end; )
 			{
 				if ((int)X11lib.XPending (shell.Display) > 0)
-					shell.DoEvent ();
+					doEvent.Invoke (_application, null);
 				else
 					Thread.Sleep (10);
 			}
 		}
 
 		/// <summary>
-		/// Run an action that runs an event loop (a modal window, a message box, the application):
-		/// a timer on that loop hands the first window find returns to answer, which ends the loop.
+		/// Do an action that opens a window (a modal window or a message box, whose loop it may run
+		/// itself) or runs the application, and process the events until the window is answered: a
+		/// timer on the loop hands the first window find returns to answer, which ends its loop.
 		/// Fails when nothing is found within 10 s.
 		/// </summary>
-		static void Answer<T> (Action action, Func<T> find, Action<T> answer) where T : class
+		void Answer<T> (Action action, Func<T> find, Action<T> answer) where T : class
 		{
 			bool answered = false;
-			DateTime end = DateTime.Now.AddSeconds (10);
 			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
 			timer.Interval = 50;
 			timer.Tick += new EventHandler ((sender, e) => {
 				T found = (answered ? null : find ());
-				Assert.True (answered || found != null || DateTime.Now < end, "Nothing to answer opened.");
 				if (found != null)
 				{
 					answered = true;
@@ -159,26 +216,35 @@ namespace Xrw.Tests
 			try
 			{
 				action ();
+				if (XrwApplicationFramework.Instance.ApplicationShell != null)
+					Pump (() => answered, 10);
 			}
 			finally
 			{
 				timer.Stop ();
 				timer.Dispose ();
 			}
-			Assert.True (answered);
+			Assert.True (answered, "Nothing to answer opened.");
 		}
 
 		/// <summary>Run an action that shows the Scores dialog: the list it shows, closed with OK.</summary>
 		List<ScoreItem> ShowScores (Action action)
 		{
 			List<ScoreItem> shown = null;
+			int height = 0, wanted = 0;
 			Answer (action, () => {
 				Scores scores = _application.XrwRecentlyCreatedWindow as Scores;
-				return (scores != null && ((XrwCore)scores.UnderlayingObjectForXaml).IsRealized ? scores : null);
+				return (scores != null && ((XrwCore)scores.UnderlayingObjectForXaml).IsRealized &&
+				        ((XrwCore)scores.ScoresListView.UnderlayingObjectForXaml).AssignedSize.Height > 0 ? scores : null);
 			}, scores => {
 				shown = ((IEnumerable)scores.ScoresListView.ItemsSource).Cast<ScoreItem> ().ToList ();
-				scores.OkButton.RaiseEvent (new RoutedEventArgs (ButtonBase.ClickEvent, scores.OkButton));
+				XrwCore list = (XrwCore)scores.ScoresListView.UnderlayingObjectForXaml;
+				height = list.AssignedSize.Height;
+				wanted = list.PreferredSize (SizeExtension.NanSize ()).Height;
+				Press (Labelled ((XrwComposite)scores.UnderlayingObjectForXaml, "OK"));
 			});
+			// The dialog is as large as its list wants to be: every row shows.
+			Assert.InRange (height, wanted, int.MaxValue);
 			return shown;
 		}
 
@@ -196,6 +262,8 @@ namespace Xrw.Tests
 			Assert.Equal ("010", MineCounter ());
 			Assert.Equal ("0000", Clock ());
 			Assert.Same (_window.FindResource ("SmilyGood"), _window.imageSmily.Source);
+			// The smiley shows, in its yellow.
+			Assert.Equal (0xAAAA00UL, Centre (_window.imageSmily));
 		}
 
 		[Fact]
@@ -204,7 +272,8 @@ namespace Xrw.Tests
 			AssertNewGame ();
 
 			Click ("A01", MouseButton.Right);
-			Click (_window.MenuItemFileRestart);
+			Choose ("File", "Restart");
+			Pump (() => MineCounter () == "010", 5);
 			AssertNewGame ();
 
 			Raise (Cells ().First (cell => cell.HasMine).imageBoardCell, UIElement.MouseUpEvent, MouseButton.Left);
@@ -219,6 +288,8 @@ namespace Xrw.Tests
 			Arrange ("A02", "B01", "B02");
 			Click ("C03", MouseButton.Left);
 			Shows ("C03", MainWindow.OneNeighbour);
+			// The cell shows its picture, scaled to the cell: the dark blue stroke of the "1" in its middle.
+			Assert.Equal (0x0000AAUL, Centre (Cell ("C03").imageBoardCell));
 			Click ("C02", MouseButton.Left);
 			Shows ("C02", MainWindow.TwoNeighbour);
 
@@ -242,7 +313,9 @@ namespace Xrw.Tests
 		[Fact]
 		public void RightClickFlagsAndUnflagsACoveredCellAndTheCounterStaysAtOrAbove0 ()
 		{
-			Click ("A01", MouseButton.Right);
+			// The first flag is pressed as a user does.
+			Press ((XrwCore)Cell ("A01").imageBoardCell.UnderlayingObjectForXaml, 3);
+			Pump (() => MineCounter () == "009", 2);
 			Shows ("A01", MainWindow.MarkedMine);
 			Assert.Equal ("009", MineCounter ());
 			Click ("A01", MouseButton.Right);
@@ -281,16 +354,17 @@ namespace Xrw.Tests
 		[Fact]
 		public void AWinIsRankedIntoTheScoresShownAndFileScoreShowsThemAgain ()
 		{
+			// The last free cell is pressed as a user does.
 			Arrange ("A01");
 			Click ("A02", MouseButton.Left);
-			ScoreItem won = Assert.Single (ShowScores (() => Click ("H08", MouseButton.Left)));
+			ScoreItem won = Assert.Single (ShowScores (() => Press ((XrwCore)Cell ("H08").imageBoardCell.UnderlayingObjectForXaml)));
 			Assert.Equal (1, won.Place);
 			// 10 mines × 100 points less the seconds played.
 			Assert.InRange (won.Score, 990, 1000);
 			Assert.Equal (1000 - won.Score, won.Time);
 			Assert.Equal (Environment.UserName, won.Player);
 
-			ScoreItem stored = Assert.Single (ShowScores (() => Click (_window.MenuItemFileScore)));
+			ScoreItem stored = Assert.Single (ShowScores (() => Choose ("File", "Score")));
 			Assert.Equal (won.Score, stored.Score);
 			Assert.Equal (won.Date, stored.Date);
 		}
@@ -328,11 +402,10 @@ namespace Xrw.Tests
 		[Fact]
 		public void HelpAndAboutShowTheirMessageBoxes ()
 		{
-			foreach (var (item, caption) in new[] { (_window.MenuItemQmarkHelp, "Help for Mines for WPF application"),
-			                                         (_window.MenuItemQmarkAbout, "About Mines for WPF application") })
+			foreach (var (item, caption) in new[] { ("Help", "Help for Mines for WPF application"), ("About", "About Mines for WPF application") })
 			{
 				string title = null;
-				Answer (() => Click (item),
+				Answer (() => Choose ("?", item),
 				        () => XrwApplicationFramework.Instance.ApplicationShell.Shells.OfType<XrwMessageBox> ().FirstOrDefault (box => box.IsRealized),
 				        box => { title = box.Title; box.DefaultClose (); });
 				Assert.Equal (caption, title);
@@ -342,7 +415,7 @@ namespace Xrw.Tests
 		[Fact]
 		public void FileExitEndsTheProgram ()
 		{
-			Answer (() => _application.Run (), () => _window, window => Click (window.MenuItemFileEdit));
+			Answer (() => _application.Run (), () => _window, window => Choose ("File", "Exit"));
 			Assert.Null (XrwApplicationFramework.Instance.ApplicationShell);
 		}
 

@@ -73,10 +73,7 @@ namespace Mines
             set
             {
                 _countUndetectedMines = value;
-                string digits = value.ToString("000");
-                sevensegmentTwoMines.DisplayCharacter = digits[0];
-                sevensegmentOneMines.DisplayCharacter = digits[1];
-                sevensegmentZeroMines.DisplayCharacter = digits[2];
+                ShowDigits(value.ToString("000"), sevensegmentTwoMines, sevensegmentOneMines, sevensegmentZeroMines);
             }
         }
 
@@ -138,11 +135,20 @@ namespace Mines
         /// </summary>
         private void ShowElapsedSeconds(int seconds)
         {
-            string digits = Math.Min(seconds, 9999).ToString("0000");
-            sevensegmentThreeElapsed.DisplayCharacter = digits[0];
-            sevensegmentTwoElapsed.DisplayCharacter = digits[1];
-            sevensegmentOneElapsed.DisplayCharacter = digits[2];
-            sevensegmentZeroElapsed.DisplayCharacter = digits[3];
+            ShowDigits(Math.Min(seconds, 9999).ToString("0000"), sevensegmentThreeElapsed, sevensegmentTwoElapsed, sevensegmentOneElapsed, sevensegmentZeroElapsed);
+        }
+
+        /// <summary>
+        /// Shows one character on each display and draws the displays anew (each in a window of
+        /// its own, so the board is not drawn again).
+        /// </summary>
+        private static void ShowDigits(string digits, params System.Windows.ExtControls.SimpleSevenSegment[] displays)
+        {
+            for (int index = 0; index < displays.Length; index++)
+            {
+                displays[index].DisplayCharacter = digits[index];
+                displays[index].canvasSimpleSevenSegment.InvalidateVisual();
+            }
         }
 
         /// <summary>

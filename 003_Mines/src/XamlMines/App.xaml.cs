@@ -1,4 +1,5 @@
 using System.Windows;
+using XrwXAML;
 
 namespace XamlMines
 {

@@ -77,13 +77,15 @@ namespace XrwXAML
 			{
 				throw new ArgumentNullException ("parent", "The parent must be a 'FrameworkElement'!");
 			}
-			if (parent.UnderlayingObjectForXaml == null)
+			// A panel without widget (one that lays its children out itself) hands its children's
+			// widgets on to its window: the viewport is made there and moves when the list is added.
+			if (parent.UnderlayingObjectForXaml == null && !(parent is Panel && RecentlyCreatedWindow != null))
 			{
 				throw new ArgumentNullException ("parent", "The parent must wrap a 'XrwCore'!");
 			}
 
 			// Create the depending 'XrwViewportForXaml' object.
-			XrwViewportForXaml viewport		= XrwViewportForXaml.NewViewportGadgetForXaml (parent, this);
+			XrwViewportForXaml viewport		= XrwViewportForXaml.NewViewportGadgetForXaml (parent.UnderlayingObjectForXaml != null ? parent : RecentlyCreatedWindow, this);
 			// Set the underlaying object.
 			SetUnderlayingObject (viewport);
 			// Set viewport properties.
@@ -578,6 +580,14 @@ namespace XrwXAML
 				(UnderlayingViewport.Child as Xrw.XrwTree).OnSizePreferenceChanged ();
 			}
 		}
+		/// <summary>
+		/// The list wants the size its viewport prefers (its header and rows).
+		/// </summary>
+		protected override Size MeasureOverride (Size availableSize)
+		{
+			return UnderlayingViewport.PreferredSize (availableSize);
+		}
+
 		/// <summary>
 		/// Invalidates the visual.
 		/// </summary>

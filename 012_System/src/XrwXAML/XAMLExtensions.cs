@@ -256,6 +256,9 @@ namespace System.Windows.Controls
 			if (window == null)
 				throw new NullReferenceException ("The current application must have at least one 'Window'!");
 			SetUnderlayingObject (XrwImageForXaml.NewImageGadgetForXaml (window, this));
+			// The gadget raises the mouse events of the image itself (a second time would be a
+			// second click).
+			UnregisterUnderlayingObjectMouseEvents ();
 		}
 		#endregion
 		#region Private Fields

@@ -111,6 +111,27 @@ namespace XrwXAML
 			return this.AttributeStore as AttributeStoreForCore;
 		}
 
+		/// <summary>Draw the background, border and frame, then the picture; the drawing of a drawing
+		/// image is scaled uniformly to fit the content area (the XAML image stretches it) and centred.</summary>
+		/// <param name="paintEventArgs">The graphics and the area to draw.</param>
+		/// <param name="wrapper">The wrapper the widget is drawn for.</param>
+		protected override void Redraw (X11PaintEventArgs paintEventArgs, XrwICompositeChildWrapper wrapper)
+		{
+			DrawingImage drawingImage = (this._xamlWrapper as Image).Source as DrawingImage;
+			Rect bounds = (drawingImage != null && drawingImage.Drawing != null ? drawingImage.Drawing.GeometryBounds : Rect.Empty);
+			if (bounds.IsEmpty || bounds.Width <= 0 || bounds.Height <= 0) {
+				base.Redraw (paintEventArgs, wrapper);
+				return;
+			}
+
+			DefaultRedraw (paintEventArgs, wrapper);
+			System.Drawing.Rectangle content = ContentArea ();
+			double scale = Math.Min (content.Width / bounds.Width, content.Height / bounds.Height);
+			System.Drawing.Rectangle area = new System.Drawing.Rectangle (content.X + (int)((content.Width - bounds.Width * scale) / 2),
+				content.Y + (int)((content.Height - bounds.Height * scale) / 2), content.Width, content.Height);
+			drawingImage.Drawing.XrwDrawToPixmap (new X11PaintEventArgs (new X11Graphics (_surface, _gc), area), new Point (-bounds.X, -bounds.Y), new Point (scale, scale));
+		}
+
 		/// <summary>This method is using internaly for reparenting!</summary>
 		public void Reparent(global::System.Windows.FrameworkElement parent)
 		{

@@ -64,6 +64,15 @@ namespace XrwXAML
 			if (size.Width < 1 || size.Height < 1)
 			{
 				System.Drawing.Size preferred = PreferredSize ();
+				// The widgets of the children of a content panel without widget lie side by side in
+				// the shell: the panel measures the size they need.
+				FrameworkElement content = (_xamlWrapper is Window ? (_xamlWrapper as Window).Content as FrameworkElement : null);
+				if (content != null && content.UnderlayingObjectForXaml == null)
+				{
+					content.Measure (new System.Windows.Size (double.PositiveInfinity, double.PositiveInfinity));
+					preferred = new System.Drawing.Size (System.Math.Max (preferred.Width, (int)System.Math.Ceiling (content.DesiredSize.Width)),
+					                                     System.Math.Max (preferred.Height, (int)System.Math.Ceiling (content.DesiredSize.Height)));
+				}
 				SetAssignedSize (new System.Drawing.Size (preferred.Width > 0 ? preferred.Width : XrwApplicationShell.DEFAULT_WIDTH,
 				                                          preferred.Height > 0 ? preferred.Height : XrwApplicationShell.DEFAULT_HEIGHT));
 			}

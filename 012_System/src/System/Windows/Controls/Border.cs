@@ -127,6 +127,18 @@ namespace System.Windows.Controls
 
         #endregion Static Area
 
+        /// <summary>
+        /// Initializes a new instance of the Border class: made while a window exists, it is a frame
+        /// of the most recently created window that its child goes into; otherwise the XAML layer
+        /// draws it.
+        /// </summary>
+        public Border ()
+        {
+            WindowBase window = RecentlyCreatedWindow;
+            if (window != null)
+                SetUnderlayingObject (new XrwFrameForXaml (window, this, false, new Drawing.Point (0, 0), new Drawing.Size (-1, -1)));
+        }
+
         internal override DependencyObjectType ThemeStyleKey
         {
             get { return _dType; }
@@ -165,6 +177,9 @@ namespace System.Windows.Controls
             set
             {
                 SetValue(BorderBrushProperty, value);
+                XrwCore frame = UnderlayingObjectForXaml as XrwCore;
+                if (frame != null && value != null && value.X11BrushInfo != null)
+                    frame.ShadowColorLight = frame.ShadowColorDark = value.X11BrushInfo.LowestColor;
                 this.InvalidateVisual();
             }
         }

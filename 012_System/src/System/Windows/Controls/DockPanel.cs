@@ -91,6 +91,35 @@ namespace System.Windows.Controls
 			return _ret;
 		}
 		
+		/// <summary>
+		/// The size the children want: a child docked left or right takes its width from the room
+		/// the children before it left and adds it, a child docked top or bottom its height (a child
+		/// without constraints is docked left).
+		/// </summary>
+		protected override Size MeasureOverride (Size constraint)
+		{
+			double usedWidth = 0.0, usedHeight = 0.0, width = 0.0, height = 0.0;
+			foreach (UIElement child in Children)
+			{
+				FrameworkElement element = child as FrameworkElement;
+				if (element == null)
+					continue;
+				element.Measure (new Size (Math.Max (0.0, constraint.Width - usedWidth), Math.Max (0.0, constraint.Height - usedHeight)));
+				Xrw.XrwDockPanel.ChildConstraints constraints = element.AttributeStore.Constraints as Xrw.XrwDockPanel.ChildConstraints;
+				if (constraints != null && (constraints.Docking == DockStyle.Top || constraints.Docking == DockStyle.Bottom))
+				{
+					width = Math.Max (width, usedWidth + element.DesiredSize.Width);
+					usedHeight += element.DesiredSize.Height;
+				}
+				else
+				{
+					height = Math.Max (height, usedHeight + element.DesiredSize.Height);
+					usedWidth += element.DesiredSize.Width;
+				}
+			}
+			return new Size (Math.Max (width, usedWidth), Math.Max (height, usedHeight));
+		}
+
 		protected override Size ArrangeOverride (Size arrangeSize)
 		{
 			UIElementCollection _children = Children;
@@ -521,7 +550,7 @@ namespace System.Windows.Controls
 						_offset.X = _roomLeft;
 						_offset.Y = _roomTop;
 						_size.Width = _roomRight - _roomLeft;
-						_size.Height = (_lastDynamicChild ? _desiredSize.Height : _roomBottom - _roomTop);
+						_size.Height = (_c < _children.Count - 1 ? _desiredSize.Height : _roomBottom - _roomTop);
 						_roomTop += _size.Height;
 					}
 					// Arrange is skipped when the offset and size are unchanged and the child is
