@@ -55,10 +55,7 @@ namespace Xrw.Tests
 		/// <summary>The pixel of the window at x, y as 0xRRGGBB.</summary>
 		private ulong Pixel (int x, int y)
 		{
-			IntPtr image = X11lib.XGetImage (_display, _window, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
-			X11lib.XDestroyImage (image);
-			return pixel;
+			return X11CoreTests.PixelAt (_display, _window, x, y);
 		}
 
 		[Fact]

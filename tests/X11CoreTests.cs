@@ -139,21 +139,13 @@ namespace Xrw.Tests
 			return xevent;
 		}
 
-		[DllImport ("libX11.so.6")]
-		private static extern IntPtr XGetImage (IntPtr display, IntPtr drawable, int x, int y, uint width, uint height, ulong planeMask, int format);
-
-		[DllImport ("libX11.so.6")]
-		private static extern ulong XGetPixel (IntPtr image, int x, int y);
-
-		[DllImport ("libX11.so.6")]
-		private static extern int XDestroyImage (IntPtr image);
-
-		private static ulong PixelAt (IntPtr display, IntPtr window, int x, int y)
+		/// <summary>The pixel of a window or pixmap at x, y as 0xRRGGBB.</summary>
+		internal static ulong PixelAt (IntPtr display, IntPtr drawable, int x, int y)
 		{
-			IntPtr image = XGetImage (display, window, x, y, 1, 1, ulong.MaxValue, 2 /* ZPixmap */);
+			IntPtr image = X11lib.XGetImage (display, drawable, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
 			Assert.NotEqual (IntPtr.Zero, image);
-			ulong pixel = XGetPixel (image, 0, 0) & 0xFFFFFF;
-			XDestroyImage (image);
+			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
+			X11lib.XDestroyImage (image);
 			return pixel;
 		}
 	}

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -16,9 +17,6 @@ namespace Xrw.Tests
 	/// </summary>
 	public class X11WindowTests
 	{
-		[DllImport (X11lib.LIBRARY)]
-		static extern byte XKeysymToKeycode (IntPtr display, IntPtr keysym);
-
 		static readonly IntPtr Display = X11lib.XOpenDisplay (null);
 
 		/// <summary>Run Main and wait until the window and its status line are shown.</summary>
@@ -35,20 +33,8 @@ namespace Xrw.Tests
 		/// <summary>Close the window as the window manager's close button does; Main must end.</summary>
 		static void Close (X11Window window, Thread loop)
 		{
-			XEvent e = new XEvent ();
-			e.ClientMessageEvent.type = XEventName.ClientMessage;
-			e.ClientMessageEvent.window = window.Window;
-			e.ClientMessageEvent.format = 32;
-			e.ClientMessageEvent.message_type = X11lib.XInternAtom (Display, "WM_PROTOCOLS", TBoolean.False);
-			e.ClientMessageEvent.ptr1 = X11lib.XInternAtom (Display, "WM_DELETE_WINDOW", TBoolean.False);
-			Send (window.Window, e);
+			RequestClose (window.Window);
 			Assert.True (loop.Join (10000), "The program did not end.");
-		}
-
-		static void Send (IntPtr window, XEvent e)
-		{
-			X11lib.XSendEvent (Display, window, TBoolean.False, (TLong)0, ref e);
-			X11lib.XFlush (Display);
 		}
 
 		/// <summary>Wait until a condition holds (the loop thread changes the widgets meanwhile); fail after 10 s.</summary>
@@ -98,28 +84,10 @@ namespace Xrw.Tests
 			return dialog;
 		}
 
-		/// <summary>The centre of a widget, in the coordinates of the window it is drawn in.</summary>
-		static Point Centre (XrwCore widget)
-		{
-			Point at = (widget.HasOwnWindow ? Point.Empty : widget.AssignedPosition);
-			at.Offset (widget.AssignedSize.Width / 2, widget.AssignedSize.Height / 2);
-			return at;
-		}
-
 		/// <summary>Move the pointer to a point of the window a widget is drawn in (its centre), press and release button 1 there.</summary>
 		static void Click (XrwCore widget, Point? at = null)
 		{
-			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
-			{
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = type;
-				e.ButtonEvent.window = widget.Window;
-				e.ButtonEvent.x = (at ?? Centre (widget)).X;
-				e.ButtonEvent.y = (at ?? Centre (widget)).Y;
-				e.ButtonEvent.button = 1;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				Send (widget.Window, e);
-			}
+			XrwTestSupport.Click (Display, widget, at);
 		}
 
 		/// <summary>Click an area of the ribbon (the application menu button, a tab header) that only the ribbon knows.</summary>
@@ -308,13 +276,7 @@ namespace Xrw.Tests
 			XrwText text = (XrwText)show (4, Find<XrwText> (notebook));
 			Assert.Equal ("Hello all together!", text.Text);
 			Click (text, new Point (text.AssignedSize.Width - 4, text.AssignedSize.Height / 2));
-			XEvent key = new XEvent ();
-			key.KeyEvent.type = XEventName.KeyPress;
-			key.KeyEvent.window = text.Window;
-			key.KeyEvent.x = key.KeyEvent.y = 3;
-			key.KeyEvent.keycode = XKeysymToKeycode (Display, (IntPtr)'x');
-			key.KeyEvent.same_screen = TBoolean.True;
-			Send (text.Window, key);
+			Key (Display, text.Window, 3, 3, 'x');
 			Until (() => text.Text == "Hello all together!x");
 			Close (window, loop);
 		}

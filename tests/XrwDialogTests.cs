@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using System.Windows;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
@@ -14,13 +14,6 @@ namespace Xrw.Tests
 	/// <summary>The modal dialogs, driven by clicks sent to the X server of DISPLAY.</summary>
 	public class XrwDialogTests
 	{
-		static XrwApplicationShell NewShell ()
-		{
-			Point p = new Point (0, 0);
-			Size s = new Size (200, 100);
-			return new XrwApplicationShell (ref p, ref s);
-		}
-
 		/// <summary>The labelled widget (button, list entry) of that label within a composite, null if none.</summary>
 		static XrwLabelBase Find (XrwComposite composite, string label)
 		{
@@ -39,56 +32,13 @@ namespace Xrw.Tests
 		/// <summary>Click a widget as a user does: move the pointer onto it, press and release the button.</summary>
 		static void Click (XrwCore widget)
 		{
-			Point at = (widget.HasOwnWindow ? new Point (0, 0) : widget.AssignedPosition);
-			at.Offset (widget.AssignedSize.Width / 2, widget.AssignedSize.Height / 2);
-			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
-			{
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = type;
-				e.ButtonEvent.window = widget.Window;
-				e.ButtonEvent.x = at.X;
-				e.ButtonEvent.y = at.Y;
-				e.ButtonEvent.button = 1;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				X11lib.XSendEvent (widget.Display, widget.Window, TBoolean.False, (TLong)0, ref e);
-			}
-			X11lib.XFlush (widget.Display);
-		}
-
-		/// <summary>Ask to close a shell, as the window manager's close button does (from a connection of its own).</summary>
-		static void RequestClose (IntPtr window)
-		{
-			IntPtr display = X11lib.XOpenDisplay (null);
-			XEvent e = new XEvent ();
-			e.ClientMessageEvent.type = XEventName.ClientMessage;
-			e.ClientMessageEvent.window = window;
-			e.ClientMessageEvent.format = 32;
-			e.ClientMessageEvent.message_type = X11lib.XInternAtom (display, "WM_PROTOCOLS", TBoolean.False);
-			e.ClientMessageEvent.ptr1 = X11lib.XInternAtom (display, "WM_DELETE_WINDOW", TBoolean.False);
-			X11lib.XSendEvent (display, window, TBoolean.False, (TLong)0, ref e);
-			X11lib.XCloseDisplay (display);
-		}
-
-		/// <summary>Run a dialog; one still open after 10 s is closed, so a failing test ends.</summary>
-		static T Run<T> (XrwWmShell dialog, Func<T> run)
-		{
-			bool ended = false;
-			IntPtr window = dialog.Window;
-			new Thread (() => { Thread.Sleep (10000); if (!ended) RequestClose (window); }) { IsBackground = true }.Start ();
-			try
-			{
-				return run ();
-			}
-			finally
-			{
-				ended = true;
-			}
+			XrwTestSupport.Click (widget.Display, widget);
 		}
 
 		[Fact]
 		public void MessageBoxEndsWithTheButtonPressed ()
 		{
-			XrwApplicationShell shell = NewShell ();
+			XrwApplicationShell shell = NewShell (200, 100);
 			try
 			{
 				Point p = new Point (0, 0);
@@ -96,7 +46,7 @@ namespace Xrw.Tests
 				XrwMessageBox box = new XrwMessageBox (shell, ref p, ref s, "Save?", "Question", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 				Assert.True (s.Width > 0 && s.Height > 0);
 				Click (Find (box, "No"));
-				Assert.Equal (MessageBoxResult.No, Run (box, box.Run));
+				Assert.Equal (MessageBoxResult.No, RunWatched (box.Window, box.Run));
 				Assert.False (box.IsRealized);
 			}
 			finally
@@ -114,7 +64,7 @@ namespace Xrw.Tests
 			File.WriteAllText (Path.Combine (root, "a.log"), "");
 			File.WriteAllText (Path.Combine (root, ".hidden"), "");
 			File.WriteAllText (Path.Combine (root, "sub", "b.txt"), "");
-			XrwApplicationShell shell = NewShell ();
+			XrwApplicationShell shell = NewShell (200, 100);
 			try
 			{
 				Point p = new Point (0, 0);
@@ -130,8 +80,7 @@ namespace Xrw.Tests
 				// The entries of "sub" exist only once the click on it has been processed: a timer
 				// on the dialog's event loop clicks on through.
 				int step = 0;
-				dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
-				timer.Interval = 50;
+				dynamic timer = NewTimer (50);
 				timer.Tick += new EventHandler ((sender, e) => {
 					if (step == 0 && dialog.IsRealized)
 					{
@@ -146,7 +95,7 @@ namespace Xrw.Tests
 					}
 				});
 				timer.Start ();
-				Assert.Equal (MessageBoxResult.OK, Run (dialog, dialog.Run));
+				Assert.Equal (MessageBoxResult.OK, RunWatched (dialog.Window, dialog.Run));
 				timer.Stop ();
 				Assert.Equal (Path.Combine (root, "sub", "b.txt"), dialog.SelectedFile);
 			}
@@ -160,21 +109,21 @@ namespace Xrw.Tests
 		[Fact]
 		public void CancellingADialogReturnsCancel ()
 		{
-			XrwApplicationShell shell = NewShell ();
+			XrwApplicationShell shell = NewShell (200, 100);
 			try
 			{
 				Point p = new Point (0, 0);
 				Size s = new Size (-1, -1);
 				XrwFileSelectionDialog files = new XrwFileSelectionDialog (shell, ref p, ref s, "Files", Path.GetTempPath ());
 				Click (Find (files, "Cancel"));
-				Assert.Equal (MessageBoxResult.Cancel, Run (files, files.Run));
+				Assert.Equal (MessageBoxResult.Cancel, RunWatched (files.Window, files.Run));
 				Assert.Null (files.SelectedFile);
 
 				// Closing the window (the window manager's close button) cancels, too.
 				XrwBitmapAndVectorFontSelectionDialog fonts = new XrwBitmapAndVectorFontSelectionDialog (shell, ref p, ref s, "Fonts");
 				Assert.NotNull (Find (fonts, "misc-fixed"));
 				RequestClose (fonts.Window);
-				Assert.Equal (XrwDialogShell.Result.XRW_RESULT_CANCEL, Run (fonts, fonts.Run));
+				Assert.Equal (XrwDialogShell.Result.XRW_RESULT_CANCEL, RunWatched (fonts.Window, fonts.Run));
 			}
 			finally
 			{
@@ -188,42 +137,24 @@ namespace Xrw.Tests
 			public DayOfWeek Day { get; set; }
 		}
 
-		/// <summary>Process the events until a condition holds (at most 5 s).</summary>
-		static void PumpUntil (XrwApplicationShell shell, Func<bool> condition)
-		{
-			DateTime end = DateTime.Now.AddSeconds (5);
-			while (!condition () && DateTime.Now < end)
-			{
-				if ((int)X11lib.XPending (shell.Display) > 0)
-					shell.DoEvent ();
-				else
-					Thread.Sleep (10);
-			}
-		}
-
 		[Fact]
 		public void CellEditorsWriteTheEditedValueBack ()
 		{
-			XrwApplicationShell shell = NewShell ();
+			XrwApplicationShell shell = NewShell (200, 100);
 			try
 			{
 				Cell cell = new Cell { Name = "old", Day = DayOfWeek.Monday };
 				Rectangle area = new Rectangle (10, 10, 120, 20);
 				XrwDropDownCellEditorShell menu = (XrwDropDownCellEditorShell)XrwBaseCellEditorShell.FindCellEditor (cell, new XrwBinding ("Day"), shell, area);
 				Click (Find (menu, "Friday"));
-				PumpUntil (shell, () => cell.Day == DayOfWeek.Friday);
+				Until (shell, () => cell.Day == DayOfWeek.Friday);
 				Assert.Equal (DayOfWeek.Friday, cell.Day);
 
 				// A text editor writes its text back when a press outside it ends editing.
 				XrwGenericCellEditorShell text = (XrwGenericCellEditorShell)XrwBaseCellEditorShell.FindCellEditor (cell, new XrwBinding ("Name"), shell, area);
 				((XrwText)text.KeyboardRequestor).Text = "new";
-				XEvent press = new XEvent ();
-				press.ButtonEvent.type = XEventName.ButtonPress;
-				press.ButtonEvent.window = text.Window;
-				press.ButtonEvent.x = -5;
-				press.ButtonEvent.button = 1;
-				X11lib.XSendEvent (shell.Display, text.Window, TBoolean.False, (TLong)0, ref press);
-				PumpUntil (shell, () => !text.IsRealized);
+				Pointer (shell.Display, text.Window, XEventName.ButtonPress, -5, 0);
+				Until (shell, () => !text.IsRealized);
 				Assert.Equal ("new", cell.Name);
 			}
 			finally

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Media;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 using DPoint = System.Drawing.Point;
 using DRect = System.Drawing.Rectangle;
@@ -32,13 +33,6 @@ namespace Xrw.Tests
 			public Grid (XrwCore parent, ref DPoint p, ref DSize s) : base (parent, false, ref p, ref s) { }
 			public LaneDefCollection Columns { get { return _columnCollection; } }
 			public LaneDefCollection Rows { get { return _rowCollection; } }
-		}
-
-		static XrwApplicationShell NewShell (int width, int height)
-		{
-			DPoint p = new DPoint (0, 0);
-			DSize s = new DSize (width, height);
-			return new XrwApplicationShell (ref p, ref s);
 		}
 
 		static Canvas NewCanvas (XrwApplicationShell shell)
@@ -151,10 +145,8 @@ namespace Xrw.Tests
 				triangle.IntendedBounds = new Rect (20, 90, 60, 60);
 				canvas.AddChild (triangle);
 
-				shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-				shell.Realize ();
-				for (DateTime end = DateTime.Now.AddSeconds (5); canvas.Redraws == 0 && DateTime.Now < end; )
-					shell.DoEvent ();
+				Show (shell);
+				Until (shell, () => canvas.Redraws > 0);
 
 				Assert.Equal (0xFF0000UL, Pixel (canvas, 50, 40));
 				Assert.Equal (0x0000FFUL, Pixel (canvas, 20, 40));

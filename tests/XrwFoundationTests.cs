@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Threading;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -27,48 +28,13 @@ namespace Xrw.Tests
 			protected override void Redraw (X11PaintEventArgs args) { Redraws++; base.Redraw (args); }
 		}
 
-		static XrwApplicationShell NewShell (int width, int height)
-		{
-			Point p = new Point (0, 0);
-			Size s = new Size (width, height);
-			return new XrwApplicationShell (ref p, ref s);
-		}
-
 		static T Child<T> (Func<Point, Size, T> create) { return create (new Point (0, 0), new Size (-1, -1)); }
-
-		/// <summary>Send an event to the shell's window, as another client (or the window manager) would.</summary>
-		static void Send (XrwApplicationShell shell, XEvent xevent, XEventMask mask)
-		{
-			X11lib.XSendEvent (shell.Display, shell.Window, TBoolean.False, (TLong)mask, ref xevent);
-			X11lib.XFlush (shell.Display);
-		}
-
-		static XEvent DeleteWindowMessage (XrwApplicationShell shell)
-		{
-			XEvent e = new XEvent ();
-			e.ClientMessageEvent.type = XEventName.ClientMessage;
-			e.ClientMessageEvent.window = shell.Window;
-			e.ClientMessageEvent.format = 32;
-			e.ClientMessageEvent.message_type = X11lib.XInternAtom (shell.Display, "WM_PROTOCOLS", TBoolean.False);
-			e.ClientMessageEvent.ptr1 = X11lib.XInternAtom (shell.Display, "WM_DELETE_WINDOW", TBoolean.False);
-			return e;
-		}
 
 		/// <summary>Run the message loop; a loop still running after 10 s is closed and the test fails.</summary>
 		static void RunLoop (XrwApplicationShell shell)
 		{
-			bool ended = false;
-			new Thread (() => {
-				Thread.Sleep (10000);
-				if (ended) return;
-				IntPtr display = X11lib.XOpenDisplay (null);
-				XEvent e = DeleteWindowMessage (shell);
-				X11lib.XSendEvent (display, shell.Window, TBoolean.False, (TLong)0, ref e);
-				X11lib.XCloseDisplay (display);
-			}) { IsBackground = true }.Start ();
 			DateTime start = DateTime.Now;
-			shell.RunMessageLoop ();
-			ended = true;
+			RunWatched (shell.Window, () => { shell.RunMessageLoop (); return 0; });
 			Assert.True ((DateTime.Now - start).TotalSeconds < 9, "The message loop did not end.");
 		}
 
@@ -153,17 +119,8 @@ namespace Xrw.Tests
 				right.Enter += (source, e) => entered = source;
 				row.ButtonPress += (source, e) => pressed = source;
 
-				XEvent press = new XEvent ();
-				press.ButtonEvent.type = XEventName.ButtonPress;
-				press.ButtonEvent.window = shell.Window;
-				press.ButtonEvent.x = 150;
-				press.ButtonEvent.y = 50;
-				press.ButtonEvent.button = 1;
-				press.ButtonEvent.same_screen = TBoolean.True;
-				Send (shell, press, XEventMask.ButtonPressMask);
-				XEvent motion = press;
-				motion.MotionEvent.type = XEventName.MotionNotify;
-				Send (shell, motion, XEventMask.PointerMotionMask);
+				Pointer (shell.Display, shell.Window, XEventName.ButtonPress, 150, 50);
+				Pointer (shell.Display, shell.Window, XEventName.MotionNotify, 150, 50);
 				while (pressed == null || entered == null)
 					shell.DoEvent ();
 
@@ -184,7 +141,7 @@ namespace Xrw.Tests
 			int closeRequests = 0;
 			shell.WmShellClose += (source, e) => closeRequests++;
 			shell.Realize ();
-			Send (shell, DeleteWindowMessage (shell), XEventMask.NoEventMask);
+			RequestClose (shell.Window);
 			RunLoop (shell);
 			Assert.Equal (1, closeRequests);
 			Assert.True (shell.IsDisposed);
@@ -198,12 +155,10 @@ namespace Xrw.Tests
 			int loopThread = Thread.CurrentThread.ManagedThreadId;
 			int ticks = 0;
 			bool onLoopThread = true;
-			// System.Windows.Forms.Timer is the framework's own (the test also references WinForms).
-			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
-			timer.Interval = 30;
+			dynamic timer = NewTimer (30);
 			timer.Tick += new EventHandler ((sender, e) => {
 				onLoopThread &= Thread.CurrentThread.ManagedThreadId == loopThread;
-				XEvent close = DeleteWindowMessage (shell);
+				XEvent close = CloseRequest (shell.Display, shell.Window);
 				if (++ticks == 3)
 					shell.OnClose (new XrwClientMessageEvent (ref close.ClientMessageEvent));
 			});

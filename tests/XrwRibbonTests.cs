@@ -1,6 +1,7 @@
 using System.Drawing;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -14,62 +15,20 @@ namespace Xrw.Tests
 			public Rectangle Header (int index) { return HeaderAreas ()[index]; }
 		}
 
-		static XrwApplicationShell NewShell (int width, int height)
-		{
-			Point p = new Point (0, 0);
-			Size s = new Size (width, height);
-			return new XrwApplicationShell (ref p, ref s);
-		}
-
 		static X11Graphic Icon (XrwCore widget)
 		{
 			return XrwTheme.GetGraphic (widget.Display, widget.Screen, X11Graphic.StockIcon.FONT_16X16);
 		}
 
-		/// <summary>Lay out and show the shell.</summary>
-		static void Show (XrwApplicationShell shell)
-		{
-			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-			shell.Realize ();
-		}
-
-		/// <summary>Process the events until a condition holds; fail after 5 s.</summary>
-		static void Until (XrwApplicationShell shell, System.Func<bool> condition)
-		{
-			System.DateTime end = System.DateTime.Now.AddSeconds (5);
-			while (!condition ())
-			{
-				Assert.True (System.DateTime.Now < end, "The expected state was not reached.");
-				if ((int)X11lib.XPending (shell.Display) > 0)
-					shell.DoEvent ();
-				else
-					System.Threading.Thread.Sleep (10);
-			}
-		}
-
 		/// <summary>Send a button event at a position of the shell's window.</summary>
 		static void Send (XrwApplicationShell shell, XEventName type, Point at)
 		{
-			XEvent e = new XEvent ();
-			e.ButtonEvent.type = type;
-			e.ButtonEvent.window = shell.Window;
-			e.ButtonEvent.x = at.X;
-			e.ButtonEvent.y = at.Y;
-			e.ButtonEvent.button = 1;
-			e.ButtonEvent.same_screen = TBoolean.True;
-			X11lib.XSendEvent (shell.Display, shell.Window, TBoolean.False,
-			                   (TLong)(type == XEventName.ButtonPress ? XEventMask.ButtonPressMask : XEventMask.ButtonReleaseMask), ref e);
-			X11lib.XFlush (shell.Display);
+			Pointer (shell.Display, shell.Window, type, at.X, at.Y);
 		}
 
 		static Point Center (Rectangle area)
 		{
 			return new Point (area.X + area.Width / 2, area.Y + area.Height / 2);
-		}
-
-		static Point Center (XrwRectObj widget)
-		{
-			return Center (new Rectangle (widget.AssignedPosition, widget.AssignedSize));
 		}
 
 		[Fact]
@@ -99,7 +58,7 @@ namespace Xrw.Tests
 				Assert.Same (ribbon.SelectedTab, panels[1].Parent);
 				Assert.False (panels[0].IsRealized);
 				// The pointer on the tab area now reaches the button of the second tab.
-				Assert.Same (panels[1].Children[0], XrwApplicationShell.FindTarget (shell, Center (panels[1]).X, panels[1].AssignedPosition.Y + 10));
+				Assert.Same (panels[1].Children[0], XrwApplicationShell.FindTarget (shell, Centre (panels[1]).X, panels[1].AssignedPosition.Y + 10));
 			}
 			finally
 			{
@@ -177,19 +136,14 @@ namespace Xrw.Tests
 				ribbon.ApplicationMenu.CommandPanel.AddChild (entry);
 				Show (shell);
 
-				Send (shell, XEventName.ButtonPress, Center (split));
+				Send (shell, XEventName.ButtonPress, Centre (split));
 				// The application menu button leads the header row.
 				Send (shell, XEventName.ButtonPress, new Point (ribbon.Header (0).X - 10, ribbon.Header (0).Y + 5));
 				Until (shell, () => split.Menu.IsRealized && ribbon.ApplicationMenu.IsRealized);
 				Assert.Equal (split.GetWinwowPositionOnScreen ().Y + split.AssignedSize.Height + 3, split.Menu.GetWinwowPositionOnScreen ().Y);
 
 				// A release on an entry closes the application menu.
-				XEvent release = new XEvent ();
-				release.ButtonEvent.type = XEventName.ButtonRelease;
-				release.ButtonEvent.window = ribbon.ApplicationMenu.Window;
-				release.ButtonEvent.x = Center (entry).X;
-				release.ButtonEvent.y = Center (entry).Y;
-				X11lib.XSendEvent (shell.Display, ribbon.ApplicationMenu.Window, TBoolean.False, (TLong)XEventMask.ButtonReleaseMask, ref release);
+				Pointer (shell.Display, ribbon.ApplicationMenu.Window, XEventName.ButtonRelease, Centre (entry).X, Centre (entry).Y);
 				Until (shell, () => !ribbon.ApplicationMenu.IsRealized);
 			}
 			finally

@@ -2,54 +2,25 @@ using System;
 using System.Drawing;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
 	/// <summary>Combo box, text spin button, scale, menu button and uniform grid, driven by X events on the X server of DISPLAY.</summary>
 	public class XrwSpinAndScaleTests : IDisposable
 	{
-		private readonly XrwApplicationShell _shell;
-
-		public XrwSpinAndScaleTests ()
-		{
-			Point p = new Point (40, 300);
-			Size s = new Size (300, 200);
-			_shell = new XrwApplicationShell (ref p, ref s);
-		}
+		private readonly XrwApplicationShell _shell = NewShell (300, 200, 40, 300);
 
 		public void Dispose ()
 		{
 			_shell.Dispose ();
 		}
 
-		/// <summary>Process every event the X server has for the shell's display.</summary>
-		private void Flush ()
-		{
-			X11lib.XSync (_shell.Display, TBoolean.False);
-			while ((int)X11lib.XPending (_shell.Display) > 0)
-				_shell.DoEvent ();
-		}
-
-		private void Show ()
-		{
-			_shell.CalculateChildLayout (_shell.AssignedPosition, _shell.AssignedSize);
-			_shell.Realize ();
-			Flush ();
-		}
-
 		/// <summary>Send a pointer event (button 1) at a position of the window a widget is drawn in, and process it.</summary>
 		private void Pointer (XrwCore widget, XEventName type, int x, int y, uint state = 0)
 		{
-			XEvent e = new XEvent ();
-			// Button and motion events share their layout up to 'state'.
-			e.ButtonEvent.type = type;
-			e.ButtonEvent.window = widget.Window;
-			e.ButtonEvent.x = x;
-			e.ButtonEvent.y = y;
-			e.ButtonEvent.state = new TKeyButtonState (state);
-			e.ButtonEvent.button = (type == XEventName.MotionNotify ? 0u : 1u);
-			X11lib.XSendEvent (_shell.Display, widget.Window, TBoolean.False, (TLong)0, ref e);
-			Flush ();
+			XrwTestSupport.Pointer (_shell.Display, widget.Window, type, x, y, state);
+			Pump (_shell);
 		}
 
 		[Fact]
@@ -59,7 +30,7 @@ namespace Xrw.Tests
 			_shell.AddChild (combo);
 			foreach (string text in new[] { "A", "B", "C" })
 				combo.Dropdown.AddChild (XrwSme.NewSmeGadget (combo.Dropdown, text));
-			Show ();
+			Show (_shell);
 			Assert.Equal (-1, combo.Selection);
 
 			Pointer (combo, XEventName.ButtonPress, 5, 5);
@@ -84,7 +55,7 @@ namespace Xrw.Tests
 			int clicks = 0;
 			spin.Clicked += source => clicks++;
 			_shell.AddChild (spin);
-			Show ();
+			Show (_shell);
 			int right = spin.AssignedSize.Width - 4, y = spin.AssignedSize.Height / 2;
 
 			Assert.Equal ("one", spin.SelectedValue);
@@ -105,7 +76,7 @@ namespace Xrw.Tests
 			float moved = float.NaN;
 			scale.ThumbMoved += (source, oldValue, newValue, min, max) => moved = newValue;
 			_shell.AddChild (scale);
-			Show ();
+			Show (_shell);
 			int y = scale.AssignedSize.Height / 2;
 
 			// Onto the thumb (at the start), then dragged with button 1 beyond the end.
@@ -122,7 +93,7 @@ namespace Xrw.Tests
 			XrwMenuButton button = XrwMenuButton.NewMenuButtonWidget (_shell, "Menu", null, false, null, false);
 			_shell.AddChild (button);
 			button.Menu.AddChild (XrwSme.NewSmeGadget (button.Menu, "Entry"));
-			Show ();
+			Show (_shell);
 			Assert.False (button.Menu.IsRealized);
 
 			Pointer (button, XEventName.ButtonPress, 3, 3);
@@ -147,7 +118,7 @@ namespace Xrw.Tests
 				grid.AddChild (cells[i]);
 			}
 			grid.SetChildConstraints (cells[2], "3");
-			Show ();
+			Show (_shell);
 
 			Assert.Equal (2, grid.RowCount);
 			// 300 x 200 less one spacing of 2 between the columns and between the rows; the margin

@@ -1,58 +1,20 @@
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
 	/// <summary>The text field, the list and the viewport, on the X server of DISPLAY.</summary>
 	public class XrwTextAndListTests
 	{
-		[DllImport (X11lib.LIBRARY)]
-		static extern byte XKeysymToKeycode (IntPtr display, IntPtr keysym);
-
 		const uint SHIFT = 1, CONTROL = 4;
 
-		static XrwApplicationShell NewShell (int width, int height)
-		{
-			Point p = new Point (0, 0);
-			Size s = new Size (width, height);
-			return new XrwApplicationShell (ref p, ref s);
-		}
-
-		/// <summary>Lay out and show the shell, and handle the events this raises.</summary>
-		static void Show (XrwApplicationShell shell)
-		{
-			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-			shell.Realize ();
-			Pump (shell);
-		}
-
-		/// <summary>Handle the events that are queued now and those they raise.</summary>
-		static void Pump (XrwApplicationShell shell)
-		{
-			X11lib.XSync (shell.Display, TBoolean.False);
-			while ((int)X11lib.XPending (shell.Display) > 0)
-			{
-				shell.DoEvent ();
-				X11lib.XSync (shell.Display, TBoolean.False);
-			}
-		}
-
-		/// <summary>Press a key (a key symbol, with a modifier state) over a widget, as the keyboard would.</summary>
+		/// <summary>Press a key (a key symbol, with a modifier state) over a widget, as the keyboard would, and process it.</summary>
 		static void Key (XrwApplicationShell shell, XrwCore widget, ulong keySym, uint state = 0)
 		{
-			XEvent e = new XEvent ();
-			e.KeyEvent.type = XEventName.KeyPress;
-			e.KeyEvent.display = shell.Display;
-			e.KeyEvent.window = widget.Window;
-			e.KeyEvent.x = widget.ClipArea ().X + 3;
-			e.KeyEvent.y = widget.ClipArea ().Y + 3;
-			e.KeyEvent.state = new TKeyButtonState (state);
-			e.KeyEvent.keycode = XKeysymToKeycode (shell.Display, (IntPtr)(long)keySym);
-			e.KeyEvent.same_screen = TBoolean.True;
-			X11lib.XSendEvent (shell.Display, widget.Window, TBoolean.True, (TLong)XEventMask.KeyPressMask, ref e);
+			XrwTestSupport.Key (shell.Display, widget.Window, widget.ClipArea ().X + 3, widget.ClipArea ().Y + 3, keySym, state);
 			Pump (shell);
 		}
 
@@ -70,17 +32,7 @@ namespace Xrw.Tests
 
 		static void Button (XrwApplicationShell shell, XrwCore widget, XEventName type, int x, int y, ulong time = 0, uint state = 0)
 		{
-			XEvent e = new XEvent ();
-			e.ButtonEvent.type = type;
-			e.ButtonEvent.display = shell.Display;
-			e.ButtonEvent.window = widget.Window;
-			e.ButtonEvent.x = x;
-			e.ButtonEvent.y = y;
-			e.ButtonEvent.time = (TUlong)time;
-			e.ButtonEvent.state = new TKeyButtonState (state);
-			e.ButtonEvent.button = 1;
-			e.ButtonEvent.same_screen = TBoolean.True;
-			X11lib.XSendEvent (shell.Display, widget.Window, TBoolean.True, (TLong)(XEventMask.ButtonPressMask | XEventMask.ButtonReleaseMask), ref e);
+			Pointer (shell.Display, widget.Window, type, x, y, state, time);
 			Pump (shell);
 		}
 
@@ -152,8 +104,7 @@ namespace Xrw.Tests
 
 				Key (shell, text, (ulong)X11lib.XKeySym.XK_End);
 				Key (shell, text, 'v', CONTROL);
-				for (DateTime end = DateTime.Now.AddSeconds (5); text.Text != "llohe" && DateTime.Now < end; )
-					Pump (shell);
+				Until (shell, () => text.Text == "llohe");
 				Assert.Equal ("llohe", text.Text);
 			}
 			finally

@@ -3,44 +3,19 @@ using System.Collections.Generic;
 using System.Drawing;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
-	/// <summary>The everyday Xrw widgets (buttons, radio boxes, notebook, menus, tree, box), on the X server of DISPLAY.</summary>
+	/// <summary>The everyday Xrw widgets (buttons, radio boxes, notebook, menus, box), on the X server of DISPLAY.</summary>
 	public class XrwWidgetTests
 	{
-		static XrwApplicationShell NewShell (int width, int height)
+		/// <summary>Press button 1 at a point of the window a widget is drawn in, release it at another, and process the events.</summary>
+		static void PressAndRelease (XrwApplicationShell shell, XrwCore widget, int x, int y, int releaseX, int releaseY)
 		{
-			Point p = new Point (0, 0);
-			Size s = new Size (width, height);
-			return new XrwApplicationShell (ref p, ref s);
-		}
-
-		/// <summary>Lay out and show the shell.</summary>
-		static void Show (XrwApplicationShell shell)
-		{
-			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-			shell.Realize ();
-		}
-
-		/// <summary>Send a press and a release of button 1 to the window a widget is drawn in (at two positions of it) and process them.</summary>
-		static void Click (XrwApplicationShell shell, XrwCore widget, int x, int y, int releaseX, int releaseY)
-		{
-			foreach (var (type, ex, ey) in new[] { (XEventName.ButtonPress, x, y), (XEventName.ButtonRelease, releaseX, releaseY) })
-			{
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = type;
-				e.ButtonEvent.window = widget.Window;
-				e.ButtonEvent.x = ex;
-				e.ButtonEvent.y = ey;
-				e.ButtonEvent.button = 1;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				XEventMask mask = (type == XEventName.ButtonPress ? XEventMask.ButtonPressMask : XEventMask.ButtonReleaseMask);
-				X11lib.XSendEvent (shell.Display, widget.Window, TBoolean.False, (TLong)mask, ref e);
-			}
-			X11lib.XSync (shell.Display, TBoolean.False);
-			while ((int)X11lib.XPending (shell.Display) > 0)
-				shell.DoEvent ();
+			Pointer (shell.Display, widget.Window, XEventName.ButtonPress, x, y);
+			Pointer (shell.Display, widget.Window, XEventName.ButtonRelease, releaseX, releaseY);
+			Pump (shell);
 		}
 
 		[Fact]
@@ -55,10 +30,10 @@ namespace Xrw.Tests
 				int clicks = 0;
 				command.Clicked += source => clicks++;
 
-				Click (shell, command, 5, 5, 6, 6);
+				PressAndRelease (shell, command, 5, 5, 6, 6);
 				Assert.Equal (1, clicks);
 				// A release beside the button (the pointer has been moved away) is no click.
-				Click (shell, command, 5, 5, 500, 6);
+				PressAndRelease (shell, command, 5, 5, 500, 6);
 				Assert.Equal (1, clicks);
 			}
 			finally
@@ -87,10 +62,10 @@ namespace Xrw.Tests
 				}
 				Show (shell);
 
-				Click (shell, radios[0], 2, 2, 2, 2);
-				Click (shell, radios[1], 2, 2, 2, 2);
+				PressAndRelease (shell, radios[0], 2, 2, 2, 2);
+				PressAndRelease (shell, radios[1], 2, 2, 2, 2);
 				// A click on the radio that is on leaves it on.
-				Click (shell, radios[1], 2, 2, 2, 2);
+				PressAndRelease (shell, radios[1], 2, 2, 2, 2);
 				Assert.Equal (new[] { "on 0", "on 1", "off 0" }, changes);
 			}
 			finally
@@ -115,7 +90,7 @@ namespace Xrw.Tests
 				Assert.Equal (2, notebook.CountPages);
 				Assert.True (first.IsRealized && !second.IsRealized);
 
-				Click (shell, notebook.TabWidget (1), 2, 2, 2, 2);
+				PressAndRelease (shell, notebook.TabWidget (1), 2, 2, 2, 2);
 				Assert.True (second.IsRealized && !first.IsRealized);
 			}
 			finally
@@ -146,55 +121,16 @@ namespace Xrw.Tests
 				menu.Realize ();
 
 				Point inClose = close.AssignedPosition;
-				Click (shell, menu, inClose.X + 2, inClose.Y + 2, inClose.X + 2, inClose.Y + 2);
+				PressAndRelease (shell, menu, inClose.X + 2, inClose.Y + 2, inClose.X + 2, inClose.Y + 2);
 				Assert.Same (close, released);
 				Assert.False (menu.IsRealized);
 
 				// A press outside the menu closes it without choosing an entry.
 				released = null;
 				menu.Realize ();
-				Click (shell, menu, -5, -5, -5, -5);
+				PressAndRelease (shell, menu, -5, -5, -5, -5);
 				Assert.Null (released);
 				Assert.False (menu.IsRealized);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
-		}
-
-		[Fact]
-		public void TreeExpandAndCollapseChangeTheVisibleRows ()
-		{
-			XrwApplicationShell shell = NewShell (300, 300);
-			try
-			{
-				XrwTree tree = XrwTree.NewTreeWidget (shell);
-				tree.FrameWidth = 0;
-				shell.AddChild (tree);
-				// Node 1 > (Node 1a > Node 1aa), Node 1b; built by Child and Next links as X11Window does.
-				var root = new XrwTree.TreeNode ("Node 1", null, false, null, false);
-				tree.Root = root;
-				var a = new XrwTree.TreeNode ("Node 1a", null, false, null, false);
-				root.Child = a;
-				a.Next = new XrwTree.TreeNode ("Node 1b", null, false, null, false);
-				a.Child = new XrwTree.TreeNode ("Node 1aa", null, false, null, false);
-				Show (shell);
-				Func<int> height = () => tree.PreferredSize (System.Windows.SizeExtension.NanSize ()).Height;
-				int collapsed = height ();
-
-				Click (shell, tree, 3 + XrwTree.INDENT / 2, 3, 3, 3);
-				int rootExpanded = height ();
-				int row = (rootExpanded - collapsed) / 2;
-				Assert.True (row > 0);
-				int padding = (collapsed - row) / 2;
-
-				// The expander of "Node 1a" in the second row.
-				Click (shell, tree, padding + XrwTree.INDENT + XrwTree.INDENT / 2, padding + row + row / 2, 0, 0);
-				Assert.Equal (rootExpanded + row, height ());
-
-				Click (shell, tree, padding + XrwTree.INDENT / 2, padding + row / 2, 0, 0);
-				Assert.Equal (collapsed, height ());
 			}
 			finally
 			{

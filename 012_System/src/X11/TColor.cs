@@ -22,10 +22,10 @@ namespace X11
 		public static readonly TColor Transparent = FromARGB (0, 255, 255, 255);
 
 		/// <summary>
-		/// The background of text styles that draw no background: transparent, and white where a
-		/// drawing layer cannot draw transparency and has to fill anyway.
+		/// The background of text styles that draw no background: <see cref="Transparent"/>, which
+		/// is white where a drawing layer cannot draw transparency and has to fill anyway.
 		/// </summary>
-		public static readonly TColor FallbackTransparentWhite = FromARGB (0, 255, 255, 255);
+		public static readonly TColor FallbackTransparentWhite = Transparent;
 
 		#endregion Static colours
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 namespace X11
 {
@@ -94,9 +95,40 @@ namespace X11
 		}
 
 		/// <summary>The brightness of a colour (0..255000), to order colours from dark to bright.</summary>
-		internal static int Brightness (TColor color)
+		private static int Brightness (TColor color)
 		{
 			return color.R * 299 + color.G * 587 + color.B * 114;
+		}
+
+		/// <summary>The area a brush's mapping bounds give; the filled area where they are empty or not set.</summary>
+		/// <param name="mappingBounds">The mapping bounds (drawable coordinates).</param>
+		/// <param name="bounds">The bounding box of the filled shape.</param>
+		protected static System.Windows.Rect MappedArea (System.Windows.Rect mappingBounds, Rectangle bounds)
+		{
+			if (!(mappingBounds.Width > 0 && mappingBounds.Height > 0) || double.IsNaN (mappingBounds.X) || double.IsNaN (mappingBounds.Y))
+				return new System.Windows.Rect (bounds.X, bounds.Y, bounds.Width, bounds.Height);
+			return mappingBounds;
+		}
+
+		/// <summary>The darkest of some colours; transparent if there are none.</summary>
+		protected static TColor Darkest (IEnumerable<TColor> colors)
+		{
+			return colors.OrderBy (Brightness).DefaultIfEmpty (TColor.Transparent).First ();
+		}
+
+		/// <summary>The brightest of some colours; transparent if there are none.</summary>
+		protected static TColor Brightest (IEnumerable<TColor> colors)
+		{
+			return colors.OrderBy (Brightness).DefaultIfEmpty (TColor.Transparent).Last ();
+		}
+
+		/// <summary>The opaque mean of some colours; transparent if there are none.</summary>
+		protected static TColor Mean (IEnumerable<TColor> colors)
+		{
+			TColor[] all = colors.ToArray ();
+			if (all.Length == 0)
+				return TColor.Transparent;
+			return TColor.FromRGB ((int)all.Average (c => c.R), (int)all.Average (c => c.G), (int)all.Average (c => c.B));
 		}
 
 		#endregion Static methods

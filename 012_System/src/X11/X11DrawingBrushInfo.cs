@@ -24,8 +24,8 @@ namespace X11
 		#region Fields
 
 		private readonly X11DrawingRenderer _renderer;
-		/// <summary>The colours of the last fill, or null before the first fill.</summary>
-		private TColor[] _lastColors;
+		/// <summary>The colours of the last fill; none before the first fill.</summary>
+		private TColor[] _lastColors = new TColor[0];
 
 		#endregion Fields
 
@@ -66,25 +66,17 @@ namespace X11
 		/// <summary>The darkest colour the last fill showed (transparent before the first fill).</summary>
 		public override TColor LowestColor
 		{
-			get { return _lastColors != null ? _lastColors.OrderBy (Brightness).First () : TColor.Transparent; }
+			get { return Darkest (_lastColors); }
 		}
 
 		/// <summary>The brightest colour the last fill showed (transparent before the first fill).</summary>
 		public override TColor HighestColor
 		{
-			get { return _lastColors != null ? _lastColors.OrderBy (Brightness).Last () : TColor.Transparent; }
+			get { return Brightest (_lastColors); }
 		}
 
 		/// <summary>The mean colour the last fill showed (transparent before the first fill).</summary>
-		public override TColor MedianColor
-		{
-			get
-			{
-				if (_lastColors == null)
-					return TColor.Transparent;
-				return TColor.FromRGB ((int)_lastColors.Average (c => c.R), (int)_lastColors.Average (c => c.G), (int)_lastColors.Average (c => c.B));
-			}
-		}
+		public override TColor MedianColor { get { return Mean (_lastColors); } }
 
 		#endregion Properties
 
@@ -104,9 +96,7 @@ namespace X11
 			X11lib.XCopyArea (display, surface.Drawable, tile, tileGc, (TInt)bounds.X, (TInt)bounds.Y, (TUint)bounds.Width, (TUint)bounds.Height,
 			                  (TInt)0, (TInt)0);
 
-			System.Windows.Rect mapping = MappingBounds;
-			if (!(mapping.Width > 0 && mapping.Height > 0) || double.IsNaN (mapping.X) || double.IsNaN (mapping.Y))
-				mapping = new System.Windows.Rect (bounds.X, bounds.Y, bounds.Width, bounds.Height);
+			System.Windows.Rect mapping = MappedArea (MappingBounds, bounds);
 			X11Surface tileSurface = new X11Surface (display, surface.ScreenNumber, tile, surface.Visual, surface.Depth, surface.Colormap);
 			Rectangle area = new Rectangle ((int)Math.Round (mapping.X) - bounds.X, (int)Math.Round (mapping.Y) - bounds.Y,
 			                                (int)Math.Round (mapping.Width), (int)Math.Round (mapping.Height));

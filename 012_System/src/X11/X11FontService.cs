@@ -87,8 +87,9 @@ namespace X11
 			{
 				if (!_prepared.TryGetValue (key, out found))
 				{
+					int pixelSize = RequestedPixelSize (fontSpecification);
 					found = CandidatePatterns (fontSpecification, preference)
-						.Select (pattern => LoadFirstMatch (display, pattern, RequestedPixelSize (fontSpecification), useFontset))
+						.Select (pattern => LoadFirstMatch (display, pattern, pixelSize, useFontset))
 						.FirstOrDefault (font => font != null);
 					_prepared[key] = found;
 					if (found == null)

@@ -68,12 +68,12 @@ namespace X11
 
 		public override TColor LowestColor
 		{
-			get { return _stops.Count > 0 ? _stops.Select (stop => stop.Color).OrderBy (Brightness).First () : TColor.Transparent; }
+			get { return Darkest (_stops.Select (stop => stop.Color)); }
 		}
 
 		public override TColor HighestColor
 		{
-			get { return _stops.Count > 0 ? _stops.Select (stop => stop.Color).OrderBy (Brightness).Last () : TColor.Transparent; }
+			get { return Brightest (_stops.Select (stop => stop.Color)); }
 		}
 
 		/// <summary>The colour in the middle of the ramp (offset 0.5).</summary>
@@ -119,9 +119,7 @@ namespace X11
 			if (_stops.Count == 0)
 				return;
 
-			System.Windows.Rect mapping = MappingBounds;
-			if (!(mapping.Width > 0 && mapping.Height > 0) || double.IsNaN (mapping.X) || double.IsNaN (mapping.Y))
-				mapping = new System.Windows.Rect (bounds.X, bounds.Y, bounds.Width, bounds.Height);
+			System.Windows.Rect mapping = MappedArea (MappingBounds, bounds);
 
 			// The ramp in 256 steps is finer than the 8 bit channels need.
 			TColor[] ramp = new TColor[256];

@@ -68,22 +68,6 @@ namespace X11
 			_tile = X11Graphic.ReadArgb (bitmap);
 		}
 
-		/// <summary>Create an image brush from an image file.</summary>
-		/// <param name="filePath">The image file (.bmp, .png, .gif, .jpg ...).</param>
-		/// <exception cref="System.IO.FileNotFoundException">The file does not exist.</exception>
-		public X11ImageBrushInfo (string filePath)
-		{
-			if (!System.IO.File.Exists (filePath))
-				throw new System.IO.FileNotFoundException ("X11ImageBrushInfo::X11ImageBrushInfo () The image file does not exist.", filePath);
-
-			using (Bitmap bitmap = new Bitmap (filePath))
-			{
-				_tileWidth = bitmap.Width;
-				_tileHeight = bitmap.Height;
-				_tile = X11Graphic.ReadArgb (bitmap);
-			}
-		}
-
 		#endregion Construction
 
 		#region Properties
@@ -100,22 +84,13 @@ namespace X11
 		public double TileRotation { get; set; }
 
 		/// <summary>The darkest opaque colour of the tile.</summary>
-		public override TColor LowestColor { get { return OpaqueColors ().OrderBy (Brightness).DefaultIfEmpty (TColor.Transparent).First (); } }
+		public override TColor LowestColor { get { return Darkest (OpaqueColors ()); } }
 
 		/// <summary>The brightest opaque colour of the tile.</summary>
-		public override TColor HighestColor { get { return OpaqueColors ().OrderBy (Brightness).DefaultIfEmpty (TColor.Transparent).Last (); } }
+		public override TColor HighestColor { get { return Brightest (OpaqueColors ()); } }
 
 		/// <summary>The mean of the opaque colours of the tile (the hatch colour of a hatch brush).</summary>
-		public override TColor MedianColor
-		{
-			get
-			{
-				TColor[] colors = OpaqueColors ().ToArray ();
-				if (colors.Length == 0)
-					return TColor.Transparent;
-				return TColor.FromRGB ((int)colors.Average (c => c.R), (int)colors.Average (c => c.G), (int)colors.Average (c => c.B));
-			}
-		}
+		public override TColor MedianColor { get { return Mean (OpaqueColors ()); } }
 
 		/// <summary>The opaque colours of the tile.</summary>
 		private System.Collections.Generic.IEnumerable<TColor> OpaqueColors ()

@@ -54,11 +54,8 @@ namespace X11
 		/// <summary>Add a line; an empty path starts at its start point, otherwise a line joins the path to it.</summary>
 		public void AddLine (int x1, int y1, int x2, int y2)
 		{
-			if (_segments.Count == 0)
-				_segments.Add (new X11MoveToPathSegment (x1, y1));
-			else
-				_segments.Add (new X11LineToPathSegment (x1, y1));
-			_segments.Add (new X11LineToPathSegment (x2, y2));
+			AddLine (x1, y1);
+			AddLine (x2, y2);
 		}
 
 		/// <summary>Add a line from the end of the path to a point (an empty path starts at the point).</summary>

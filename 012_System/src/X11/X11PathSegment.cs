@@ -283,27 +283,10 @@ namespace X11
 		/// </summary>
 		public Point[] FlattenedPathGeometryInterpolationPoints (Point start, double tolerance)
 		{
-			// With n lines the polyline lies within 3/4 * L / n² of the curve, where L is the
-			// largest second difference of the control points.
-			double l = Math.Max (Length (start.X - 2 * Control1.X + Control2.X, start.Y - 2 * Control1.Y + Control2.Y),
-			                     Length (Control1.X - 2 * Control2.X + End.X, Control1.Y - 2 * Control2.Y + End.Y));
-			int n = (int)Math.Ceiling (Math.Sqrt (0.75 * l / Math.Max (tolerance, 1e-6)));
-			n = Math.Max (1, Math.Min (1000, n));
-
-			Point[] points = new Point[n + 1];
-			for (int i = 0; i <= n; i++)
-			{
-				double t = (double)i / n, u = 1 - t;
-				double a = u * u * u, b = 3 * u * u * t, c = 3 * u * t * t, d = t * t * t;
-				points[i] = new Point (a * start.X + b * Control1.X + c * Control2.X + d * End.X,
-				                       a * start.Y + b * Control1.Y + c * Control2.Y + d * End.Y);
-			}
+			Point[] controlPoints = new Point[] { start, Control1, Control2, End };
+			Point[] points = new Point[Mathematics.BezierCurve2D.CalculateNumberOfResultPoints (controlPoints, tolerance)];
+			Mathematics.BezierCurve2D.CalculateInterpolationPoints (controlPoints, points.Length, points);
 			return points;
-		}
-
-		private static double Length (double x, double y)
-		{
-			return Math.Sqrt (x * x + y * y);
 		}
 
 		public override string ToString (IFormatProvider provider)

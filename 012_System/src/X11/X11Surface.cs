@@ -166,14 +166,6 @@ namespace X11
 			X11lib.XSetForeground (_display, gc, PixelOf (color));
 		}
 
-		/// <summary>Set the foreground of a graphics context to a pixel.</summary>
-		/// <param name="gc">The graphics context.</param>
-		/// <param name="pixel">The pixel.</param>
-		public void SetForeground (IntPtr gc, TPixel pixel)
-		{
-			X11lib.XSetForeground (_display, gc, pixel);
-		}
-
 		/// <summary>Set the line attributes of a graphics context.</summary>
 		/// <param name="gc">The graphics context.</param>
 		/// <param name="width">The line width in pixels; 0 draws the fast one pixel lines.</param>

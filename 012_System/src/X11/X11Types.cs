@@ -62,21 +62,15 @@ namespace X11
 	{
 	}
 
-	/// <summary>The key symbols of the editing keys (keysymdef.h).</summary>
+	/// <summary>The key symbols of the editing keys, with the values of <see cref="X11lib.XKeySym"/>.</summary>
 	public enum TKeySym : ulong
 	{
-		/// <summary>XK_BackSpace.</summary>
-		BackSpace = 0xff08,
-		/// <summary>XK_Home.</summary>
-		Home = 0xff50,
-		/// <summary>XK_Left.</summary>
-		Left = 0xff51,
-		/// <summary>XK_Right.</summary>
-		Right = 0xff53,
-		/// <summary>XK_End.</summary>
-		End = 0xff57,
-		/// <summary>XK_Delete.</summary>
-		Delete = 0xffff
+		BackSpace = X11lib.XKeySym.XK_BackSpace,
+		Home = X11lib.XKeySym.XK_Home,
+		Left = X11lib.XKeySym.XK_Left,
+		Right = X11lib.XKeySym.XK_Right,
+		End = X11lib.XKeySym.XK_End,
+		Delete = X11lib.XKeySym.XK_Delete
 	}
 
 	/// <summary>The key and button mask of an event's 'state' (X.h).</summary>
@@ -98,78 +92,78 @@ namespace X11
 		Button5Mask = 1 << 12
 	}
 
-	/// <summary>The key and button mask of an event's 'state' (X.h names).</summary>
+	/// <summary>The key and button mask of an event's 'state' (X.h names), with the values of <see cref="TModMask"/>.</summary>
 	[Flags]
 	public enum XKeyButtonMask : uint
 	{
-		ShiftMask = 1 << 0,
-		LockMask = 1 << 1,
-		ControlMask = 1 << 2,
-		Mod1Mask = 1 << 3,
-		Mod2Mask = 1 << 4,
-		Mod3Mask = 1 << 5,
-		Mod4Mask = 1 << 6,
-		Mod5Mask = 1 << 7,
-		Button1Mask = 1 << 8,
-		Button2Mask = 1 << 9,
-		Button3Mask = 1 << 10,
-		Button4Mask = 1 << 11,
-		Button5Mask = 1 << 12
+		ShiftMask = TModMask.ShiftMask,
+		LockMask = TModMask.LockMask,
+		ControlMask = TModMask.ControlMask,
+		Mod1Mask = TModMask.Mod1Mask,
+		Mod2Mask = TModMask.Mod2Mask,
+		Mod3Mask = TModMask.Mod3Mask,
+		Mod4Mask = TModMask.Mod4Mask,
+		Mod5Mask = TModMask.Mod5Mask,
+		Button1Mask = TModMask.Button1Mask,
+		Button2Mask = TModMask.Button2Mask,
+		Button3Mask = TModMask.Button3Mask,
+		Button4Mask = TModMask.Button4Mask,
+		Button5Mask = TModMask.Button5Mask
 	}
 
-	/// <summary>The modifier and button mask of an event's 'state' (X.h names).</summary>
+	/// <summary>The modifier and button mask of an event's 'state' (X.h names), with the values of <see cref="TModMask"/>.</summary>
 	[Flags]
 	public enum XModifierMask : uint
 	{
-		ShiftMask = 1 << 0,
-		LockMask = 1 << 1,
-		ControlMask = 1 << 2,
-		Mod1Mask = 1 << 3,
-		Mod2Mask = 1 << 4,
-		Mod3Mask = 1 << 5,
-		Mod4Mask = 1 << 6,
-		Mod5Mask = 1 << 7,
-		Button1Mask = 1 << 8,
-		Button2Mask = 1 << 9,
-		Button3Mask = 1 << 10,
-		Button4Mask = 1 << 11,
-		Button5Mask = 1 << 12
+		ShiftMask = TModMask.ShiftMask,
+		LockMask = TModMask.LockMask,
+		ControlMask = TModMask.ControlMask,
+		Mod1Mask = TModMask.Mod1Mask,
+		Mod2Mask = TModMask.Mod2Mask,
+		Mod3Mask = TModMask.Mod3Mask,
+		Mod4Mask = TModMask.Mod4Mask,
+		Mod5Mask = TModMask.Mod5Mask,
+		Button1Mask = TModMask.Button1Mask,
+		Button2Mask = TModMask.Button2Mask,
+		Button3Mask = TModMask.Button3Mask,
+		Button4Mask = TModMask.Button4Mask,
+		Button5Mask = TModMask.Button5Mask
 	}
 
-	/// <summary>The key and button mask of an event's 'state' (short names).</summary>
+	/// <summary>The key and button mask of an event's 'state' (short names), with the values of <see cref="TModMask"/>.</summary>
 	[Flags]
 	public enum KeyButtonMask : uint
 	{
-		Shift = 1 << 0,
-		Lock = 1 << 1,
-		Control = 1 << 2,
-		Mod1 = 1 << 3,
-		Mod2 = 1 << 4,
-		Mod3 = 1 << 5,
-		Mod4 = 1 << 6,
-		Mod5 = 1 << 7,
-		Button1 = 1 << 8,
-		Button2 = 1 << 9,
-		Button3 = 1 << 10,
-		Button4 = 1 << 11,
-		Button5 = 1 << 12
+		Shift = TModMask.ShiftMask,
+		Lock = TModMask.LockMask,
+		Control = TModMask.ControlMask,
+		Mod1 = TModMask.Mod1Mask,
+		Mod2 = TModMask.Mod2Mask,
+		Mod3 = TModMask.Mod3Mask,
+		Mod4 = TModMask.Mod4Mask,
+		Mod5 = TModMask.Mod5Mask,
+		Button1 = TModMask.Button1Mask,
+		Button2 = TModMask.Button2Mask,
+		Button3 = TModMask.Button3Mask,
+		Button4 = TModMask.Button4Mask,
+		Button5 = TModMask.Button5Mask
 	}
 
-	/// <summary>The pointer button part of an event's 'state'.</summary>
+	/// <summary>The pointer button part of an event's 'state', with the values of <see cref="TModMask"/>.</summary>
 	[Flags]
 	public enum ButtonMask : uint
 	{
-		Button1Mask = 1 << 8,
-		Button2Mask = 1 << 9,
-		Button3Mask = 1 << 10,
-		Button4Mask = 1 << 11,
-		Button5Mask = 1 << 12
+		Button1Mask = TModMask.Button1Mask,
+		Button2Mask = TModMask.Button2Mask,
+		Button3Mask = TModMask.Button3Mask,
+		Button4Mask = TModMask.Button4Mask,
+		Button5Mask = TModMask.Button5Mask
 	}
 
 	/// <summary>
 	/// The 'state' field of the key, button, motion and crossing events: the C 'unsigned int' key
 	/// and button mask. It converts to uint, so it combines with integer masks, and it combines
-	/// with each of the mask enums, giving that enum.
+	/// with the mask enums, giving that enum.
 	/// </summary>
 	[Serializable]
 	public struct TKeyButtonState
@@ -190,11 +184,6 @@ namespace X11
 		public static implicit operator TKeyButtonState (uint value)
 		{
 			return new TKeyButtonState (value);
-		}
-
-		public static explicit operator int (TKeyButtonState state)
-		{
-			return (int)state.Value;
 		}
 
 		public static TModMask operator & (TKeyButtonState state, TModMask mask)
@@ -220,11 +209,6 @@ namespace X11
 		public static KeyButtonMask operator & (TKeyButtonState state, KeyButtonMask mask)
 		{
 			return (KeyButtonMask)state.Value & mask;
-		}
-
-		public static ButtonMask operator & (TKeyButtonState state, ButtonMask mask)
-		{
-			return (ButtonMask)state.Value & mask;
 		}
 
 		public override string ToString ()
@@ -361,7 +345,7 @@ namespace X11
 	public enum TXResult : int
 	{
 		/// <summary>The event has been handled; it is not passed on.</summary>
-		Done = 1
+		Done = TResult.XRW_EVENT_PROCESSED
 	}
 
 	/// <summary>Result of an event handler, set as 'Result' of the Xrw event arguments.</summary>
@@ -377,6 +361,6 @@ namespace X11
 	public enum TReturnCode : int
 	{
 		/// <summary>Handled (a non-zero result); the handler has invoked a redraw of its widget.</summary>
-		XRW_UI_REDRAW = 1
+		XRW_UI_REDRAW = TResult.XRW_EVENT_PROCESSED
 	}
 }

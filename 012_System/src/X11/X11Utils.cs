@@ -14,13 +14,7 @@ namespace X11
 		/// <returns>One C char per character.</returns>
 		public static TChar[] StringToSByteArray (string text)
 		{
-			if (text == null)
-				return new TChar[0];
-
-			TChar[] result = new TChar[text.Length];
-			for (int i = 0; i < text.Length; i++)
-				result[i] = (TChar)(sbyte)(byte)(text[i] <= '\u00FF' ? text[i] : '?');
-			return result;
+			return Array.ConvertAll (new X11TextData (text).Text8 (), c => (TChar)(sbyte)c);
 		}
 
 		/// <summary>

@@ -84,7 +84,6 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern TInt XFontsOfFontSet (IntPtr fontSet, out IntPtr fontStructList, out IntPtr fontNameList);
 
-
 		#endregion Font sets
 
 		#region Text measuring

@@ -22,9 +22,6 @@ namespace X11
 		/// <summary>The resource id 'None'.</summary>
 		public static readonly IntPtr None = IntPtr.Zero;
 
-		/// <summary>The time stamp 'CurrentTime'.</summary>
-		public const TUlong CurrentTime = (TUlong)0;
-
 		/// <summary>The property type 'AnyPropertyType' of XGetWindowProperty.</summary>
 		public static readonly IntPtr AnyPropertyType = IntPtr.Zero;
 
@@ -33,12 +30,10 @@ namespace X11
 		public const string XNClientWindow = "clientWindow";
 		public const string XNFocusWindow = "focusWindow";
 
-		/// <summary>The status of XwcLookupString/XmbLookupString (Xlib.h).</summary>
-		public const TInt XBufferOverflow = (TInt)(-1);
-		public const TInt XLookupNone = (TInt)1;
-		public const TInt XLookupChars = (TInt)2;
-		public const TInt XLookupKeySym = (TInt)3;
-		public const TInt XLookupBoth = (TInt)4;
+		/// <summary>The status of XwcLookupString (Xlib.h), with the values of <see cref="TLookupString"/>.</summary>
+		public const TInt XLookupChars = (TInt)TLookupString.XLookupChars;
+		public const TInt XLookupKeySym = (TInt)TLookupString.XLookupKeySym;
+		public const TInt XLookupBoth = (TInt)TLookupString.XLookupBoth;
 
 		#endregion Constants
 
@@ -171,8 +166,7 @@ namespace X11
 			CoordModeOrigin = 0,
 			/// <summary>Every point relative to the previous point.</summary>
 			CoordModePrevious = 1,
-			Origin = CoordModeOrigin,
-			Previous = CoordModePrevious
+			Origin = CoordModeOrigin
 		}
 
 		/// <summary>The shape hint of XFillPolygon.</summary>
@@ -192,23 +186,23 @@ namespace X11
 			YXBanded = 3
 		}
 
-		/// <summary>The key and button mask of an event's 'state' (X.h names).</summary>
+		/// <summary>The key and button mask of an event's 'state' (X.h names), with the values of <see cref="TModMask"/>.</summary>
 		[Flags]
 		public enum XModifierMask : uint
 		{
-			ShiftMask = 1 << 0,
-			LockMask = 1 << 1,
-			ControlMask = 1 << 2,
-			Mod1Mask = 1 << 3,
-			Mod2Mask = 1 << 4,
-			Mod3Mask = 1 << 5,
-			Mod4Mask = 1 << 6,
-			Mod5Mask = 1 << 7,
-			Button1Mask = 1 << 8,
-			Button2Mask = 1 << 9,
-			Button3Mask = 1 << 10,
-			Button4Mask = 1 << 11,
-			Button5Mask = 1 << 12
+			ShiftMask = TModMask.ShiftMask,
+			LockMask = TModMask.LockMask,
+			ControlMask = TModMask.ControlMask,
+			Mod1Mask = TModMask.Mod1Mask,
+			Mod2Mask = TModMask.Mod2Mask,
+			Mod3Mask = TModMask.Mod3Mask,
+			Mod4Mask = TModMask.Mod4Mask,
+			Mod5Mask = TModMask.Mod5Mask,
+			Button1Mask = TModMask.Button1Mask,
+			Button2Mask = TModMask.Button2Mask,
+			Button3Mask = TModMask.Button3Mask,
+			Button4Mask = TModMask.Button4Mask,
+			Button5Mask = TModMask.Button5Mask
 		}
 
 		/// <summary>Where the focus goes when the focus window becomes unviewable.</summary>
@@ -219,15 +213,7 @@ namespace X11
 			RevertToParent = 2
 		}
 
-		/// <summary>The window class of XCreateWindow.</summary>
-		public enum XWindowClass : uint
-		{
-			CopyFromParent = 0,
-			InputOutput = 1,
-			InputOnly = 2
-		}
-
-		/// <summary>The value mask of XCreateWindow/XChangeWindowAttributes: which XSetWindowAttributes members are set.</summary>
+		/// <summary>The value mask of XChangeWindowAttributes: which XSetWindowAttributes members are set.</summary>
 		[Flags]
 		public enum XWindowAttributeMask : ulong
 		{
@@ -536,10 +522,6 @@ namespace X11
 			public TUlong nitems;
 		}
 
-		/// <summary>The error handler installed with XSetErrorHandler; the result is ignored.</summary>
-		[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
-		public delegate int XErrorHandler (IntPtr display, ref XErrorEvent errorEvent);
-
 		#endregion Structures
 
 		#region Display and screen
@@ -550,18 +532,8 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern TInt XCloseDisplay (IntPtr display);
 
-		/// <summary>Make Xlib safe for calls from several threads; must be the first Xlib call.</summary>
-		[DllImport (LIBRARY)]
-		public static extern TInt XInitThreads ();
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XConnectionNumber (IntPtr display);
-
 		[DllImport (LIBRARY)]
 		public static extern TInt XDefaultScreen (IntPtr display);
-
-		[DllImport (LIBRARY)]
-		public static extern IntPtr XDefaultRootWindow (IntPtr display);
 
 		[DllImport (LIBRARY)]
 		public static extern IntPtr XRootWindow (IntPtr display, TInt screenNumber);
@@ -576,9 +548,6 @@ namespace X11
 		public static extern IntPtr XDefaultColormap (IntPtr display, TInt screenNumber);
 
 		[DllImport (LIBRARY)]
-		public static extern IntPtr XDefaultGC (IntPtr display, TInt screenNumber);
-
-		[DllImport (LIBRARY)]
 		public static extern TPixel XBlackPixel (IntPtr display, TInt screenNumber);
 
 		[DllImport (LIBRARY)]
@@ -590,13 +559,6 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern TInt XDisplayHeight (IntPtr display, TInt screenNumber);
 
-		/// <summary>Install the handler of protocol errors (the default handler ends the process); returns the previous one.</summary>
-		[DllImport (LIBRARY)]
-		public static extern IntPtr XSetErrorHandler (XErrorHandler handler);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XGetErrorText (IntPtr display, TInt code, [Out] byte[] buffer, TInt length);
-
 		#endregion Display and screen
 
 		#region Windows
@@ -604,11 +566,6 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern IntPtr XCreateSimpleWindow (IntPtr display, IntPtr parent, TInt x, TInt y, TUint width, TUint height,
 		                                                 TUint borderWidth, TPixel border, TPixel background);
-
-		[DllImport (LIBRARY)]
-		public static extern IntPtr XCreateWindow (IntPtr display, IntPtr parent, TInt x, TInt y, TUint width, TUint height,
-		                                           TUint borderWidth, TInt depth, XWindowClass windowClass, IntPtr visual,
-		                                           XWindowAttributeMask valueMask, ref XSetWindowAttributes attributes);
 
 		[DllImport (LIBRARY)]
 		public static extern TInt XDestroyWindow (IntPtr display, IntPtr window);
@@ -621,12 +578,6 @@ namespace X11
 
 		[DllImport (LIBRARY)]
 		public static extern TInt XUnmapWindow (IntPtr display, IntPtr window);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XRaiseWindow (IntPtr display, IntPtr window);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XLowerWindow (IntPtr display, IntPtr window);
 
 		[DllImport (LIBRARY)]
 		public static extern TInt XMoveWindow (IntPtr display, IntPtr window, TInt x, TInt y);
@@ -661,10 +612,6 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern TBoolean XTranslateCoordinates (IntPtr display, IntPtr srcWindow, IntPtr destWindow, TInt srcX, TInt srcY,
 		                                                     out TInt destX, out TInt destY, out IntPtr child);
-
-		[DllImport (LIBRARY)]
-		public static extern TBoolean XQueryPointer (IntPtr display, IntPtr window, out IntPtr root, out IntPtr child,
-		                                             out TInt rootX, out TInt rootY, out TInt winX, out TInt winY, out TKeyButtonState mask);
 
 		#endregion Windows
 
@@ -708,10 +655,6 @@ namespace X11
 
 		[DllImport (LIBRARY)]
 		public static extern IntPtr XInternAtom (IntPtr display, string atomName, TBoolean onlyIfExists);
-
-		/// <summary>The name of an atom; the returned string is freed with XFree.</summary>
-		[DllImport (LIBRARY)]
-		public static extern IntPtr XGetAtomName (IntPtr display, IntPtr atom);
 
 		/// <summary>Set WM_PROTOCOLS (e.g. WM_DELETE_WINDOW) of a top level window; returns 0 on failure.</summary>
 		[DllImport (LIBRARY)]
@@ -797,13 +740,6 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern TInt XUngrabPointer (IntPtr display, TUlong time);
 
-		[DllImport (LIBRARY)]
-		public static extern XGrabStatus XGrabKeyboard (IntPtr display, IntPtr window, TBoolean ownerEvents,
-		                                                XGrabMode pointerMode, XGrabMode keyboardMode, TUlong time);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XUngrabKeyboard (IntPtr display, TUlong time);
-
 		#endregion Atoms, window manager and focus
 
 		#region Input method and keyboard
@@ -811,9 +747,6 @@ namespace X11
 		/// <summary>Set the locale modifiers (e.g. "" or "@im=none"); call after setlocale and before XOpenIM.</summary>
 		[DllImport (LIBRARY)]
 		public static extern IntPtr XSetLocaleModifiers (string modifiers);
-
-		[DllImport (LIBRARY)]
-		public static extern TBoolean XSupportsLocale ();
 
 		[DllImport (LIBRARY)]
 		public static extern IntPtr XOpenIM (IntPtr display, IntPtr resourceDb, string resourceName, string resourceClass);
@@ -826,10 +759,6 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern IntPtr XCreateIC (IntPtr inputMethod, string name1, XIMStyle value1, string name2, IntPtr value2,
 		                                       string name3, IntPtr value3, IntPtr terminator);
-
-		/// <summary>Create an input context with two name/value pairs ended by IntPtr.Zero.</summary>
-		[DllImport (LIBRARY)]
-		public static extern IntPtr XCreateIC (IntPtr inputMethod, string name1, XIMStyle value1, string name2, IntPtr value2, IntPtr terminator);
 
 		[DllImport (LIBRARY)]
 		public static extern void XDestroyIC (IntPtr inputContext);
@@ -844,11 +773,6 @@ namespace X11
 		/// <returns>The number of characters written; 'status' tells which results are valid (XLookup...).</returns>
 		[DllImport (LIBRARY)]
 		public static extern TInt XwcLookupString (IntPtr inputContext, ref XKeyEvent keyEvent, [Out] TWchar[] buffer, TInt length,
-		                                           out XKeySym keysym, out TInt status);
-
-		/// <summary>Look up the characters (locale multibyte, UTF-8) and the key symbol of a KeyPress through an input context.</summary>
-		[DllImport (LIBRARY)]
-		public static extern TInt XmbLookupString (IntPtr inputContext, ref XKeyEvent keyEvent, [Out] byte[] buffer, TInt length,
 		                                           out XKeySym keysym, out TInt status);
 
 		/// <summary>Look up the Latin-1 characters and the key symbol of a key event without an input context.</summary>
@@ -889,9 +813,6 @@ namespace X11
 		                                              TBoolean delete, IntPtr requestedType, out IntPtr actualType, out TInt actualFormat,
 		                                              out TUlong itemCount, out TUlong bytesAfter, out IntPtr prop);
 
-		[DllImport (LIBRARY)]
-		public static extern TInt XDeleteProperty (IntPtr display, IntPtr window, IntPtr property);
-
 		/// <summary>Free memory that Xlib allocated.</summary>
 		[DllImport (LIBRARY)]
 		public static extern TInt XFree (IntPtr data);
@@ -921,25 +842,9 @@ namespace X11
 		public static TInt XSetForeground (IntPtr display, IntPtr gc, TColor color)
 		{
 			if (!color.IsPixelInitialized)
-			{
-				TInt screen = XDefaultScreen (display);
-				XColor xcolor = new XColor ();
-				xcolor.red = (ushort)(color.R * 257);
-				xcolor.green = (ushort)(color.G * 257);
-				xcolor.blue = (ushort)(color.B * 257);
-				xcolor.flags = XColorFlags.DoRed | XColorFlags.DoGreen | XColorFlags.DoBlue;
-				if (XAllocColor (display, XDefaultColormap (display, screen), ref xcolor) == (TInt)0)
-					SimpleLog.LogLine (TraceEventType.Warning, "X11lib::XSetForeground () Can not allocate color " + color + ".");
-				color.P = xcolor.pixel;
-			}
+				color = new X11Surface (display, XDefaultScreen (display), None).AllocateClosestColor (color);
 			return XSetForeground (display, gc, color.P);
 		}
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XSetBackground (IntPtr display, IntPtr gc, TPixel background);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XSetFunction (IntPtr display, IntPtr gc, XGCFunction function);
 
 		[DllImport (LIBRARY)]
 		public static extern TInt XSetLineAttributes (IntPtr display, IntPtr gc, TUint lineWidth, XGCLineStyle lineStyle,
@@ -990,31 +895,19 @@ namespace X11
 		[DllImport (LIBRARY)]
 		public static extern TInt XAllocColor (IntPtr display, IntPtr colormap, ref XColor color);
 
-		[DllImport (LIBRARY)]
-		public static extern TInt XAllocNamedColor (IntPtr display, IntPtr colormap, string colorName, ref XColor screenColor, ref XColor exactColor);
-
 		/// <summary>Get the channels of the 'pixel' of a colour.</summary>
 		[DllImport (LIBRARY)]
 		public static extern TInt XQueryColor (IntPtr display, IntPtr colormap, ref XColor color);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XFreeColors (IntPtr display, IntPtr colormap, TPixel[] pixels, TInt count, TUlong planes);
 
 		#endregion Colours
 
 		#region Drawing
 
 		[DllImport (LIBRARY)]
-		public static extern TInt XDrawPoint (IntPtr display, IntPtr drawable, IntPtr gc, TInt x, TInt y);
-
-		[DllImport (LIBRARY)]
 		public static extern TInt XDrawLine (IntPtr display, IntPtr drawable, IntPtr gc, int x1, int y1, int x2, int y2);
 
 		[DllImport (LIBRARY)]
 		public static extern TInt XDrawLines (IntPtr display, IntPtr drawable, IntPtr gc, XPoint[] points, TInt count, XCoordinateMode mode);
-
-		[DllImport (LIBRARY)]
-		public static extern TInt XDrawRectangle (IntPtr display, IntPtr drawable, IntPtr gc, TInt x, TInt y, TUint width, TUint height);
 
 		[DllImport (LIBRARY)]
 		public static extern TInt XFillRectangle (IntPtr display, IntPtr drawable, IntPtr gc, TInt x, TInt y, TUint width, TUint height);

@@ -155,13 +155,6 @@ namespace Xrw
 
 		#region Destruction
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		/// <summary>
 		/// Stop the timers, dispose the other shells and the widget tree, then close the input
 		/// method and the display.
@@ -413,8 +406,7 @@ namespace Xrw
 				IList<XrwICompositeChildWrapper> children = ((XrwComposite)current).ChildrenFullAccess;
 				for (int i = children.Count - 1; i >= 0 && found == null; i--)
 				{
-					XrwICompositeChild child = (children[i] != null ? children[i].Unwrap () : null);
-					XrwCore core = (child != null && child.IsRealizable ? child.AsRealizable : null);
+					XrwCore core = CoreOf (children[i]);
 					if (core == null || core.HasOwnWindow || !core.IsRealized || core.Visibility != Visibility.Visible)
 						continue;
 
@@ -566,31 +558,27 @@ namespace Xrw
 			char character = ((int)length > 0 ? Encoding.GetEncoding ("ISO-8859-1").GetString (buffer, 0, 1)[0] : '\0');
 			ModifierKeys modifiers = ModifiersOf (keyEvent.state);
 
-			if (keyEvent.type == XEventName.KeyPress)
-			{
-				if (ExecuteKeyGesture (wmShell, ref keyEvent, keySym, modifiers))
-					return;
+			bool press = (keyEvent.type == XEventName.KeyPress);
+			if (press && ExecuteKeyGesture (wmShell, ref keyEvent, keySym, modifiers))
+				return;
 
-				XrwKeyEvent e = new XrwKeyEvent (ref keyEvent);
-				for (XrwCore widget = target; widget != null && e.Result == 0; widget = widget.Parent)
+			XrwKeyEvent e = new XrwKeyEvent (ref keyEvent);
+			for (XrwCore widget = target; widget != null && e.Result == 0; widget = widget.Parent)
+			{
+				if (press)
 					widget.OnKeyPress (e, inputContext);
-				if (e.Result != 0)
-					return;
-
-				XrwKeyCharEvent c = new XrwKeyCharEvent (keySym, character, modifiers, keyEvent.time);
-				for (XrwCore widget = target; widget != null && c.Result == 0; widget = widget.Parent)
-					widget.OnKeyPressChar (c);
-			}
-			else
-			{
-				XrwKeyEvent e = new XrwKeyEvent (ref keyEvent);
-				for (XrwCore widget = target; widget != null && e.Result == 0; widget = widget.Parent)
+				else
 					widget.OnKeyRelease (e, inputContext);
-				if (e.Result != 0)
-					return;
+			}
+			if (e.Result != 0)
+				return;
 
-				XrwKeyCharEvent c = new XrwKeyCharEvent (keySym, character, modifiers, keyEvent.time);
-				for (XrwCore widget = target; widget != null && c.Result == 0; widget = widget.Parent)
+			XrwKeyCharEvent c = new XrwKeyCharEvent (keySym, character, modifiers, keyEvent.time);
+			for (XrwCore widget = target; widget != null && c.Result == 0; widget = widget.Parent)
+			{
+				if (press)
+					widget.OnKeyPressChar (c);
+				else
 					widget.OnKeyReleaseChar (c);
 			}
 		}
@@ -728,8 +716,7 @@ namespace Xrw
 
 			foreach (XrwICompositeChildWrapper wrapper in new List<XrwICompositeChildWrapper> (composite.ChildrenFullAccess))
 			{
-				XrwICompositeChild child = (wrapper != null ? wrapper.Unwrap () : null);
-				XrwCore core = (child != null && child.IsRealizable ? child.AsRealizable : null);
+				XrwCore core = CoreOf (wrapper);
 				if (core == null || core.HasOwnWindow)
 					continue;
 
@@ -891,8 +878,7 @@ namespace Xrw
 
 			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
 			{
-				XrwICompositeChild child = (wrapper != null ? wrapper.Unwrap () : null);
-				XrwCore core = (child != null && child.IsRealizable ? child.AsRealizable : null);
+				XrwCore core = CoreOf (wrapper);
 				if (core == null || core.HasOwnWindow)
 					continue;
 				if (core is XrwText && core.Focused)

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Media;
 using X11;
@@ -74,13 +73,6 @@ namespace Xrw
 			_geometryTransform = new MatrixTransform ();
 			_renderTransform = new MatrixTransform ();
 			_geometry = new XrwArcFigureGeometry ();
-		}
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion Construction

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Windows.Input;
 using X11;
-using Xrw.Utils;
 
-using Key = X11.X11lib.XKeySym;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 
@@ -157,27 +154,8 @@ namespace Xrw
 			_selectionLabel.HorzTextAlign = 0.0f;
 			AddChild (_selectionLabel);
 
-			_buttonBox = XrwBox.NewHBoxGadget (this);
-			_buttonBox.ChildAlign = 1.0f;
-			_buttonBox.HorzSpacing = XrwTheme.DlgShellPrimaryChildSpacing;
-			AddChild (_buttonBox);
-
-			XrwCommand cancelButton = XrwCommand.NewCommandWidget (_buttonBox, "Cancel",
-				XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DeleteTool), true, null, false);
-			cancelButton.ExpandToMaxSiblingWidth = true;
-			cancelButton.Clicked += (source) => End (Result.XRW_RESULT_CANCEL);
-			_buttonBox.AddChild (cancelButton);
-
-			XrwCommand okButton = XrwCommand.NewCommandWidget (_buttonBox, "OK",
-				XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.Apply), true, null, false);
-			okButton.ExpandToMaxSiblingWidth = true;
-			okButton.Clicked += (source) => End (Result.XRW_RESULT_OK);
-			_buttonBox.AddChild (okButton);
-
-			_inputReceiver.Add (new KeyGestureBinding (new RelayCommand ((o) => End (Result.XRW_RESULT_CANCEL)), null, null, Key.XK_Escape, ModifierKeys.None));
-			ICommand confirm = new RelayCommand ((o) => End (Result.XRW_RESULT_OK));
-			_inputReceiver.Add (new KeyGestureBinding (confirm, null, null, Key.XK_Return, ModifierKeys.None));
-			_inputReceiver.Add (new KeyGestureBinding (confirm, null, null, Key.XK_KP_Enter, ModifierKeys.None));
+			_buttonBox = AddCancelOkButtons ((o) => End (Result.XRW_RESULT_CANCEL, Result.XRW_RESULT_CANCEL),
+			                                 (o) => End (Result.XRW_RESULT_OK, Result.XRW_RESULT_OK));
 		}
 
 		#endregion
@@ -211,19 +189,6 @@ namespace Xrw
 		#endregion
 
 		#region Lists
-
-		/// <summary>Add an entry to a list: a flat button with an icon that carries its value.</summary>
-		private void AddEntry (XrwBox box, string label, object value, X11Graphic.StockIcon icon, ClickedDelegate clicked)
-		{
-			XrwCommand entry = XrwCommand.NewCommandWidget (box, label,
-				XrwTheme.GetGraphic (_display, _screenNumber, icon), true, null, false);
-			entry.Tag = value;
-			entry.FrameType = TFrameType.Flat;
-			entry.HorzTextAlign = 0.0f;
-			entry.ExpandToAvailableWidth = true;
-			entry.Clicked += clicked;
-			box.AddChild (entry);
-		}
 
 		/// <summary>
 		/// A family has been clicked: list its pixel sizes (the vector font's sizes, too, if it
@@ -274,18 +239,6 @@ namespace Xrw
 			}
 			_selectionLabel.Label = _selectedFont;
 			_selectionLabel.InvokeRedraw ();
-		}
-
-		#endregion
-
-		#region End
-
-		/// <summary>End the dialog with a result.</summary>
-		private void End (Result result)
-		{
-			_dialogResult = result;
-			DefaultClose ();
-			OnEnd (result);
 		}
 
 		#endregion

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Windows;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -70,29 +70,11 @@ namespace Xrw
 			return NewBox (parent, false, TOrientation.Vertical);
 		}
 
-		/// <summary>Create a horizontal box widget (with a window of its own).</summary>
-		/// <param name="parent">The parent widget.</param>
-		public static XrwBox NewHBoxWidget (XrwCore parent)
-		{
-			return NewBox (parent, true, TOrientation.Horizontal);
-		}
-
 		/// <summary>Create a vertical box widget (with a window of its own).</summary>
 		/// <param name="parent">The parent widget.</param>
 		public static XrwBox NewVBoxWidget (XrwCore parent)
 		{
 			return NewBox (parent, true, TOrientation.Vertical);
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion
@@ -115,19 +97,6 @@ namespace Xrw
 		#endregion
 
 		#region Layout
-
-		/// <summary>The visible (not collapsed) widget children.</summary>
-		private List<XrwCore> LaidOutChildren ()
-		{
-			List<XrwCore> result = new List<XrwCore> ();
-			foreach (XrwICompositeChildWrapper wrapper in _children)
-			{
-				XrwCore child = CoreOf (wrapper);
-				if (child != null && child.Visibility != Visibility.Collapsed)
-					result.Add (child);
-			}
-			return result;
-		}
 
 		/// <summary>The extent of a size along the row.</summary>
 		private int Along (Size size)
@@ -205,9 +174,7 @@ namespace Xrw
 		/// <param name="availableSize">The available size; NaN dimensions are unlimited.</param>
 		public override Size PreferredSize (System.Windows.Size availableSize)
 		{
-			Size preferred = RowSize (LaidOutChildren ().ConvertAll (child => child.PreferredSize (availableSize)));
-			Size minimum = MinimumSize ();
-			return new Size (Math.Max (preferred.Width, minimum.Width), Math.Max (preferred.Height, minimum.Height));
+			return NotBelowMinimumSize (RowSize (LaidOutChildren ().ConvertAll (child => child.PreferredSize (availableSize))));
 		}
 
 		/// <summary>Lay out the visible children in a row (see the class).</summary>
@@ -215,11 +182,9 @@ namespace Xrw
 		/// <param name="availableSize">The size of the area.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			Point origin = new Point (assignedPosition.X + margin.LeftAsInt + decoration, assignedPosition.Y + margin.TopAsInt + decoration);
-			Size inner = new Size (Math.Max (0, availableSize.Width - margin.WidthAsInt - 2 * decoration),
-			                       Math.Max (0, availableSize.Height - margin.HeightAsInt - 2 * decoration));
+			Rectangle area = InnerArea (assignedPosition, availableSize);
+			Point origin = area.Location;
+			Size inner = area.Size;
 
 			List<XrwCore> children = LaidOutChildren ();
 			if (children.Count == 0)

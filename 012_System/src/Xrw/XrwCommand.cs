@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 using Xrw.Utils;
 
@@ -97,17 +96,6 @@ namespace Xrw
 			command.Leave += command.HandleLeaveDefault;
 			command.ButtonPress += command.HandleButtonPressDefault;
 			command.ButtonRelease += command.HandleButtonReleaseDefault;
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -67,13 +68,6 @@ namespace Xrw
 		#endregion
 
 		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
 
 		/// <summary>Dispose the children (their Xrw objects), then the widget itself.</summary>
 		/// <param name="disposing">True to release the managed resources as well.</param>
@@ -240,8 +234,7 @@ namespace Xrw
 
 			_children.Insert (index, childWrapper);
 
-			XrwICompositeChild child = childWrapper.Unwrap ();
-			XrwCore core = (child != null && child.IsRealizable ? child.AsRealizable : null);
+			XrwCore core = CoreOf (childWrapper);
 			if (core != null)
 			{
 				if (core.Parent != this)
@@ -297,8 +290,7 @@ namespace Xrw
 			if (childWrapper == null || !_children.Remove (childWrapper))
 				return;
 
-			XrwICompositeChild child = childWrapper.Unwrap ();
-			XrwCore core = (child != null && child.IsRealizable ? child.AsRealizable : null);
+			XrwCore core = CoreOf (childWrapper);
 			if (core != null)
 			{
 				if (core.IsRealized)
@@ -361,6 +353,19 @@ namespace Xrw
 			return (child != null && child.IsRealizable ? child.AsRealizable : null);
 		}
 
+		/// <summary>The widget children the layout places: the visible and the hidden ones (not the collapsed ones).</summary>
+		protected List<XrwCore> LaidOutChildren ()
+		{
+			List<XrwCore> result = new List<XrwCore> ();
+			foreach (XrwICompositeChildWrapper wrapper in _children)
+			{
+				XrwCore child = CoreOf (wrapper);
+				if (child != null && child.Visibility != Visibility.Collapsed)
+					result.Add (child);
+			}
+			return result;
+		}
+
 		/// <summary>A gadget composite passes a new window to draw in on to its gadget children.</summary>
 		internal override void RebindToParentWindow ()
 		{
@@ -387,24 +392,16 @@ namespace Xrw
 		/// <param name="availableSize">The size of the area.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			Point origin = new Point (assignedPosition.X + margin.LeftAsInt + decoration, assignedPosition.Y + margin.TopAsInt + decoration);
-			Size inner = new Size (availableSize.Width - margin.WidthAsInt - 2 * decoration, availableSize.Height - margin.HeightAsInt - 2 * decoration);
-
-			foreach (XrwICompositeChildWrapper wrapper in _children)
+			Rectangle inner = InnerArea (assignedPosition, availableSize);
+			foreach (XrwCore child in LaidOutChildren ())
 			{
-				XrwCore child = CoreOf (wrapper);
-				if (child == null || child.Visibility == Visibility.Collapsed)
-					continue;
-
 				Size preferred = child.PreferredSize (SizeExtension.NanSize ());
 				Size minimum = child.MinimumSize ();
 				if (child.ExpandToAvailableWidth)
 					preferred.Width = Math.Max (inner.Width, minimum.Width);
 				if (child.ExpandToAvailableHeight)
 					preferred.Height = Math.Max (inner.Height, minimum.Height);
-				GeometryManagerAccess.SetAssignedGeometry (child, origin, preferred);
+				GeometryManagerAccess.SetAssignedGeometry (child, inner.Location, preferred);
 			}
 		}
 
@@ -415,11 +412,8 @@ namespace Xrw
 		public override Size MinimumSize ()
 		{
 			Size content = new Size (0, 0);
-			foreach (XrwICompositeChildWrapper wrapper in _children)
+			foreach (XrwCore child in LaidOutChildren ())
 			{
-				XrwCore child = CoreOf (wrapper);
-				if (child == null || child.Visibility == Visibility.Collapsed)
-					continue;
 				Size size = child.MinimumSize ();
 				content.Width = Math.Max (content.Width, size.Width);
 				content.Height = Math.Max (content.Height, size.Height);
@@ -435,20 +429,13 @@ namespace Xrw
 		protected override Size DefaultPreferredSize (System.Windows.Size availableSize)
 		{
 			Size content = new Size (0, 0);
-			foreach (XrwICompositeChildWrapper wrapper in _children)
+			foreach (XrwCore child in LaidOutChildren ())
 			{
-				XrwCore child = CoreOf (wrapper);
-				if (child == null || child.Visibility == Visibility.Collapsed)
-					continue;
 				Size size = child.PreferredSize (availableSize);
 				content.Width = Math.Max (content.Width, size.Width);
 				content.Height = Math.Max (content.Height, size.Height);
 			}
-			Size preferred = DecorationSize (content);
-			Size minimum = MinimumSize ();
-			preferred.Width = Math.Max (preferred.Width, minimum.Width);
-			preferred.Height = Math.Max (preferred.Height, minimum.Height);
-			return ApplyFixedSize (preferred);
+			return NotBelowMinimumSize (DecorationSize (content));
 		}
 
 		#endregion
@@ -494,7 +481,12 @@ namespace Xrw
 		protected override void DefaultRedraw (X11PaintEventArgs paintEventArgs, XrwICompositeChildWrapper wrapper)
 		{
 			base.DefaultRedraw (paintEventArgs, wrapper);
+			RedrawGadgetChildren ();
+		}
 
+		/// <summary>Draw the realized gadget children (the children with a window of their own draw themselves on their expose).</summary>
+		protected void RedrawGadgetChildren ()
+		{
 			foreach (XrwICompositeChildWrapper childWrapper in _children)
 			{
 				XrwCore child = CoreOf (childWrapper);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -34,13 +33,6 @@ namespace Xrw
 		public XrwConstraint (XrwCore parent, bool hasOwnWindow, ref Point assignedPosition, ref Size assignedSize)
 			: base (parent, hasOwnWindow, ref assignedPosition, ref assignedSize)
 		{
-		}
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		/// <summary>The horizontal spacing between the children, in pixels (not negative).</summary>

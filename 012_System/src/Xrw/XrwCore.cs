@@ -164,14 +164,26 @@ namespace Xrw
 		/// <returns>The window.</returns>
 		protected virtual IntPtr CreateWindow (XrwCore parent)
 		{
+			return CreateSimpleWindow (parent._window, WIDGET_EVENT_MASK);
+		}
+
+		/// <summary>
+		/// Create an unmapped window within a parent window, at the assigned position and in the
+		/// assigned size (at least 1 x 1), reporting the indicated events.
+		/// </summary>
+		/// <param name="parentWindow">The parent window.</param>
+		/// <param name="eventMask">The events the window reports.</param>
+		/// <returns>The window, IntPtr.Zero if it can not be created.</returns>
+		protected IntPtr CreateSimpleWindow (IntPtr parentWindow, XEventMask eventMask)
+		{
 			Size size = _assignedSize.ToSize ();
-			IntPtr window = X11lib.XCreateSimpleWindow (_display, parent._window,
+			IntPtr window = X11lib.XCreateSimpleWindow (_display, parentWindow,
 			                                            (TInt)_assignedPosition.X, (TInt)_assignedPosition.Y,
 			                                            (TUint)Math.Max (1, size.Width), (TUint)Math.Max (1, size.Height),
 			                                            (TUint)0, X11lib.XBlackPixel (_display, _screenNumber),
 			                                            X11lib.XWhitePixel (_display, _screenNumber));
 			if (window != IntPtr.Zero)
-				X11lib.XSelectInput (_display, window, WIDGET_EVENT_MASK);
+				X11lib.XSelectInput (_display, window, eventMask);
 			return window;
 		}
 
@@ -203,13 +215,6 @@ namespace Xrw
 		#endregion
 
 		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
 
 		/// <summary>
 		/// Release the graphics context and, for a widget with own window, unregister and destroy
@@ -387,6 +392,15 @@ namespace Xrw
 					core = core._parent;
 				return core as XrwWmShell;
 			}
+		}
+
+		/// <summary>
+		/// The position on the screen a popup of the widget (a menu, a drop-down, a cell editor)
+		/// starts from: the upper left corner of the widget.
+		/// </summary>
+		public Point PreferredPopupPosition ()
+		{
+			return GetWinwowPositionOnScreen ();
 		}
 
 		/// <summary>
@@ -763,6 +777,25 @@ namespace Xrw
 			                 contentSize.Height + margin.HeightAsInt + decoration);
 		}
 
+		/// <summary>A preferred size, at least the minimum size, or the fixed size if that is larger.</summary>
+		/// <param name="preferred">The preferred size.</param>
+		protected Size NotBelowMinimumSize (Size preferred)
+		{
+			Size minimum = MinimumSize ();
+			return ApplyFixedSize (new Size (Math.Max (preferred.Width, minimum.Width), Math.Max (preferred.Height, minimum.Height)));
+		}
+
+		/// <summary>
+		/// The area within margin, border and frame of an area the widget is given: the area its
+		/// layout places the children in (its size never negative).
+		/// </summary>
+		/// <param name="position">The upper left corner of the area given.</param>
+		/// <param name="size">The size of the area given.</param>
+		protected Rectangle InnerArea (Point position, Size size)
+		{
+			return new Rectangle (position, size).Inflate (Margin).Inflate (new Thickness (_borderStyle.Width + AttributeStore.FrameWidth));
+		}
+
 		/// <summary>
 		/// Take over the position and size the parent's layout assigns: a widget with own window
 		/// moves and resizes the window, and lays out its children from (0, 0) of it.
@@ -981,22 +1014,36 @@ namespace Xrw
 			if (_assignedSize.Width < 1 || _assignedSize.Height < 1)
 				return;
 
-			X11BrushInfo brush = (_focused ? FocusedBackgroundBrush : BackgroundBrush);
+			DrawLook (paintEventArgs, wrapper, (_focused ? FocusedBackgroundBrush : BackgroundBrush), true, _frameType, false);
+		}
+
+		/// <summary>
+		/// Draw the look of the widget: the background brush, the border and the frame of the
+		/// indicated style, in the frame colours of the focus state (the dark one greyed while the
+		/// widget is insensitive), with the XAML triggers of the wrapper applied.
+		/// </summary>
+		/// <param name="paintEventArgs">The graphics and the area to draw.</param>
+		/// <param name="wrapper">The wrapper the widget is drawn for.</param>
+		/// <param name="brush">The background brush.</param>
+		/// <param name="fillBackground">False to leave the background as the parent has drawn it.</param>
+		/// <param name="frameType">The frame style.</param>
+		/// <param name="pressed">Whether the widget is pressed (see <see cref="ApplyTriggers"/>).</param>
+		protected void DrawLook (X11PaintEventArgs paintEventArgs, XrwICompositeChildWrapper wrapper, X11BrushInfo brush, bool fillBackground,
+		                         TFrameTypeExt frameType, bool pressed)
+		{
 			TColor shadowDark = (_focused ? AttributeStore.FocusedShadowColorDark : AttributeStore.ShadowColorDark);
 			TColor shadowLight = (_focused ? AttributeStore.FocusedShadowColorLight : AttributeStore.ShadowColorLight);
 			if (!_sensitive)
 				shadowDark = AllocateClosestColor (XrwTheme.ShadowFrameColorDarkInsensitive);
-
-			XrwICompositeChildXamlWrapper xamlWrapper = XamlWrapperOf (wrapper);
-			if (xamlWrapper != null)
-				ApplyTriggers (xamlWrapper, _sensitive, _focused, _mouseOver, false, ref brush, ref shadowDark, ref shadowLight);
+			ApplyTriggers (XamlWrapperOf (wrapper), _sensitive, _focused, _mouseOver, pressed, ref brush, ref shadowDark, ref shadowLight);
 
 			Rectangle clip = paintEventArgs.ClipRectangle;
-			DrawBackground (paintEventArgs.Graphics, clip, TFrameTypeExt.None, 0, 0, brush);
+			if (fillBackground)
+				DrawBackground (paintEventArgs.Graphics, clip, frameType, AttributeStore.FrameWidth, _frameCornerRadius, brush);
 			if (_borderStyle.Width > 0)
 				DrawBorder (paintEventArgs.Graphics, clip.Inflate (Margin), _borderStyle.Width, _borderStyle.Color);
-			if (_frameType != TFrameTypeExt.None)
-				DrawFrame (paintEventArgs.Graphics, ClientArea (), _frameType, AttributeStore.FrameWidth, _frameCornerRadius, shadowDark, shadowLight);
+			if (frameType != TFrameTypeExt.None)
+				DrawFrame (paintEventArgs.Graphics, ClientArea (), frameType, AttributeStore.FrameWidth, _frameCornerRadius, shadowDark, shadowLight);
 		}
 
 		/// <summary>The XAML wrapper of a redraw's wrapper: the wrapper itself, or the element an XAML adapter widget belongs to.</summary>
@@ -1061,13 +1108,13 @@ namespace Xrw
 		#region Drawing helpers
 
 		/// <summary>
-		/// Fill an area with a brush. For the rounded frame styles the corners outside the rounded
-		/// frame stay as they are.
+		/// Fill an area with a brush. The fill is rectangular and reaches under the frame, which is
+		/// drawn over it afterwards (frame style, width and corner radius are those of that frame).
 		/// </summary>
 		/// <param name="graphics">The graphics to draw with.</param>
 		/// <param name="area">The area.</param>
 		/// <param name="frameType">The frame style the background lies within.</param>
-		/// <param name="frameWidth">The frame width (the fill reaches under the frame, which is drawn over it afterwards).</param>
+		/// <param name="frameWidth">The frame width.</param>
 		/// <param name="cornerRadius">The corner radius of the rounded frame styles.</param>
 		/// <param name="brush">The brush; null fills nothing.</param>
 		protected void DrawBackground (X11Graphics graphics, Rectangle area, TFrameTypeExt frameType, int frameWidth, int cornerRadius,
@@ -1076,14 +1123,7 @@ namespace Xrw
 			if (brush == null || area.Width < 1 || area.Height < 1)
 				return;
 
-			X11Surface surface = graphics.Surface;
-			if (IsRounded (frameType) && cornerRadius > 0)
-			{
-				TColor color = surface.AllocateClosestColor (brush.MedianColor);
-				FillRoundedRectangle (surface, graphics.GC, area, cornerRadius, frameType, color);
-				return;
-			}
-			surface.FillRectangle (graphics.GC, area, brush);
+			graphics.Surface.FillRectangle (graphics.GC, area, brush);
 		}
 
 		/// <summary>
@@ -1374,14 +1414,6 @@ namespace Xrw
 			}
 		}
 
-		/// <summary>Whether a frame style has rounded corners.</summary>
-		private static bool IsRounded (TFrameTypeExt frameType)
-		{
-			return frameType == TFrameTypeExt.FlatRounded || frameType == TFrameTypeExt.FlatRoundedTopStraight ||
-			       frameType == TFrameTypeExt.FlatRoundedBottomStraight || frameType == TFrameTypeExt.FlatRoundedLeftStraight ||
-			       frameType == TFrameTypeExt.FlatRoundedRightStraight;
-		}
-
 		/// <summary>Which corners of a rounded frame style are rounded: top left, top right, bottom left, bottom right.</summary>
 		private static bool[] RoundedCorners (TFrameTypeExt frameType)
 		{
@@ -1432,33 +1464,6 @@ namespace Xrw
 						X11lib.XDrawArc (surface.Display, surface.Drawable, gc, (TInt)(rt - rd), (TInt)(b - rd), (TUint)rd, (TUint)rd, (TInt)(270 * 64), (TInt)(90 * 64));
 				}
 			}
-		}
-
-		/// <summary>Fill a rectangle with (some) rounded corners.</summary>
-		private static void FillRoundedRectangle (X11Surface surface, IntPtr gc, Rectangle area, int radius, TFrameTypeExt frameType, TColor color)
-		{
-			radius = Math.Min (radius, Math.Min (area.Width, area.Height) / 2);
-			bool[] rounded = RoundedCorners (frameType);
-			int d = 2 * radius;
-			surface.FillRectangle (gc, area.X + radius, area.Y, area.Width - d, area.Height, color);
-			surface.FillRectangle (gc, area.X, area.Y + radius, area.Width, area.Height - d, color);
-			int[][] corners = new int[][]
-			{
-				new int[] { area.X, area.Y }, new int[] { area.Right - d, area.Y },
-				new int[] { area.X, area.Bottom - d }, new int[] { area.Right - d, area.Bottom - d }
-			};
-			for (int i = 0; i < 4; i++)
-			{
-				if (rounded[i])
-					X11lib.XFillArc (surface.Display, surface.Drawable, gc, (TInt)corners[i][0], (TInt)corners[i][1], (TUint)d, (TUint)d, (TInt)0, (TInt)(360 * 64));
-				else
-					surface.FillRectangle (gc, corners[i][0], corners[i][1], radius, radius, color);
-			}
-			// The square corner pieces above cover only one quarter each; complete them.
-			if (!rounded[0]) surface.FillRectangle (gc, area.X, area.Y, d, d, color);
-			if (!rounded[1]) surface.FillRectangle (gc, area.Right - d, area.Y, d, d, color);
-			if (!rounded[2]) surface.FillRectangle (gc, area.X, area.Bottom - d, d, d, color);
-			if (!rounded[3]) surface.FillRectangle (gc, area.Right - d, area.Bottom - d, d, d, color);
 		}
 
 		#endregion

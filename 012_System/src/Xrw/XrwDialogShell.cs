@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
+using System.Windows.Input;
 using X11;
+using Xrw.Utils;
 
+using Key = X11.X11lib.XKeySym;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 
@@ -98,6 +101,18 @@ namespace Xrw
 		}
 
 		/// <summary>
+		/// End the dialog: set the result, hide the dialog and raise <see cref="DialogShellEnd"/>.
+		/// </summary>
+		/// <param name="result">The result the dialog ends with.</param>
+		/// <param name="data">The data <see cref="DialogShellEnd"/> hands on.</param>
+		protected void End (Result result, object data)
+		{
+			_dialogResult = result;
+			DefaultClose ();
+			OnEnd (data);
+		}
+
+		/// <summary>
 		/// The default close of a dialog: the dialog is done (with the result set so far, cancel if
 		/// none) and hidden.
 		/// </summary>
@@ -106,6 +121,62 @@ namespace Xrw
 		{
 			_done = true;
 			return base.DefaultClose ();
+		}
+
+		#endregion
+
+		#region Content
+
+		/// <summary>
+		/// Add the row of the Cancel and OK buttons (right aligned, of equal width) after the
+		/// children added so far, and their keys: Escape cancels, Return and the keypad's Enter
+		/// confirm.
+		/// </summary>
+		/// <param name="cancel">What Cancel does.</param>
+		/// <param name="confirm">What OK does.</param>
+		/// <returns>The row of the buttons.</returns>
+		protected XrwBox AddCancelOkButtons (Action<object> cancel, Action<object> confirm)
+		{
+			XrwBox buttonBox = XrwBox.NewHBoxGadget (this);
+			buttonBox.ChildAlign = 1.0f;
+			buttonBox.HorzSpacing = XrwTheme.DlgShellPrimaryChildSpacing;
+			AddChild (buttonBox);
+
+			XrwCommand cancelButton = XrwCommand.NewCommandWidget (buttonBox, "Cancel",
+				XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DeleteTool), true, null, false);
+			cancelButton.ExpandToMaxSiblingWidth = true;
+			cancelButton.Clicked += (source) => cancel (null);
+			buttonBox.AddChild (cancelButton);
+
+			XrwCommand okButton = XrwCommand.NewCommandWidget (buttonBox, "OK",
+				XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.Apply), true, null, false);
+			okButton.ExpandToMaxSiblingWidth = true;
+			okButton.Clicked += (source) => confirm (null);
+			buttonBox.AddChild (okButton);
+
+			ICommand confirmCommand = new RelayCommand (confirm);
+			_inputReceiver.Add (new KeyGestureBinding (new RelayCommand (cancel), null, null, Key.XK_Escape, ModifierKeys.None));
+			_inputReceiver.Add (new KeyGestureBinding (confirmCommand, null, null, Key.XK_Return, ModifierKeys.None));
+			_inputReceiver.Add (new KeyGestureBinding (confirmCommand, null, null, Key.XK_KP_Enter, ModifierKeys.None));
+			return buttonBox;
+		}
+
+		/// <summary>Add an entry to a list of the dialog: a flat button with an icon that carries a value (its tag).</summary>
+		/// <param name="box">The list.</param>
+		/// <param name="label">The label of the entry.</param>
+		/// <param name="value">The value the entry carries.</param>
+		/// <param name="icon">The icon of the entry.</param>
+		/// <param name="clicked">What a click on the entry does.</param>
+		protected void AddEntry (XrwBox box, string label, object value, X11Graphic.StockIcon icon, ClickedDelegate clicked)
+		{
+			XrwCommand entry = XrwCommand.NewCommandWidget (box, label,
+				XrwTheme.GetGraphic (_display, _screenNumber, icon), true, null, false);
+			entry.Tag = value;
+			entry.FrameType = TFrameType.Flat;
+			entry.HorzTextAlign = 0.0f;
+			entry.ExpandToAvailableWidth = true;
+			entry.Clicked += clicked;
+			box.AddChild (entry);
 		}
 
 		#endregion

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -85,13 +86,6 @@ namespace Xrw
 			return new XrwDockPanel (parent, false, ref assignedPosition, ref assignedSize);
 		}
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		#endregion Construction
 
 		#region Constraints
@@ -146,12 +140,8 @@ namespace Xrw
 		/// <param name="availableSize">The size of the area.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			int left = assignedPosition.X + margin.LeftAsInt + decoration;
-			int top = assignedPosition.Y + margin.TopAsInt + decoration;
-			int right = assignedPosition.X + availableSize.Width - margin.RightAsInt - decoration;
-			int bottom = assignedPosition.Y + availableSize.Height - margin.BottomAsInt - decoration;
+			Rectangle inner = InnerArea (assignedPosition, availableSize);
+			int left = inner.Left, top = inner.Top, right = inner.Right, bottom = inner.Bottom;
 
 			foreach (XrwICompositeChildWrapper wrapper in _children)
 			{
@@ -243,9 +233,7 @@ namespace Xrw
 		/// <param name="availableSize">The available size; NaN dimensions are unlimited.</param>
 		protected override Size DefaultPreferredSize (System.Windows.Size availableSize)
 		{
-			Size preferred = DecorationSize (DockedSize (child => child.PreferredSize (availableSize)));
-			Size minimum = MinimumSize ();
-			return ApplyFixedSize (new Size (Math.Max (preferred.Width, minimum.Width), Math.Max (preferred.Height, minimum.Height)));
+			return NotBelowMinimumSize (DecorationSize (DockedSize (child => child.PreferredSize (availableSize))));
 		}
 
 		#endregion Layout

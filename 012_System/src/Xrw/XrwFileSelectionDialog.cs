@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows;
-using System.Windows.Input;
 using X11;
-using Xrw.Utils;
 
-using Key = X11.X11lib.XKeySym;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 
@@ -148,28 +145,7 @@ namespace Xrw
 			_fileName.ExpandToAvailableWidth = true;
 			_nameBox.AddChild (_fileName);
 
-			_buttonBox = XrwBox.NewHBoxGadget (this);
-			_buttonBox.ChildAlign = 1.0f;
-			_buttonBox.HorzSpacing = XrwTheme.DlgShellPrimaryChildSpacing;
-			AddChild (_buttonBox);
-
-			XrwCommand cancelButton = XrwCommand.NewCommandWidget (_buttonBox, "Cancel",
-				XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.DeleteTool), true, null, false);
-			cancelButton.ExpandToMaxSiblingWidth = true;
-			cancelButton.Clicked += (source) => Cancel (null);
-			_buttonBox.AddChild (cancelButton);
-
-			XrwCommand okButton = XrwCommand.NewCommandWidget (_buttonBox, "OK",
-				XrwTheme.GetGraphic (_display, _screenNumber, X11Graphic.StockIcon.Apply), true, null, false);
-			okButton.ExpandToMaxSiblingWidth = true;
-			okButton.Clicked += (source) => Confirm (null);
-			_buttonBox.AddChild (okButton);
-
-			ICommand cancel = new RelayCommand (Cancel);
-			ICommand confirm = new RelayCommand (Confirm);
-			_inputReceiver.Add (new KeyGestureBinding (cancel, null, null, Key.XK_Escape, ModifierKeys.None));
-			_inputReceiver.Add (new KeyGestureBinding (confirm, null, null, Key.XK_Return, ModifierKeys.None));
-			_inputReceiver.Add (new KeyGestureBinding (confirm, null, null, Key.XK_KP_Enter, ModifierKeys.None));
+			_buttonBox = AddCancelOkButtons (Cancel, Confirm);
 		}
 
 		#endregion
@@ -299,16 +275,16 @@ namespace Xrw
 
 			DirectoryInfo parentFolder = Directory.GetParent (folder);
 			if (parentFolder != null)
-				AddEntry (PARENT_FOLDER_LABEL, parentFolder.FullName, X11Graphic.StockIcon.FOLDER_16X16);
+				AddEntry (_entryBox, PARENT_FOLDER_LABEL, parentFolder.FullName, X11Graphic.StockIcon.FOLDER_16X16, HandleEntryClicked);
 			foreach (string path in folders)
 			{
 				if (!Path.GetFileName (path).StartsWith ("."))
-					AddEntry (Path.GetFileName (path), path, X11Graphic.StockIcon.FOLDER_16X16);
+					AddEntry (_entryBox, Path.GetFileName (path), path, X11Graphic.StockIcon.FOLDER_16X16, HandleEntryClicked);
 			}
 			foreach (string path in files)
 			{
 				if (!Path.GetFileName (path).StartsWith ("."))
-					AddEntry (Path.GetFileName (path), path, X11Graphic.StockIcon.FILE_16X16);
+					AddEntry (_entryBox, Path.GetFileName (path), path, X11Graphic.StockIcon.FILE_16X16, HandleEntryClicked);
 			}
 
 			if (_realized)
@@ -316,19 +292,6 @@ namespace Xrw
 				CalculateChildLayout (AssignedPosition, AssignedSize);
 				InvokeRedraw ();
 			}
-		}
-
-		/// <summary>Add an entry to the list: a flat button with the entry's icon that carries its path.</summary>
-		private void AddEntry (string label, string path, X11Graphic.StockIcon icon)
-		{
-			XrwCommand entry = XrwCommand.NewCommandWidget (_entryBox, label,
-				XrwTheme.GetGraphic (_display, _screenNumber, icon), true, null, false);
-			entry.Tag = path;
-			entry.FrameType = TFrameType.Flat;
-			entry.HorzTextAlign = 0.0f;
-			entry.ExpandToAvailableWidth = true;
-			entry.Clicked += HandleEntryClicked;
-			_entryBox.AddChild (entry);
 		}
 
 		/// <summary>The file patterns of the filter pair in use ("*" if there is no filter).</summary>
@@ -432,17 +395,13 @@ namespace Xrw
 			}
 
 			_selectedFile = Path.GetFullPath (path);
-			_dialogResult = Result.XRW_RESULT_OK;
-			DefaultClose ();
-			OnEnd (MessageBoxResult.OK);
+			End (Result.XRW_RESULT_OK, MessageBoxResult.OK);
 		}
 
 		/// <summary>Cancel: the dialog ends without a file.</summary>
 		private void Cancel (object parameter)
 		{
-			_dialogResult = Result.XRW_RESULT_CANCEL;
-			DefaultClose ();
-			OnEnd (MessageBoxResult.Cancel);
+			End (Result.XRW_RESULT_CANCEL, MessageBoxResult.Cancel);
 		}
 
 		/// <summary>

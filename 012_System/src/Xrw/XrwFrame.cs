@@ -5,6 +5,7 @@ using System.Windows.Media;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -36,13 +37,6 @@ namespace Xrw
 		{
 			_frameType = (TFrameTypeExt)XrwTheme.StaticFrameType;
 			_frameWidth = XrwTheme.StaticFrameWidth;
-		}
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion Construction
@@ -120,11 +114,9 @@ namespace Xrw
 			if ((child == null && figure == null) || (child != null && child.Visibility == Visibility.Collapsed))
 				return;
 
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			Point origin = new Point (assignedPosition.X + margin.LeftAsInt + decoration, assignedPosition.Y + margin.TopAsInt + decoration);
-			Size room = new Size (Math.Max (0, availableSize.Width - margin.WidthAsInt - 2 * decoration),
-			                      Math.Max (0, availableSize.Height - margin.HeightAsInt - 2 * decoration));
+			Rectangle inner = InnerArea (assignedPosition, availableSize);
+			Point origin = inner.Location;
+			Size room = inner.Size;
 
 			// A figure child takes the room; it is drawn into the content area (see DefaultRedraw).
 			if (figure != null)

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Diagnostics;
 using System.Globalization;
 using System.Windows;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -129,13 +129,6 @@ namespace Xrw
 		{
 		}
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		#endregion Construction
 
 		#region Children
@@ -250,11 +243,7 @@ namespace Xrw
 		/// <param name="availableSize">The size of the area.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			Point origin = new Point (assignedPosition.X + margin.LeftAsInt + decoration, assignedPosition.Y + margin.TopAsInt + decoration);
-			Size room = new Size (Math.Max (0, availableSize.Width - margin.WidthAsInt - 2 * decoration),
-			                      Math.Max (0, availableSize.Height - margin.HeightAsInt - 2 * decoration));
+			Rectangle room = InnerArea (assignedPosition, availableSize);
 
 			int[] columns = LaneExtents (_columnCollection, true, child => child.PreferredSize (SizeExtension.NanSize ()), room.Width);
 			int[] rows = LaneExtents (_rowCollection, false, child => child.PreferredSize (SizeExtension.NanSize ()), room.Height);
@@ -268,7 +257,7 @@ namespace Xrw
 				int column = Math.Min (cell.Column, columns.Length - 1);
 				int row = Math.Min (cell.Row, rows.Length - 1);
 				GeometryManagerAccess.SetAssignedGeometry (child,
-					new Point (origin.X + SumOf (columns, 0, column), origin.Y + SumOf (rows, 0, row)),
+					new Point (room.X + SumOf (columns, 0, column), room.Y + SumOf (rows, 0, row)),
 					new Size (SumOf (columns, column, cell.ColumnSpan), SumOf (rows, row, cell.RowSpan)));
 			}
 		}
@@ -293,9 +282,7 @@ namespace Xrw
 		{
 			int[] columns = LaneExtents (_columnCollection, true, child => child.PreferredSize (availableSize), -1);
 			int[] rows = LaneExtents (_rowCollection, false, child => child.PreferredSize (availableSize), -1);
-			Size preferred = DecorationSize (new Size (SumOf (columns, 0, columns.Length), SumOf (rows, 0, rows.Length)));
-			Size minimum = MinimumSize ();
-			return ApplyFixedSize (new Size (Math.Max (preferred.Width, minimum.Width), Math.Max (preferred.Height, minimum.Height)));
+			return NotBelowMinimumSize (DecorationSize (new Size (SumOf (columns, 0, columns.Length), SumOf (rows, 0, rows.Length))));
 		}
 
 		#endregion Layout

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -62,13 +61,6 @@ namespace Xrw
 		{
 			image.Enter += image.HandleEnterDefault;
 			image.Leave += image.HandleLeaveDefault;
-		}
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		/// <summary>Dispose the picture unless it is shared, then the widget.</summary>

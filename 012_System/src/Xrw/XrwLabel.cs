@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -85,17 +84,6 @@ namespace Xrw
 			XrwLabel result = NewLabelWidget (parent, label, leftBitmap, leftShared, rightBitmap, rightShared);
 			result._space = Math.Max (0, space);
 			return result;
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

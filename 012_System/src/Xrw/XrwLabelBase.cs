@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using X11;
 using X11.Text;
@@ -119,13 +118,6 @@ namespace Xrw
 		#endregion
 
 		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
 
 		/// <summary>Dispose the bitmaps that are not shared, then the widget.</summary>
 		/// <param name="disposing">True to release the managed resources as well.</param>
@@ -298,19 +290,6 @@ namespace Xrw
 
 		#endregion
 
-		#region Popup
-
-		/// <summary>
-		/// The position on the screen a popup of the widget starts from: the upper left corner of
-		/// the widget (a menu button adds its height to open the menu below it).
-		/// </summary>
-		public Point PreferredPopupPosition ()
-		{
-			return GetWinwowPositionOnScreen ();
-		}
-
-		#endregion
-
 		#region Fonts
 
 		/// <summary>The colour of the text.</summary>
@@ -413,25 +392,7 @@ namespace Xrw
 			if (_assignedSize.Width < 1 || _assignedSize.Height < 1)
 				return;
 
-			X11BrushInfo brush = CurrentBackgroundBrush;
-			TColor shadowDark = (_focused ? AttributeStore.FocusedShadowColorDark : AttributeStore.ShadowColorDark);
-			TColor shadowLight = (_focused ? AttributeStore.FocusedShadowColorLight : AttributeStore.ShadowColorLight);
-			if (!_sensitive)
-				shadowDark = AllocateClosestColor (XrwTheme.ShadowFrameColorDarkInsensitive);
-
-			XrwICompositeChildXamlWrapper xamlWrapper = (wrapper as XrwICompositeChildXamlWrapper) ?? (_xamlWrapper as XrwICompositeChildXamlWrapper);
-			if (xamlWrapper != null)
-				ApplyTriggers (xamlWrapper, _sensitive, _focused, _mouseOver, _pressed, ref brush, ref shadowDark, ref shadowLight);
-
-			Rectangle clip = paintEventArgs.ClipRectangle;
-			TFrameTypeExt frameType = CalculateFrameType ();
-			if (!_backgroundTransparent)
-				DrawBackground (paintEventArgs.Graphics, clip, frameType, AttributeStore.FrameWidth, _frameCornerRadius, brush);
-			if (_borderStyle.Width > 0)
-				DrawBorder (paintEventArgs.Graphics, clip.Inflate (Margin), _borderStyle.Width, _borderStyle.Color);
-			if (frameType != TFrameTypeExt.None)
-				DrawFrame (paintEventArgs.Graphics, ClientArea (), frameType, AttributeStore.FrameWidth, _frameCornerRadius, shadowDark, shadowLight);
-
+			DrawLook (paintEventArgs, wrapper, CurrentBackgroundBrush, !_backgroundTransparent, CalculateFrameType (), _pressed);
 			RedrawContent (paintEventArgs);
 		}
 
@@ -442,9 +403,7 @@ namespace Xrw
 		/// <param name="paintEventArgs">The graphics and the area to draw.</param>
 		protected virtual void RedrawContent (X11PaintEventArgs paintEventArgs)
 		{
-			Rectangle area = ContentArea ();
-			area = new Rectangle (area.X + _leftPadding, area.Y + _topPadding,
-			                      area.Width - _leftPadding - _rightPadding, area.Height - _topPadding - _bottomPadding);
+			Rectangle area = PaddedContentArea ();
 			if (area.Width < 1 || area.Height < 1)
 				return;
 

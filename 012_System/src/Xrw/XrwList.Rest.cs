@@ -93,16 +93,6 @@ namespace Xrw
 
 		#endregion
 
-		#region Popup
-
-		/// <summary>The position on the screen a cell editor of the list pops up from: the upper left corner of the list.</summary>
-		public Point PreferredPopupPosition ()
-		{
-			return GetWinwowPositionOnScreen ();
-		}
-
-		#endregion
-
 		#region Supplementary classes
 
 		/// <summary>

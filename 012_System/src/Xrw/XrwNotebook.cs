@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows;
 using X11;
@@ -57,17 +56,6 @@ namespace Xrw
 			Point position = new Point (0, 0);
 			Size size = new Size (-1, -1);
 			return new XrwNotebook (parent, false, ref position, ref size, true);
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion
@@ -240,12 +228,7 @@ namespace Xrw
 				DrawFrame (paintEventArgs.Graphics, PageFrameArea (clip.Location, clip.Size), _frameType, AttributeStore.FrameWidth,
 				           _frameCornerRadius, AttributeStore.ShadowColorDark, AttributeStore.ShadowColorLight);
 
-			foreach (XrwICompositeChildWrapper childWrapper in _children)
-			{
-				XrwCore child = CoreOf (childWrapper);
-				if (child != null && !child.HasOwnWindow && child.IsRealized)
-					child.InvokeRedraw (childWrapper);
-			}
+			RedrawGadgetChildren ();
 		}
 
 		#endregion

@@ -57,8 +57,8 @@ namespace Xrw
 		}
 
 		/// <summary>
-		/// Release the resources of the object. The derived classes override it to log and then call
-		/// 'DisposeByParent (true)'.
+		/// Release the resources of the object: every level of the class hierarchy releases its own
+		/// in 'DisposeByParent'.
 		/// </summary>
 		public virtual void Dispose ()
 		{

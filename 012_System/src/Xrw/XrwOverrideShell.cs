@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -25,17 +24,6 @@ namespace Xrw
 		public XrwOverrideShell (XrwCore parent, ref Point assignedPosition, ref Size assignedSize)
 			: base (parent, ref assignedPosition, ref assignedSize)
 		{
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
@@ -46,13 +45,6 @@ namespace Xrw
 			_geometryTransform = new MatrixTransform ();
 			_renderTransform = new MatrixTransform ();
 			_geometry = new XrwPathFigureCollectionGeometry ();
-		}
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion Construction

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -52,17 +51,6 @@ namespace Xrw
 			XrwRadio radio = new XrwRadio (parent, true, ref position, ref size, label, offBitmap, offShared, onBitmap, onShared);
 			RegisterDefaultEvents (radio);
 			return radio;
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

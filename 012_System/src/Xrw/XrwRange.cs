@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -72,17 +71,6 @@ namespace Xrw
 			_rangeFocusedBackgroundColorLight = AllocateClosestColor (XrwTheme.InteractiveFocusedBackgroundColorLight);
 			_rangeFocusedBackgroundColorMedium = AllocateClosestColor (XrwTheme.InteractiveFocusedBackgroundColorMedium);
 			_rangeFocusedBackgroundColorDark = AllocateClosestColor (XrwTheme.InteractiveFocusedBackgroundColorDark);
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

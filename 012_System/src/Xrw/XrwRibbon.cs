@@ -75,12 +75,6 @@ namespace Xrw
 		#endregion
 
 		#region IDisposable
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, this.GetType().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize(this);
-		}
 
 		/// <summary>
 		/// The application menu is a shell of its own and is released with the ribbon.
@@ -329,12 +323,7 @@ namespace Xrw
 				DrawTextLineCliped (graphics.Surface, graphics.GC, tabs[i].Styles, false, tabs[i].Lines, 0, header, 0.5f, 0.5f, false);
 			}
 
-			foreach (XrwICompositeChildWrapper childWrapper in _children) {
-				XrwCore child = CoreOf (childWrapper);
-				if (child != null && !child.HasOwnWindow && child.IsRealized) {
-					child.InvokeRedraw (childWrapper);
-				}
-			}
+			RedrawGadgetChildren ();
 		}
 		#endregion
 

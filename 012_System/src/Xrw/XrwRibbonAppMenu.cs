@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 
 using X11;
@@ -74,15 +73,6 @@ namespace Xrw
 		{
 			XrwSimpleMenu.RegisterDefaultEvents (menu);
 			menu.Motion += menu.HandleEntryFocus;
-		}
-		#endregion
-
-		#region IDisposable
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, this.GetType().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize(this);
 		}
 		#endregion
 

@@ -156,12 +156,6 @@ namespace Xrw
 		#endregion
 
 		#region IDisposable
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, this.GetType().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize(this);
-		}
 
 		/// <summary>
 		/// Bitmaps that are not shared belong to the button and are released here.
@@ -251,14 +245,6 @@ namespace Xrw
 			}
 			_currentSizeMode = mode;
 			return true;
-		}
-
-		/// <summary>
-		/// The upper left corner of the button on the screen; a drop-down opens relative to it.
-		/// </summary>
-		protected Point PreferredPopupPosition ()
-		{
-			return GetWinwowPositionOnScreen ();
 		}
 
 		/// <summary>
@@ -377,21 +363,13 @@ namespace Xrw
 			InvokeRedraw ();
 		}
 
-		/// <summary>
-		/// The button draws its background only while highlighted, so the parent draws its own
-		/// background again under it.
-		/// </summary>
 		private void HandleLeaveFocus (XrwRectObj source, XrwCrossingEvent e)
 		{
 			if (Focused == false) {
 				return;
 			}
 			Focused = false;
-			if (_parent != null && _parent.IsRealized) {
-				_parent.InvokeRedraw ();
-			} else {
-				InvokeRedraw ();
-			}
+			RedrawWithParent ();
 		}
 		#endregion
 	}

@@ -5,8 +5,8 @@ using X11;
 namespace Xrw
 {
 	/// <summary>
-	/// The fields of the ribbon command base and the shared ribbon highlight brushes its
-	/// constructor starts every ribbon command with.
+	/// The fields of the ribbon command base, the shared ribbon highlight brushes its constructor
+	/// starts every ribbon command with, and the redraw of a command together with its parent.
 	/// </summary>
 	public abstract partial class XrwRibbonCommandBase
 	{
@@ -49,6 +49,22 @@ namespace Xrw
 		protected X11BrushInfo RibbonFocusedSelectedBackgroundBrush {
 			get {
 				return InteractiveCollectionItemFocusedSelectedBackgroundBrush;
+			}
+		}
+		#endregion
+
+		#region Redraw
+		/// <summary>
+		/// Redraw the command together with its parent: a ribbon command draws only the background
+		/// of its highlighted parts, so a part that loses its highlight needs the parent's
+		/// background drawn again under it.
+		/// </summary>
+		protected void RedrawWithParent ()
+		{
+			if (_parent != null && _parent.IsRealized) {
+				_parent.InvokeRedraw ();
+			} else {
+				InvokeRedraw ();
 			}
 		}
 		#endregion

@@ -79,19 +79,6 @@ namespace Xrw
 				RedrawWithParent ();
 			}
 		}
-
-		/// <summary>
-		/// The group draws only the backgrounds of highlighted nodes, so a node that loses its
-		/// highlight needs the parent's background drawn again under it.
-		/// </summary>
-		private void RedrawWithParent ()
-		{
-			if (_parent != null && _parent.IsRealized) {
-				_parent.InvokeRedraw ();
-			} else {
-				InvokeRedraw ();
-			}
-		}
 		#endregion
 
 		/// <summary>

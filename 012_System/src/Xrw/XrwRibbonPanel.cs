@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 
 using X11;
@@ -87,15 +86,6 @@ namespace Xrw
 			Point position = new Point (0, 0);
 			Size size = new Size (-1, -1);
 			return new XrwRibbonPanel (parent, false, ref position, ref size, label);
-		}
-		#endregion
-
-		#region IDisposable
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, this.GetType().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize(this);
 		}
 		#endregion
 
@@ -212,11 +202,7 @@ namespace Xrw
 			int columnWidth = 0;
 			int y = 0;
 			int rows = 0;
-			foreach (XrwICompositeChildWrapper wrapper in _children) {
-				XrwCore child = CoreOf (wrapper);
-				if (child == null || child.Visibility == Visibility.Collapsed) {
-					continue;
-				}
+			foreach (XrwCore child in LaidOutChildren ()) {
 				Size preferred = child.PreferredSize (System.Windows.SizeExtension.NanSize ());
 				XrwRibbonButton button = child as XrwRibbonButton;
 				bool tall = ((button != null && button.SizeMode == RibbonPanelSizePolicy.Large) || preferred.Height * 2 > areaHeight);
@@ -253,11 +239,8 @@ namespace Xrw
 		private int NaturalAreaHeight ()
 		{
 			int height = ROW_HEIGHT * MAX_ROWS + _vertSpacing * (MAX_ROWS - 1);
-			foreach (XrwICompositeChildWrapper wrapper in _children) {
-				XrwCore child = CoreOf (wrapper);
-				if (child != null && child.Visibility != Visibility.Collapsed) {
-					height = Math.Max (height, child.PreferredSize (System.Windows.SizeExtension.NanSize ()).Height);
-				}
+			foreach (XrwCore child in LaidOutChildren ()) {
+				height = Math.Max (height, child.PreferredSize (System.Windows.SizeExtension.NanSize ()).Height);
 			}
 			return height;
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using X11;
 
@@ -88,17 +87,6 @@ namespace Xrw
 			scrollbar.ButtonRelease += scrollbar.HandleButtonReleaseDefault;
 			scrollbar.Motion += scrollbar.HandleMotionDefault;
 			return scrollbar;
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

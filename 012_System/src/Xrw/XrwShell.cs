@@ -1,9 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Windows;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -34,13 +34,6 @@ namespace Xrw
 		{
 		}
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		#region Window
 
 		/// <summary>
@@ -60,18 +53,8 @@ namespace Xrw
 		/// <returns>The window.</returns>
 		protected override IntPtr CreateWindow (XrwCore parent)
 		{
-			Size size = _assignedSize.ToSize ();
-			IntPtr root = X11lib.XRootWindow (_display, _screenNumber);
-			IntPtr window = X11lib.XCreateSimpleWindow (_display, root,
-			                                            (TInt)_assignedPosition.X, (TInt)_assignedPosition.Y,
-			                                            (TUint)Math.Max (1, size.Width), (TUint)Math.Max (1, size.Height),
-			                                            (TUint)0, X11lib.XBlackPixel (_display, _screenNumber),
-			                                            X11lib.XWhitePixel (_display, _screenNumber));
-			if (window == IntPtr.Zero)
-				return window;
-
-			X11lib.XSelectInput (_display, window, SHELL_EVENT_MASK);
-			if (OverrideRedirect)
+			IntPtr window = CreateSimpleWindow (X11lib.XRootWindow (_display, _screenNumber), SHELL_EVENT_MASK);
+			if (window != IntPtr.Zero && OverrideRedirect)
 			{
 				X11lib.XSetWindowAttributes attributes = new X11lib.XSetWindowAttributes ();
 				attributes.override_redirect = TBoolean.True;
@@ -107,19 +90,11 @@ namespace Xrw
 		/// <param name="availableSize">The size of the shell.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			Point origin = new Point (margin.LeftAsInt + decoration, margin.TopAsInt + decoration);
-			Size inner = new Size (availableSize.Width - margin.WidthAsInt - 2 * decoration, availableSize.Height - margin.HeightAsInt - 2 * decoration);
-
-			foreach (XrwICompositeChildWrapper wrapper in _children)
+			Rectangle inner = InnerArea (new Point (0, 0), availableSize);
+			foreach (XrwCore child in LaidOutChildren ())
 			{
-				XrwCore child = CoreOf (wrapper);
-				if (child == null || child.Visibility == Visibility.Collapsed)
-					continue;
-
 				Size minimum = child.MinimumSize ();
-				GeometryManagerAccess.SetAssignedGeometry (child, origin,
+				GeometryManagerAccess.SetAssignedGeometry (child, inner.Location,
 				                                           new Size (Math.Max (inner.Width, minimum.Width), Math.Max (inner.Height, minimum.Height)));
 			}
 			// The widgets of the XAML elements in a panel without widget keep the place it arranged them at.

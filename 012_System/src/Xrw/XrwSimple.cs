@@ -1,8 +1,9 @@
 using System;
-using System.Diagnostics;
+using System.Windows;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -56,15 +57,15 @@ namespace Xrw
 
 		#endregion
 
-		#region Destruction
+		#region Areas
 
-		public override void Dispose ()
+		/// <summary>The area within the frame and the padding: the content itself is drawn here.</summary>
+		protected Rectangle PaddedContentArea ()
 		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
+			return ContentArea ().Inflate (new Thickness (_leftPadding, _topPadding, _rightPadding, _bottomPadding));
 		}
 
 		#endregion
+
 	}
 }

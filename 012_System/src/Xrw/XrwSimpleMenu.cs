@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Windows;
 using X11;
 
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 
 namespace Xrw
@@ -80,13 +80,6 @@ namespace Xrw
 
 		#region Destruction
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		/// <summary>Give the pointer back and stop listening to the parent, then dispose the menu.</summary>
 		/// <param name="disposing">True to release the managed resources as well.</param>
 		protected override void DisposeByParent (bool disposing)
@@ -158,19 +151,6 @@ namespace Xrw
 
 		#region Layout
 
-		/// <summary>The visible (not collapsed) widget children.</summary>
-		private List<XrwCore> LaidOutChildren ()
-		{
-			List<XrwCore> result = new List<XrwCore> ();
-			foreach (XrwICompositeChildWrapper wrapper in _children)
-			{
-				XrwCore child = CoreOf (wrapper);
-				if (child != null && child.Visibility != Visibility.Collapsed)
-					result.Add (child);
-			}
-			return result;
-		}
-
 		/// <summary>The size of a column of entries of the indicated sizes, plus spacing, margin, border and frame.</summary>
 		private Size ColumnSize (List<Size> childSizes)
 		{
@@ -193,9 +173,7 @@ namespace Xrw
 		/// <param name="availableSize">The available size; NaN dimensions are unlimited.</param>
 		public override Size PreferredSize (System.Windows.Size availableSize)
 		{
-			Size preferred = ColumnSize (LaidOutChildren ().ConvertAll (child => child.PreferredSize (availableSize)));
-			Size minimum = MinimumSize ();
-			return new Size (Math.Max (preferred.Width, minimum.Width), Math.Max (preferred.Height, minimum.Height));
+			return NotBelowMinimumSize (ColumnSize (LaidOutChildren ().ConvertAll (child => child.PreferredSize (availableSize))));
 		}
 
 		/// <summary>
@@ -206,10 +184,9 @@ namespace Xrw
 		/// <param name="availableSize">The size of the menu.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Thickness margin = Margin;
-			int decoration = _borderStyle.Width + AttributeStore.FrameWidth;
-			int width = Math.Max (0, availableSize.Width - margin.WidthAsInt - 2 * decoration);
-			Point position = new Point (margin.LeftAsInt + decoration, margin.TopAsInt + decoration);
+			Rectangle inner = InnerArea (new Point (0, 0), availableSize);
+			int width = inner.Width;
+			Point position = inner.Location;
 
 			foreach (XrwCore child in LaidOutChildren ())
 			{
@@ -295,7 +272,7 @@ namespace Xrw
 				XrwSme entry = CoreOf (wrapper) as XrwSme;
 				if (entry == null)
 					continue;
-				System.Drawing.Rectangle area = new System.Drawing.Rectangle (entry.AssignedPosition, entry.AssignedSize);
+				Rectangle area = new Rectangle (entry.AssignedPosition, entry.AssignedSize);
 				entry.Focused = entry.IsRealized && entry.Sensitive && area.Contains (x, y);
 			}
 			e.Result = 1;

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 using X11.Text;
 
@@ -80,17 +79,6 @@ namespace Xrw
 			Point position = new Point (0, 0);
 			Size size = new Size (-1, -1);
 			return new XrwSme (parent, false, ref position, ref size, label, leftBitmap, leftShared, rightBitmap, rightShared);
-		}
-
-		#endregion
-
-		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
 		}
 
 		#endregion

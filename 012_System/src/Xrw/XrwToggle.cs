@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -88,13 +87,6 @@ namespace Xrw
 		#endregion
 
 		#region Destruction
-
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
 
 		/// <summary>Dispose the "off" and "on" bitmaps that are not shared, then the toggle.</summary>
 		/// <param name="disposing">True to release the managed resources as well.</param>

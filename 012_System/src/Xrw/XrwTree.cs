@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Diagnostics;
 using System.Drawing;
 using X11;
 using X11.Text;
@@ -311,13 +310,6 @@ namespace Xrw
 
 		#region Destruction
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		/// <summary>Dispose the nodes, then the tree.</summary>
 		/// <param name="disposing">True to release the managed resources as well.</param>
 		protected override void DisposeByParent (bool disposing)
@@ -504,7 +496,7 @@ namespace Xrw
 		protected void HandleButtonPressDefault (XrwRectObj source, XrwButtonEvent e)
 		{
 			e.Result = 1;
-			Rectangle area = RowsArea ();
+			Rectangle area = PaddedContentArea ();
 			int rowHeight = RowHeight ();
 			int x = (int)e.Event.x, y = (int)e.Event.y;
 			if (y < area.Y || rowHeight < 1)
@@ -561,14 +553,6 @@ namespace Xrw
 			return Math.Max (IMAGE_SIZE, (font != null ? font.LogicalHeight : 0)) + 2;
 		}
 
-		/// <summary>The area the rows are drawn in: the content area within the padding.</summary>
-		private Rectangle RowsArea ()
-		{
-			Rectangle content = ContentArea ();
-			return new Rectangle (content.X + _leftPadding, content.Y + _topPadding,
-			                      Math.Max (0, content.Width - _leftPadding - _rightPadding), Math.Max (0, content.Height - _topPadding - _bottomPadding));
-		}
-
 		/// <summary>The size the rows need: the widest row, all rows' heights.</summary>
 		private Size RowsSize ()
 		{
@@ -603,7 +587,7 @@ namespace Xrw
 		{
 			DefaultRedraw (paintEventArgs, wrapper);
 
-			Rectangle area = RowsArea ();
+			Rectangle area = PaddedContentArea ();
 			if (area.Width < 1 || area.Height < 1)
 				return;
 

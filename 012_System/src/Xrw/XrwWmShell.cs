@@ -79,13 +79,6 @@ namespace Xrw
 
 		#region Destruction
 
-		public override void Dispose ()
-		{
-			SimpleLog.LogLine (TraceEventType.Verbose, GetType ().Name + "::Dispose ()");
-			DisposeByParent (true);
-			GC.SuppressFinalize (this);
-		}
-
 		/// <summary>Release the input context and the icon, then the shell.</summary>
 		protected override void DisposeByParent (bool disposing)
 		{

@@ -84,7 +84,7 @@ namespace System.Windows
 			if (string.IsNullOrEmpty (source))
 				return false;
 
-			string[] parts = source.Split (new char[] { ',', ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] parts = XamlNumbers.Split (source);
 			double x, y;
 			if (parts.Length != 2 ||
 			    !double.TryParse (parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) ||

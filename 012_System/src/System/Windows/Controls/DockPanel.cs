@@ -124,7 +124,6 @@ namespace System.Windows.Controls
 		{
 			UIElementCollection _children = Children;
 			bool _lastChildFill = true;
-			System.Collections.Generic.List<DockStyle> _dockStyleOrder = new System.Collections.Generic.List<DockStyle> ();
 			int _childrenWithoutConstraints = 0;
 			double _usedTop = 0.0;
 			double _usedBottom = 0.0;
@@ -212,37 +211,18 @@ namespace System.Windows.Controls
 					Size _childDesiredSize = _child.DesiredSize;
 					if (_constraints.Docking == DockStyle.Top)
 					{
-						// _dockStyleOrder records which edge appears first among the children; the
-						// branch ladder below uses that order to decide which edge owns the
-						// corners.
-						if (!_dockStyleOrder.Contains (DockStyle.Top))
-						{
-							_dockStyleOrder.Add (DockStyle.Top);
-						}
 						_usedTop += _childDesiredSize.Height;
 					}
 					if (_constraints.Docking == DockStyle.Bottom)
 					{
-						if (!_dockStyleOrder.Contains (DockStyle.Bottom))
-						{
-							_dockStyleOrder.Add (DockStyle.Bottom);
-						}
 						_usedBottom += _childDesiredSize.Height;
 					}
 					if (_constraints.Docking == DockStyle.Left)
 					{
-						if (!_dockStyleOrder.Contains (DockStyle.Left))
-						{
-							_dockStyleOrder.Add (DockStyle.Left);
-						}
 						_usedLeft += _childDesiredSize.Width;
 					}
 					if (_constraints.Docking == DockStyle.Right)
 					{
-						if (!_dockStyleOrder.Contains (DockStyle.Right))
-						{
-							_dockStyleOrder.Add (DockStyle.Right);
-						}
 						_usedRight += _childDesiredSize.Width;
 					}
 					if (_constraints.Docking == DockStyle.Fill)
@@ -250,12 +230,6 @@ namespace System.Windows.Controls
 						_fillCount++;
 					}
 				}
-			}
-			// Fill is appended last, so an all-Fill panel leaves Fill at index 0 and reaches the
-			// final else below.
-			if (!_dockStyleOrder.Contains (DockStyle.Fill))
-			{
-				_dockStyleOrder.Add (DockStyle.Fill);
 			}
 			if (_fillCount > 1)
 			{
@@ -267,195 +241,11 @@ namespace System.Windows.Controls
 			// Client extent excludes the frame on both sides. Example: width 300 and FrameWidth 2
 			// give _left 296.
 			double _left = arrangeSize.Width - AttributeStore.FrameWidth - AttributeStore.FrameWidth;
-			double _outerLeft = _left;
-			double _innerLeft = AttributeStore.FrameWidth;
-			double _innerCalculatedLeft = _innerLeft;
 			double _top = arrangeSize.Height - AttributeStore.FrameWidth - AttributeStore.FrameWidth;
-			double _outerTop = _top;
-			double _innerTop = AttributeStore.FrameWidth;
-			double _innerCalculatedTop = _innerTop;
 			// Space left for the centre and for the length of the edge strips. Example: 296 wide,
 			// 40 left and 60 right give _availWidth 196.
 			double _availWidth = _left - _usedRight - _usedLeft;
 			double _availHeight = _top - _usedTop - _usedBottom;
-			// Each branch shifts the running edge cursors by the space taken by edges that come
-			// earlier in _dockStyleOrder, for the first two or three edges only.
-			if ((_dockStyleOrder.IndexOf (DockStyle.Top) == 0))
-			{
-				_top -= _usedTop;
-				_outerTop -= _usedTop;
-				_innerTop += _usedTop;
-				_innerCalculatedTop += _usedTop;
-				if (_dockStyleOrder.IndexOf (DockStyle.Bottom) == 1)
-				{
-					_top -= _usedBottom;
-					_outerTop -= _usedBottom;
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Left) == 1)
-				{
-					_outerLeft -= _usedLeft;
-					_innerLeft += _usedLeft;
-					if (_dockStyleOrder.IndexOf (DockStyle.Right) == 2)
-					{
-						_outerLeft -= _usedRight;
-					}
-					else
-					{
-						_outerTop -= _usedBottom;
-					}
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Right) == 1)
-				{
-					_outerLeft -= _usedRight;
-					if (_dockStyleOrder.IndexOf (DockStyle.Left) == 2)
-					{
-						_outerLeft -= _usedLeft;
-						_innerLeft += _usedLeft;
-					}
-					else
-					{
-						_top -= _usedBottom;
-					}
-				}
-			}
-			else if ((_dockStyleOrder.IndexOf (DockStyle.Bottom) == 0))
-			{
-				_top -= _usedBottom;
-				_outerTop -= _usedBottom;
-				if (_dockStyleOrder.IndexOf (DockStyle.Top) == 1)
-				{
-					_top -= _usedTop;
-					_outerTop -= _usedTop;
-					_innerTop += _usedTop;
-					_innerCalculatedTop += _usedTop;
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Left) == 1)
-				{
-					_outerLeft -= _usedLeft;
-					_innerLeft += _usedLeft;
-					if (_dockStyleOrder.IndexOf (DockStyle.Right) == 2)
-					{
-						_outerLeft -= _usedRight;
-					}
-					else
-					{
-						_top -= _usedTop;
-						_innerTop += _usedTop;
-					}
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Right) == 1)
-				{
-					_outerLeft -= _usedRight;
-					if (_dockStyleOrder.IndexOf (DockStyle.Left) == 2)
-					{
-						_outerLeft -= _usedLeft;
-						_innerLeft += _usedLeft;
-					}
-					else
-					{
-						_top -= _usedTop;
-						_innerTop += _usedTop;
-					}
-				}
-			}
-			else if ((_dockStyleOrder.IndexOf (DockStyle.Left) == 0))
-			{
-				_outerLeft -= _usedLeft;
-				_innerLeft += _usedLeft;
-				if (_dockStyleOrder.IndexOf (DockStyle.Right) == 1)
-				{
-					_outerLeft -= _usedRight;
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Top) == 1)
-				{
-					_top -= _usedTop;
-					_outerTop -= _usedTop;
-					_innerTop += _usedTop;
-					_innerCalculatedTop += _usedTop;
-					if (_dockStyleOrder.IndexOf (DockStyle.Bottom) == 2)
-					{
-						_top -= _usedBottom;
-						_outerTop -= _usedBottom;
-					}
-					else
-					{
-						_outerLeft -= _usedRight;
-					}
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Bottom) == 1)
-				{
-					_top -= _usedBottom;
-					_outerTop -= _usedBottom;
-					if (_dockStyleOrder.IndexOf (DockStyle.Top) == 2)
-					{
-						_top -= _usedTop;
-						_outerTop -= _usedTop;
-						_innerTop += _usedTop;
-						_innerCalculatedTop += _usedTop;
-					}
-					else
-					{
-						_outerLeft -= _usedRight;
-					}
-				}
-			}
-			else if ((_dockStyleOrder.IndexOf (DockStyle.Right) == 0))
-			{
-				_outerLeft -= _usedRight;
-				if (_dockStyleOrder.IndexOf (DockStyle.Left) == 1)
-				{
-					_outerLeft -= _usedLeft;
-					_innerLeft += _usedLeft;
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Top) == 1)
-				{
-					_top -= _usedTop;
-					_outerTop -= _usedTop;
-					_innerTop += _usedTop;
-					_innerCalculatedTop += _usedTop;
-					if (_dockStyleOrder.IndexOf (DockStyle.Bottom) == 2)
-					{
-						_top -= _usedBottom;
-						_outerTop -= _usedBottom;
-					}
-					else
-					{
-						_outerLeft -= _usedLeft;
-						_innerLeft += _usedLeft;
-					}
-				}
-				else if (_dockStyleOrder.IndexOf (DockStyle.Bottom) == 1)
-				{
-					_top -= _usedBottom;
-					_outerTop -= _usedBottom;
-					if (_dockStyleOrder.IndexOf (DockStyle.Top) == 2)
-					{
-						_top -= _usedTop;
-						_outerTop -= _usedTop;
-						_innerTop += _usedTop;
-						_innerCalculatedTop += _usedTop;
-					}
-					else
-					{
-						_outerLeft -= _usedLeft;
-						_innerLeft += _usedLeft;
-					}
-				}
-			}
-			else
-			{
-				Console.WriteLine ("ERROR!");
-			}
-
-			// The Tmp names do not match their values: _innerRightTmp holds the left frame width,
-			// and _innerLeftTmp is used as the top origin below.
-			double _innerLeftTmp = AttributeStore.FrameWidth;
-			double _innerTopTmp = arrangeSize.Height - AttributeStore.FrameWidth;
-			double _innerRightTmp = AttributeStore.FrameWidth;
-			double _innerBottomTmp = arrangeSize.Width - AttributeStore.FrameWidth;
-			// Fill children start after _usedRight horizontally and after _usedTop vertically.
-			double _innerLeftNewChild = _innerRightTmp + _usedRight;
-			double _innerTopNewChild = _innerLeftTmp + _usedTop;
 			bool _lastDynamicChild = false;
 			// The children take their strips one after the other from the room within the frame
 			// that the children before them left.

@@ -20,17 +20,9 @@ namespace System.Windows.Data
 	/// </summary>
 	public class Binding : BindingBase
 	{
-		private string _path;
 		private string _sourcePropertyName;
 		private BindingMode _mode = BindingMode.Default;
 		private UpdateSourceTrigger _updateSourceTrigger = UpdateSourceTrigger.Default;
-
-		/// <summary>
-		/// Initializes a binding without path.
-		/// </summary>
-		public Binding ()
-		{
-		}
 
 		/// <summary>
 		/// Initializes a binding from the text of a XAML binding without braces: the name of the
@@ -41,7 +33,6 @@ namespace System.Windows.Data
 		/// <exception cref="ArgumentException">A setting is unknown or has an unknown value.</exception>
 		public Binding (string path)
 		{
-			_path = path;
 			if (string.IsNullOrEmpty (path))
 				return;
 
@@ -66,14 +57,6 @@ namespace System.Windows.Data
 				else
 					throw new ArgumentException ("Unknown setting '" + name + "' in binding '" + path + "'.");
 			}
-		}
-
-		/// <summary>
-		/// Gets the text the binding was created from.
-		/// </summary>
-		public string Path
-		{
-			get { return _path; }
 		}
 
 		/// <summary>

@@ -41,22 +41,6 @@ namespace System.Windows.Data
 		}
 
 		/// <summary>
-		/// Gets the binding this expression uses.
-		/// </summary>
-		public Binding ParentBinding
-		{
-			get { return _binding; }
-		}
-
-		/// <summary>
-		/// Gets the data source.
-		/// </summary>
-		public object DataItem
-		{
-			get { return _source; }
-		}
-
-		/// <summary>
 		/// Gets the name of the source property; the source's PropertyChanged notifications for this
 		/// name concern the binding.
 		/// </summary>
