@@ -1,24 +1,15 @@
-using System;
 using System.Linq;
 using System.Windows.Media;
 using AlienSokoban;
 using AlienSokoban.Controls;
-using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
 	/// <summary>The job of AlienSokoban (004_AlienSokoban/AlienSokoban.csproj): its window shows the faint alien background.</summary>
 	public class AlienSokobanTests
 	{
-		static ulong Pixel (XrwCore widget, int x, int y)
-		{
-			IntPtr image = X11lib.XGetImage (widget.Display, widget.Window, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
-			X11lib.XDestroyImage (image);
-			return pixel;
-		}
-
 		[Fact]
 		public void TheWindowShowsTheShapesOfTheBackgroundControlAtATenthOfTheirOpacity ()
 		{
@@ -40,15 +31,11 @@ namespace Xrw.Tests
 				Assert.Equal (new[] { "#FF00FF00", "#FF14D800", "#FF0D8301" }, body.GradientStops.Select (stop => stop.Color.ToString ()));
 				Assert.Equal (0.1, background.Opacity);
 
-				window.SetAssignedSize (new System.Drawing.Size (820, 840));
-				shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-				shell.Realize ();
+				ShowWindow (window, 820, 840);
 				XrwCore canvasWidget = (XrwCore)canvas;
-				for (DateTime end = DateTime.Now.AddSeconds (5); Pixel (canvasWidget, 5, 5) != 0xE0E0E0UL && DateTime.Now < end; )
-					if (X11lib.XPending (shell.Display) > 0) shell.DoEvent ();
 
 				// A tenth of white, of a green body, and of the black pupil and mouth over the grey window.
-				Assert.Equal (0xE0E0E0UL, Pixel (canvasWidget, 5, 5));
+				Assert.Equal (0xE0E0E0UL, PixelWhenDrawn (shell, canvasWidget, 5, 5, 0xE0E0E0UL));
 				ulong green = Pixel (canvasWidget, 60, 200);
 				Assert.InRange (green >> 16, 0xC0UL, 0xD0UL);
 				Assert.InRange ((green >> 8) & 0xFF, 0xD8UL, 0xE0UL);

@@ -55,7 +55,7 @@ namespace Xrw.Tests
 		/// <summary>The pixel of the window at x, y as 0xRRGGBB.</summary>
 		private ulong Pixel (int x, int y)
 		{
-			return X11CoreTests.PixelAt (_display, _window, x, y);
+			return XrwTestSupport.PixelAt (_display, _window, x, y);
 		}
 
 		[Fact]

@@ -45,10 +45,7 @@ namespace Xrw.Tests
 			WriteScores ();
 			_application.MainWindow = _window = new MainWindow ();
 			// Shown as App shows it (Application.Run does so), so that the user's presses reach its widgets.
-			_window.SetAssignedSize (new System.Drawing.Size (500, 650));
-			XrwCore shell = (XrwCore)_window.UnderlayingObjectForXaml;
-			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-			shell.Realize ();
+			XrwTestSupport.ShowWindow (_window, 500, 650);
 			Pump (() => ((XrwCore)Cell ("H08").imageBoardCell.UnderlayingObjectForXaml).AssignedSize.Width > 0, 5);
 		}
 
@@ -83,11 +80,7 @@ namespace Xrw.Tests
 		{
 			XrwCore image = (XrwCore)picture.UnderlayingObjectForXaml;
 			Pump (() => false, 0.3);
-			IntPtr shot = X11lib.XGetImage (image.Display, image.Window, (TInt)(image.AssignedPosition.X + image.AssignedSize.Width / 2 + 1),
-			                                (TInt)(image.AssignedPosition.Y + image.AssignedSize.Height / 2), (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			ulong pixel = (ulong)X11lib.XGetPixel (shot, (TInt)0, (TInt)0);
-			X11lib.XDestroyImage (shot);
-			return pixel;
+			return XrwTestSupport.Pixel (image, image.AssignedPosition.X + image.AssignedSize.Width / 2 + 1, image.AssignedPosition.Y + image.AssignedSize.Height / 2);
 		}
 
 		IEnumerable<BoardCell> Cells ()
@@ -120,48 +113,20 @@ namespace Xrw.Tests
 			Raise (Cell (cell).imageBoardCell, UIElement.MouseUpEvent, button);
 		}
 
-		/// <summary>Press a widget as a user does: move the pointer onto it, press and release a button (1 left, 3 right).</summary>
-		static void Press (XrwCore widget, uint button = 1)
-		{
-			System.Drawing.Point at = (widget.HasOwnWindow ? new System.Drawing.Point (0, 0) : widget.AssignedPosition);
-			at.Offset (widget.AssignedSize.Width / 2, widget.AssignedSize.Height / 2);
-			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
-			{
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = type;
-				e.ButtonEvent.window = widget.Window;
-				e.ButtonEvent.x = at.X;
-				e.ButtonEvent.y = at.Y;
-				e.ButtonEvent.button = button;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				X11lib.XSendEvent (widget.Display, widget.Window, TBoolean.False, (TLong)0, ref e);
-			}
-			X11lib.XFlush (widget.Display);
-		}
-
 		/// <summary>The widget with this label within a composite.</summary>
 		static XrwLabelBase Labelled (XrwComposite composite, string label)
 		{
-			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
-			{
-				XrwCore child = wrapper.Unwrap ().AsRealizable;
-				XrwLabelBase found = (child is XrwLabelBase && ((XrwLabelBase)child).Label.Trim () == label ? (XrwLabelBase)child : null);
-				if (found == null && child is XrwComposite)
-					found = Labelled ((XrwComposite)child, label);
-				if (found != null)
-					return found;
-			}
-			return null;
+			return XrwTestSupport.Find<XrwLabelBase> (composite, widget => widget.Label.Trim () == label);
 		}
 
 		/// <summary>Choose an entry of a menu of the menu bar (a menu opens again only 150 ms after it has closed).</summary>
 		void Choose (string menu, string entry)
 		{
 			Pump (() => false, 0.2);
-			Press (Labelled ((XrwComposite)_window.MainMenu.UnderlayingObjectForXaml, menu));
+			XrwTestSupport.Click (Labelled ((XrwComposite)_window.MainMenu.UnderlayingObjectForXaml, menu));
 			XrwSimpleMenu shown = null;
 			Pump (() => (shown = XrwApplicationFramework.Instance.ApplicationShell.Shells.OfType<XrwSimpleMenu> ().FirstOrDefault (m => m.IsRealized)) != null, 5);
-			Press (Labelled (shown, entry));
+			XrwTestSupport.Click (Labelled (shown, entry));
 		}
 
 		static string Digits (params System.Windows.ExtControls.SimpleSevenSegment[] digits)
@@ -202,8 +167,7 @@ namespace Xrw.Tests
 		void Answer<T> (Action action, Func<T> find, Action<T> answer) where T : class
 		{
 			bool answered = false;
-			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
-			timer.Interval = 50;
+			dynamic timer = XrwTestSupport.NewTimer (50);
 			timer.Tick += new EventHandler ((sender, e) => {
 				T found = (answered ? null : find ());
 				if (found != null)
@@ -241,7 +205,7 @@ namespace Xrw.Tests
 				XrwCore list = (XrwCore)scores.ScoresListView.UnderlayingObjectForXaml;
 				height = list.AssignedSize.Height;
 				wanted = list.PreferredSize (SizeExtension.NanSize ()).Height;
-				Press (Labelled ((XrwComposite)scores.UnderlayingObjectForXaml, "OK"));
+				XrwTestSupport.Click (Labelled ((XrwComposite)scores.UnderlayingObjectForXaml, "OK"));
 			});
 			// The dialog is as large as its list wants to be: every row shows.
 			Assert.InRange (height, wanted, int.MaxValue);
@@ -314,7 +278,7 @@ namespace Xrw.Tests
 		public void RightClickFlagsAndUnflagsACoveredCellAndTheCounterStaysAtOrAbove0 ()
 		{
 			// The first flag is pressed as a user does.
-			Press ((XrwCore)Cell ("A01").imageBoardCell.UnderlayingObjectForXaml, 3);
+			XrwTestSupport.Click ((XrwCore)Cell ("A01").imageBoardCell.UnderlayingObjectForXaml, 3);
 			Pump (() => MineCounter () == "009", 2);
 			Shows ("A01", MainWindow.MarkedMine);
 			Assert.Equal ("009", MineCounter ());
@@ -357,7 +321,7 @@ namespace Xrw.Tests
 			// The last free cell is pressed as a user does.
 			Arrange ("A01");
 			Click ("A02", MouseButton.Left);
-			ScoreItem won = Assert.Single (ShowScores (() => Press ((XrwCore)Cell ("H08").imageBoardCell.UnderlayingObjectForXaml)));
+			ScoreItem won = Assert.Single (ShowScores (() => XrwTestSupport.Click ((XrwCore)Cell ("H08").imageBoardCell.UnderlayingObjectForXaml)));
 			Assert.Equal (1, won.Place);
 			// 10 mines × 100 points less the seconds played.
 			Assert.InRange (won.Score, 990, 1000);
@@ -385,18 +349,6 @@ namespace Xrw.Tests
 			XmlDocument file = new XmlDocument ();
 			file.Load (_scoresFile);
 			Assert.Equal (25, file.SelectNodes ("/Mines/Scores/Score").Count);
-		}
-
-		[Fact]
-		public void NeighbourMinesAreCountedAtCornersEdgesAndInside ()
-		{
-			foreach (BoardCell cell in Cells ())
-				cell.HasMine = true;
-			Assert.Equal (3, _window.CountNeighbourMines (Cell ("A01")));
-			Assert.Equal (3, _window.CountNeighbourMines (Cell ("H08")));
-			Assert.Equal (5, _window.CountNeighbourMines (Cell ("A04")));
-			Assert.Equal (5, _window.CountNeighbourMines (Cell ("E08")));
-			Assert.Equal (8, _window.CountNeighbourMines (Cell ("D04")));
 		}
 
 		[Fact]

@@ -4,9 +4,9 @@ using System.Reflection;
 using System.Windows.ExtControls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using X11;
 using XamlSevenSegment;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -41,14 +41,6 @@ namespace Xrw.Tests
 			return string.Concat (Enumerable.Range (0, 7).Select (i => ((SolidColorBrush)Segment (digit, i).Fill).Color == digit.SegmentFillOn ? "1" : "0"));
 		}
 
-		static ulong Pixel (XrwCore widget, int x, int y)
-		{
-			IntPtr image = X11lib.XGetImage (widget.Display, widget.Window, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
-			X11lib.XDestroyImage (image);
-			return pixel;
-		}
-
 		/// <summary>
 		/// Which bars of the seconds digit are green on the screen, then which colon dots are, and
 		/// the window manager's request to close the window.
@@ -72,13 +64,7 @@ namespace Xrw.Tests
 				green += (Pixel (shell, area.X + area.Width / 2, area.Y + area.Height / 2) == 0x22CC22UL ? "1" : "0");
 			}
 
-			XEvent close = new XEvent ();
-			close.ClientMessageEvent.type = XEventName.ClientMessage;
-			close.ClientMessageEvent.window = shell.Window;
-			close.ClientMessageEvent.format = 32;
-			close.ClientMessageEvent.message_type = X11lib.XInternAtom (shell.Display, "WM_PROTOCOLS", TBoolean.False);
-			close.ClientMessageEvent.ptr1 = X11lib.XInternAtom (shell.Display, "WM_DELETE_WINDOW", TBoolean.False);
-			X11lib.XSendEvent (shell.Display, shell.Window, TBoolean.False, (TLong)0, ref close);
+			RequestClose (shell.Display, shell.Window);
 			return green;
 		}
 

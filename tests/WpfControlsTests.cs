@@ -156,17 +156,8 @@ namespace Xrw.Tests
 
 				int executed = 0;
 				wide.SetCommand (new { Go = new RelayCommand (p => executed += (int)p) }, "Go", 5);
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = XEventName.ButtonRelease;
-				e.ButtonEvent.window = b.Window;
-				e.ButtonEvent.x = 3;
-				e.ButtonEvent.y = 3;
-				e.ButtonEvent.button = 1;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				X11lib.XSendEvent (shell.Display, b.Window, TBoolean.False, (TLong)XEventMask.ButtonReleaseMask, ref e);
-				X11lib.XSync (shell.Display, TBoolean.False);
-				while ((int)X11lib.XPending (shell.Display) > 0)
-					shell.DoEvent ();
+				XrwTestSupport.Pointer (shell.Display, b.Window, XEventName.ButtonRelease, 3, 3);
+				XrwTestSupport.Pump (shell);
 				Assert.Equal (5, executed);
 			}
 			finally

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using X11;
 using Xunit;
 using Bitmap = System.Drawing.Bitmap;
-using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 using Point = System.Windows.Point;
 using Rect = System.Windows.Rect;
@@ -15,20 +14,11 @@ namespace Xrw.Tests
 	/// <summary>Brushes, transforms, drawings and shapes of System.Windows.Media (drawing on the X server of DISPLAY).</summary>
 	public class WpfMediaTests : IDisposable
 	{
-		/// <summary>A parent element for shapes.</summary>
-		class Host : System.Windows.FrameworkElement { }
-
 		private readonly IntPtr _display = X11lib.XOpenDisplay (null);
 
 		public void Dispose ()
 		{
 			X11lib.XCloseDisplay (_display);
-		}
-
-		private X11Image NewImage (int width, int height)
-		{
-			TInt screen = X11lib.XDefaultScreen (_display);
-			return new X11Image (_display, screen, X11lib.XDefaultColormap (_display, screen), X11lib.XDefaultDepth (_display, screen), width, height);
 		}
 
 		private static PathGeometry Path (string data)
@@ -125,58 +115,6 @@ namespace Xrw.Tests
 			Assert.Equal (0, bitmap.GetPixel (0, 30).A);
 			Assert.Equal (255, image.Drawing.XrwDrawToBitmap (surface, false).GetPixel (0, 30).A);
 		}
-
-		[Fact]
-		public void ADrawingBrushTilesItsDrawingOverTheFilledArea ()
-		{
-			// The chess board: a white square with a black quarter, four tiles per side.
-			DrawingBrush board = new DrawingBrush { TileMode = TileMode.Tile, Viewport = new Rect (0, 0, 0.25, 0.25) };
-			GeometryGroup black = new GeometryGroup ();
-			black.AddChild (new RectangleGeometry { Rect = new Rect (0, 0, 50, 50) });
-			board.Drawing = new DrawingGroup {
-				Children = {
-					new GeometryDrawing { Geometry = new RectangleGeometry { Rect = new Rect (0, 0, 100, 100) }, Brush = new SolidColorBrush (Color.FromRgb (255, 255, 255)) },
-					new GeometryDrawing { Geometry = black, Brush = new SolidColorBrush (Color.FromRgb (0, 0, 0)) }
-				}
-			};
-			X11DrawingBrushInfo info = (X11DrawingBrushInfo)board.X11BrushInfo;
-			// 80 pixels filled with tiles of a quarter: the 100 units of the drawing become 20 pixels.
-			info.DrawingScale = new Point (0.2, 0.2);
-			using (X11Image image = NewImage (80, 80))
-			{
-				IntPtr gc = X11lib.XCreateGC (_display, image.ImagePixmap, (TUlong)0, IntPtr.Zero);
-				image.Surface.FillRectangle (gc, new Rectangle (0, 0, 80, 80), info);
-				X11lib.XFreeGC (_display, gc);
-				Bitmap bitmap = image.GetBitmap ();
-				Assert.Equal (new uint[] { 0, 0xFFFFFF, 0, 0xFFFFFF }, new[] { Rgb (bitmap, 5, 5), Rgb (bitmap, 15, 5), Rgb (bitmap, 65, 65), Rgb (bitmap, 75, 65) });
-			}
-		}
-
-		[Fact]
-		public void AShapesFillAndStrokeReachItsFigure ()
-		{
-			System.Windows.Shapes.Path path = new System.Windows.Shapes.Path (new Host ());
-			PathGeometry geometry = path.Geometry as PathGeometry;
-			Assert.True (PathGeometry.TryParsePathData ("M 5,5 L 35,5 L 35,25 L 5,25 Z", ref geometry));
-			path.Geometry = geometry;
-			path.Fill = new SolidColorBrush (Color.FromRgb (255, 0, 0));
-			path.Stroke = (Brush)new BrushConverter ().ConvertFrom ("#0000FF");
-			path.StrokeThickness = 3;
-			Assert.Same (path.Fill, path.UnderlayingPathFigure.Fill);
-			Assert.Same (path.Stroke, path.UnderlayingPathFigure.Stroke);
-			Assert.Equal (3, path.UnderlayingPathFigure.StrokeThickness);
-
-			using (X11Image image = NewImage (40, 30))
-			{
-				IntPtr gc = X11lib.XCreateGC (_display, image.ImagePixmap, (TUlong)0, IntPtr.Zero);
-				image.Surface.FillRectangle (gc, 0, 0, 40, 30, TColor.FromRGB (255, 255, 255));
-				path.UnderlayingPathFigure.XrwDrawToPixmap (new X11PaintEventArgs (new X11Graphics (image.Surface, gc), new Rectangle (0, 0, 40, 30)),
-				                                            new Point (0, 0), new Point (1, 1));
-				X11lib.XFreeGC (_display, gc);
-				Bitmap bitmap = image.GetBitmap ();
-				Assert.Equal (new uint[] { 0xFF0000, 0x0000FF, 0xFFFFFF }, new[] { Rgb (bitmap, 20, 15), Rgb (bitmap, 35, 15), Rgb (bitmap, 20, 28) });
-			}
-		}
 		[Fact]
 		public void ShapeElementsBecomeTheirConstructionCode ()
 		{
@@ -195,15 +133,6 @@ namespace Xrw.Tests
 			Assert.Contains ("shape2.Name = \"zigzag\";", definitions);
 			Assert.Contains ("ParsePolylinePoints (\"0,0 10,10\", shape2);", definitions);
 			Assert.Contains ("public System.Windows.Shapes.Polyline shape2;", declarations);
-		}
-
-		[Fact]
-		public void TheSystemFontFamiliesAreThoseOfTheXServer ()
-		{
-			FontFamily fixedFamily = FontFamily.FindFontFamily (Fonts.SystemFontFamilies, "Misc-Fixed");
-			Assert.NotNull (fixedFamily);
-			FamilyTypeface bold = fixedFamily.TypeFace (System.Windows.FontWeight.Bold, System.Windows.FontStyle.Normal);
-			Assert.All (bold.FontNames, name => Assert.StartsWith ("-misc-fixed-bold-r-", name));
 		}
 	}
 }

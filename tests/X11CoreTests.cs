@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -137,16 +138,6 @@ namespace Xrw.Tests
 					return xevent;
 			}
 			return xevent;
-		}
-
-		/// <summary>The pixel of a window or pixmap at x, y as 0xRRGGBB.</summary>
-		internal static ulong PixelAt (IntPtr display, IntPtr drawable, int x, int y)
-		{
-			IntPtr image = X11lib.XGetImage (display, drawable, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			Assert.NotEqual (IntPtr.Zero, image);
-			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
-			X11lib.XDestroyImage (image);
-			return pixel;
 		}
 	}
 }

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using X11;
 using XamlDocer;
 using Xunit;
-
-using Point = System.Drawing.Point;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -76,8 +74,7 @@ namespace Xrw.Tests
 			List<XrwMessageBox> seen = new List<XrwMessageBox> ();
 			Queue<Action> queue = new Queue<Action> (steps);
 			DateTime end = DateTime.Now.AddSeconds (10);
-			dynamic timer = Activator.CreateInstance (typeof (XrwCore).Assembly.GetType ("System.Windows.Forms.Timer"));
-			timer.Interval = 200;
+			dynamic timer = NewTimer (200);
 			timer.Tick += new EventHandler ((sender, e) => {
 				XrwMessageBox box = Boxes<XrwMessageBox> ().Except (seen).LastOrDefault ();
 				if (box != null)
@@ -107,38 +104,10 @@ namespace Xrw.Tests
 			return XrwApplicationFramework.Instance.ApplicationShell.Shells.OfType<T> ().Where (box => box.IsRealized).ToList ();
 		}
 
-		static T Find<T> (XrwComposite composite, Func<T, bool> match) where T : XrwCore
-		{
-			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
-			{
-				XrwCore child = wrapper.Unwrap ().AsRealizable;
-				T found = (child is T && match ((T)child) ? (T)child : null);
-				if (found == null && child is XrwComposite)
-					found = Find ((XrwComposite)child, match);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
 		/// <summary>Press a button of a box as a user does: move the pointer onto it, press and release.</summary>
 		static void Press (XrwComposite box, string label)
 		{
-			XrwCore button = Find<XrwLabelBase> (box, widget => widget.Label == label);
-			Point at = (button.HasOwnWindow ? new Point (0, 0) : button.AssignedPosition);
-			at.Offset (button.AssignedSize.Width / 2, button.AssignedSize.Height / 2);
-			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
-			{
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = type;
-				e.ButtonEvent.window = button.Window;
-				e.ButtonEvent.x = at.X;
-				e.ButtonEvent.y = at.Y;
-				e.ButtonEvent.button = 1;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				X11lib.XSendEvent (button.Display, button.Window, TBoolean.False, (TLong)0, ref e);
-			}
-			X11lib.XFlush (button.Display);
+			Click (Find<XrwLabelBase> (box, widget => widget.Label == label));
 		}
 
 		/// <summary>Enter a file into the open file dialog and confirm it.</summary>

@@ -5,6 +5,7 @@ using System.Windows.Media;
 using X11;
 using XamlFontApp;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -22,11 +23,7 @@ namespace Xrw.Tests
 			new XrwXAML.Application ();
 			_view = new MainView ();
 			XrwXAML.Application.Current.MainWindow = _view;
-			_view.SetAssignedSize (new System.Drawing.Size (750, 400));
-			XrwCore shell = (XrwCore)_view.UnderlayingObjectForXaml;
-			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
-			shell.Realize ();
-			Pump ();
+			Pump (ShowWindow (_view, 750, 400));
 		}
 
 		public void Dispose ()
@@ -34,30 +31,13 @@ namespace Xrw.Tests
 			XrwApplicationFramework.Instance.ApplicationShell.Dispose ();
 		}
 
-		static void Pump ()
-		{
-			XrwApplicationShell shell = XrwApplicationFramework.Instance.ApplicationShell;
-			X11lib.XSync (shell.Display, TBoolean.False);
-			while ((int)X11lib.XPending (shell.Display) > 0)
-				shell.DoEvent ();
-		}
-
 		/// <summary>Send pointer events to a widget's window (at x, y of the widget) and process them.</summary>
 		static void Send (XrwCore widget, uint state, params object[] typeXY)
 		{
 			for (int i = 0; i < typeXY.Length; i += 3)
-			{
-				XEvent e = new XEvent ();
-				e.ButtonEvent.type = (XEventName)typeXY[i];
-				e.ButtonEvent.window = widget.Window;
-				e.ButtonEvent.x = (int)typeXY[i + 1] + (widget.HasOwnWindow ? 0 : widget.AssignedPosition.X);
-				e.ButtonEvent.y = (int)typeXY[i + 2] + (widget.HasOwnWindow ? 0 : widget.AssignedPosition.Y);
-				e.ButtonEvent.button = 1;
-				e.ButtonEvent.state = state;
-				e.ButtonEvent.same_screen = TBoolean.True;
-				X11lib.XSendEvent (widget.Display, widget.Window, TBoolean.False, (TLong)0, ref e);
-			}
-			Pump ();
+				Pointer (widget.Display, widget.Window, (XEventName)typeXY[i], (int)typeXY[i + 1] + (widget.HasOwnWindow ? 0 : widget.AssignedPosition.X),
+				         (int)typeXY[i + 2] + (widget.HasOwnWindow ? 0 : widget.AssignedPosition.Y), state);
+			Pump (XrwApplicationFramework.Instance.ApplicationShell);
 		}
 
 		/// <summary>Click the row of a list view that shows the object (where the list drew it).</summary>
@@ -115,6 +95,9 @@ namespace Xrw.Tests
 			Assert.Equal (System.Windows.FontStyle.Oblique, _view.TextSimulation.FontStyle);
 			Assert.Equal (FontWeight.Medium, _view.TextSimulation.FontWeight);
 			Assert.Equal (face.Stretch, _view.TextSimulation.FontStretch);
+			// The sample text is drawn in that font.
+			Assert.Equal ("The quick brown fox jumps over the lazy dog.", _view.TextSimulation.Text);
+			Assert.StartsWith ("-misc-fixed-medium-o-", ((XrwCore)_view.TextSimulation.UnderlayingObjectForXaml).DefaultFontData.Name);
 		}
 
 		[Fact]
@@ -129,16 +112,6 @@ namespace Xrw.Tests
 			Drag (width, 0);
 			Assert.Equal ("6", _view.FontSizeLabel.Content);
 			Assert.Equal (6.0, _view.TextSimulation.FontSize);
-		}
-
-		[Fact]
-		public void TheSampleTextIsDrawnInTheChosenFont ()
-		{
-			Click (_view.FontFamiliesListView, Family ("Misc-Fixed"));
-			Click (_view.FamilyTypefacesListView, Family ("Misc-Fixed").FamilyTypefaces.First (f => f.Weight == FontWeight.Bold));
-
-			Assert.Equal ("The quick brown fox jumps over the lazy dog.", _view.TextSimulation.Text);
-			Assert.StartsWith ("-misc-fixed-bold-", ((XrwCore)_view.TextSimulation.UnderlayingObjectForXaml).DefaultFontData.Name);
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Windows.Shapes;
 using X11;
 using XamlGeometryApp;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 
 namespace Xrw.Tests
 {
@@ -18,11 +19,8 @@ namespace Xrw.Tests
 		{
 			new XrwXAML.Application ();
 			XrwXAML.Application.Current.MainWindow = _view = new MainView ();
-			_view.SetAssignedSize (new System.Drawing.Size (510, 380));
-			_shell = (XrwApplicationShell)_view.UnderlayingObjectForXaml;
+			_shell = ShowWindow (_view, 510, 380);
 			_canvas = (XrwCore)_view.canvasGeometry.UnderlayingObjectForXaml;
-			_shell.CalculateChildLayout (_shell.AssignedPosition, _shell.AssignedSize);
-			_shell.Realize ();
 		}
 
 		public void Dispose ()
@@ -30,33 +28,10 @@ namespace Xrw.Tests
 			_shell.Dispose ();
 		}
 
-		ulong Pixel (int x, int y)
-		{
-			IntPtr image = X11lib.XGetImage (_canvas.Display, _canvas.Window, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
-			X11lib.XDestroyImage (image);
-			return pixel;
-		}
-
-		/// <summary>Process the events until the canvas shows this colour at (x, y), for 5 s at most.</summary>
-		ulong PixelWhenDrawn (int x, int y, ulong color)
-		{
-			for (DateTime end = DateTime.Now.AddSeconds (5); Pixel (x, y) != color && DateTime.Now < end; )
-				if (X11lib.XPending (_shell.Display) > 0) _shell.DoEvent ();
-			return Pixel (x, y);
-		}
-
 		/// <summary>Press the mouse button at (x, y) of the canvas.</summary>
 		void Click (int x, int y)
 		{
-			XEvent e = new XEvent ();
-			e.ButtonEvent.type = XEventName.ButtonPress;
-			e.ButtonEvent.window = _canvas.Window;
-			e.ButtonEvent.x = x;
-			e.ButtonEvent.y = y;
-			e.ButtonEvent.button = 1;
-			e.ButtonEvent.same_screen = TBoolean.True;
-			X11lib.XSendEvent (_canvas.Display, _canvas.Window, TBoolean.False, (TLong)0, ref e);
+			Pointer (_canvas.Display, _canvas.Window, XEventName.ButtonPress, x, y);
 		}
 
 		[Fact]
@@ -64,32 +39,32 @@ namespace Xrw.Tests
 		{
 			Assert.Same (_view, MainView.Instance);
 			// The fills of the rectangle, the ellipse and the polygon, the line, and the canvas.
-			Assert.Equal (0x8080FFUL, PixelWhenDrawn (90, 65, 0x8080FFUL));
-			Assert.Equal (0x80E080UL, Pixel (280, 80));
-			Assert.Equal (0xFFE060UL, Pixel (140, 260));
-			Assert.Equal (0x000000UL, Pixel (375, 245));
-			Assert.Equal (0xFFFFFFUL, Pixel (440, 110));
+			Assert.Equal (0x8080FFUL, PixelWhenDrawn (_shell, _canvas, 90, 65, 0x8080FFUL));
+			Assert.Equal (0x80E080UL, Pixel (_canvas, 280, 80));
+			Assert.Equal (0xFFE060UL, Pixel (_canvas, 140, 260));
+			Assert.Equal (0x000000UL, Pixel (_canvas, 375, 245));
+			Assert.Equal (0xFFFFFFUL, Pixel (_canvas, 440, 110));
 		}
 
 		[Fact]
 		public void AClickSelectsTheShapeUnderThePointerAndDeselectsTheOthers ()
 		{
 			System.Windows.Media.Brush stroke = _view.rectangleBlue.Stroke;
-			Assert.Equal (0x000080UL, PixelWhenDrawn (21, 65, 0x000080UL));
+			Assert.Equal (0x000080UL, PixelWhenDrawn (_shell, _canvas, 21, 65, 0x000080UL));
 			Click (90, 65);
 			// The selected rectangle is outlined in the selection colour.
-			Assert.Equal (0xC04040UL, PixelWhenDrawn (21, 65, 0xC04040UL));
+			Assert.Equal (0xC04040UL, PixelWhenDrawn (_shell, _canvas, 21, 65, 0xC04040UL));
 			Assert.True (_view.rectangleBlue.GetSelected ());
 
 			Click (280, 80);
-			Assert.Equal (0x000080UL, PixelWhenDrawn (21, 65, 0x000080UL));
+			Assert.Equal (0x000080UL, PixelWhenDrawn (_shell, _canvas, 21, 65, 0x000080UL));
 			Assert.False (_view.rectangleBlue.GetSelected ());
 			Assert.Same (stroke, _view.rectangleBlue.Stroke);
 			Assert.True (_view.ellipseGreen.GetSelected ());
 
 			// A click on empty canvas deselects all.
 			Click (440, 110);
-			Assert.Equal (0x006000UL, PixelWhenDrawn (280, 31, 0x006000UL));
+			Assert.Equal (0x006000UL, PixelWhenDrawn (_shell, _canvas, 280, 31, 0x006000UL));
 			Assert.False (_view.ellipseGreen.GetSelected ());
 		}
 	}

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
-using X11;
 using Xunit;
 
 namespace Xrw.Tests
@@ -36,13 +35,7 @@ namespace Xrw.Tests
 
 			// The user closes the window through the window manager.
 			XrwCore shell = MainWindow.UnderlayingObjectForXaml as XrwCore;
-			XEvent e = new XEvent ();
-			e.ClientMessageEvent.type = XEventName.ClientMessage;
-			e.ClientMessageEvent.window = shell.Window;
-			e.ClientMessageEvent.format = 32;
-			e.ClientMessageEvent.message_type = X11lib.XInternAtom (shell.Display, "WM_PROTOCOLS", TBoolean.False);
-			e.ClientMessageEvent.ptr1 = X11lib.XInternAtom (shell.Display, "WM_DELETE_WINDOW", TBoolean.False);
-			X11lib.XSendEvent (shell.Display, shell.Window, TBoolean.False, (TLong)0, ref e);
+			XrwTestSupport.RequestClose (shell.Display, shell.Window);
 
 			Run ();
 			RunReturned = true;

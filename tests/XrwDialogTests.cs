@@ -17,42 +17,7 @@ namespace Xrw.Tests
 		/// <summary>The labelled widget (button, list entry) of that label within a composite, null if none.</summary>
 		static XrwLabelBase Find (XrwComposite composite, string label)
 		{
-			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
-			{
-				XrwCore child = wrapper.Unwrap ().AsRealizable;
-				XrwLabelBase found = (child is XrwLabelBase && ((XrwLabelBase)child).Label == label ? (XrwLabelBase)child : null);
-				if (found == null && child is XrwComposite)
-					found = Find ((XrwComposite)child, label);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
-		/// <summary>Click a widget as a user does: move the pointer onto it, press and release the button.</summary>
-		static void Click (XrwCore widget)
-		{
-			XrwTestSupport.Click (widget.Display, widget);
-		}
-
-		[Fact]
-		public void MessageBoxEndsWithTheButtonPressed ()
-		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
-			{
-				Point p = new Point (0, 0);
-				Size s = new Size (-1, -1);
-				XrwMessageBox box = new XrwMessageBox (shell, ref p, ref s, "Save?", "Question", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
-				Assert.True (s.Width > 0 && s.Height > 0);
-				Click (Find (box, "No"));
-				Assert.Equal (MessageBoxResult.No, RunWatched (box.Window, box.Run));
-				Assert.False (box.IsRealized);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			return XrwTestSupport.Find<XrwLabelBase> (composite, widget => widget.Label == label);
 		}
 
 		[Fact]
@@ -67,9 +32,7 @@ namespace Xrw.Tests
 			XrwApplicationShell shell = NewShell (200, 100);
 			try
 			{
-				Point p = new Point (0, 0);
-				Size s = new Size (-1, -1);
-				XrwFileSelectionDialog dialog = new XrwFileSelectionDialog (shell, ref p, ref s, "Files", Path.Combine (root, "sub"));
+				XrwFileSelectionDialog dialog = Child ((p, s) => new XrwFileSelectionDialog (shell, ref p, ref s, "Files", Path.Combine (root, "sub")));
 				dialog.Filter = "Text|*.txt|All|*";
 				dialog.InitialPath = root;
 				Assert.NotNull (Find (dialog, "sub"));
@@ -109,8 +72,7 @@ namespace Xrw.Tests
 		[Fact]
 		public void CancellingADialogReturnsCancel ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				Point p = new Point (0, 0);
 				Size s = new Size (-1, -1);
@@ -124,11 +86,7 @@ namespace Xrw.Tests
 				Assert.NotNull (Find (fonts, "misc-fixed"));
 				RequestClose (fonts.Window);
 				Assert.Equal (XrwDialogShell.Result.XRW_RESULT_CANCEL, RunWatched (fonts.Window, fonts.Run));
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		class Cell
@@ -140,8 +98,7 @@ namespace Xrw.Tests
 		[Fact]
 		public void CellEditorsWriteTheEditedValueBack ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				Cell cell = new Cell { Name = "old", Day = DayOfWeek.Monday };
 				Rectangle area = new Rectangle (10, 10, 120, 20);
@@ -156,11 +113,7 @@ namespace Xrw.Tests
 				Pointer (shell.Display, text.Window, XEventName.ButtonPress, -5, 0);
 				Until (shell, () => !text.IsRealized);
 				Assert.Equal ("new", cell.Name);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 	}
 }

@@ -37,44 +37,19 @@ namespace Xrw.Tests
 
 		static Canvas NewCanvas (XrwApplicationShell shell)
 		{
-			DPoint p = new DPoint (0, 0);
-			DSize s = new DSize (-1, -1);
-			Canvas canvas = new Canvas (shell, ref p, ref s);
+			Canvas canvas = Child ((p, s) => new Canvas (shell, ref p, ref s));
 			shell.AddChild (canvas);
 			return canvas;
-		}
-
-		/// <summary>A gadget of a fixed size in a container.</summary>
-		static XrwCore Gadget (XrwComposite parent, int width, int height, object constraints)
-		{
-			DPoint p = new DPoint (0, 0);
-			DSize s = new DSize (-1, -1);
-			XrwCore gadget = new XrwCore (parent, false, ref p, ref s);
-			gadget.SetFixedWidth (width);
-			gadget.SetFixedHeight (height);
-			gadget.Constraints = constraints;
-			parent.AddChild (gadget);
-			return gadget;
 		}
 
 		static DRect Area (XrwCore widget) { return new DRect (widget.AssignedPosition, widget.AssignedSize); }
 
 		static Brush Solid (byte r, byte g, byte b) { return new SolidColorBrush (Color.FromRgb (r, g, b)); }
 
-		/// <summary>The pixel of a window at x, y as 0xRRGGBB.</summary>
-		static ulong Pixel (XrwCore widget, int x, int y)
-		{
-			IntPtr image = X11lib.XGetImage (widget.Display, widget.Window, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
-			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
-			X11lib.XDestroyImage (image);
-			return pixel;
-		}
-
 		[Fact]
 		public void HitTestFindsTheTopmostFigureUnderAPoint ()
 		{
-			XrwApplicationShell shell = NewShell (240, 160);
-			try
+			WithNewShell (240, 160, shell =>
 			{
 				Canvas canvas = NewCanvas (shell);
 				XrwRectangleFigure rectangle = new XrwRectangleFigure (10, 10, 100, 60) { Fill = Solid (255, 0, 0) };
@@ -95,11 +70,7 @@ namespace Xrw.Tests
 				Assert.Null (topmost (50, 106));
 				Assert.Same (pie, topmost (180, 100));
 				Assert.Null (topmost (160, 120));
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
@@ -131,8 +102,7 @@ namespace Xrw.Tests
 		[Fact]
 		public void FillAndStrokeReachThePixels ()
 		{
-			XrwApplicationShell shell = NewShell (240, 160);
-			try
+			WithNewShell (240, 160, shell =>
 			{
 				Canvas canvas = NewCanvas (shell);
 				canvas.AddChild (new XrwRectangleFigure (20, 20, 60, 40) { Fill = Solid (255, 0, 0), StrokeColor = TColor.FromRGB (0, 0, 255) });
@@ -154,24 +124,19 @@ namespace Xrw.Tests
 				Assert.Equal (0x000000UL, Pixel (canvas, 140, 55));
 				Assert.Equal (0xFFFF00UL, Pixel (canvas, 30, 100));
 				Assert.NotEqual (0xFFFF00UL, Pixel (canvas, 70, 140));
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void DockPanelAndGridFormPlaceTheirChildren ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				// Docked in their order, 2 pixels apart; the filling child takes the rest.
 				XrwDockPanel dock = XrwDockPanel.NewDockPanelGadget (shell);
 				XrwCore top = Gadget (dock, 10, 10, new XrwDockPanel.ChildConstraints ("top"));
 				XrwCore bottom = Gadget (dock, 10, 20, new XrwDockPanel.ChildConstraints (System.Windows.Controls.DockStyle.Bottom));
-				XrwCore left = Gadget (dock, 30, 10, null);
+				XrwCore left = Gadget (dock, 30, 10);
 				XrwCore right = Gadget (dock, 40, 10, new XrwDockPanel.ChildConstraints ("Right"));
 				XrwCore fill = Gadget (dock, 10, 10, new XrwDockPanel.ChildConstraints ("Fill"));
 				dock.CalculateChildLayout (new DPoint (0, 0), new DSize (200, 100));
@@ -182,14 +147,12 @@ namespace Xrw.Tests
 				Assert.Equal (new DRect (32, 12, 126, 66), Area (fill));
 
 				// Columns of 50 pixels, 1 and 3 shares; rows as high as their children, and a share.
-				DPoint p = new DPoint (0, 0);
-				DSize s = new DSize (-1, -1);
-				Grid grid = new Grid (shell, ref p, ref s);
+				Grid grid = Child ((p, s) => new Grid (shell, ref p, ref s));
 				foreach (string column in new string[] { "50", "*", "3*" })
 					grid.Columns.Add (new XrwGridForm.LaneDef (column));
 				grid.Rows.Add (new XrwGridForm.LaneDef (""));
 				grid.Rows.Add (new XrwGridForm.LaneDef ("*"));
-				XrwCore a = Gadget (grid, 10, 30, null);
+				XrwCore a = Gadget (grid, 10, 30);
 				XrwCore b = Gadget (grid, 10, 10, new XrwGridForm.ChildConstraints (1, 1, 1, 1));
 				XrwCore c = Gadget (grid, 10, 90, new XrwGridForm.ChildConstraints (2, 0, 1, 2));
 				Assert.Equal (new DSize (70, 40), grid.MinimumSize ());
@@ -197,11 +160,7 @@ namespace Xrw.Tests
 				Assert.Equal (new DRect (0, 0, 50, 30), Area (a));
 				Assert.Equal (new DRect (50, 30, 38, 70), Area (b));
 				Assert.Equal (new DRect (88, 0, 112, 100), Area (c));
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 	}
 }

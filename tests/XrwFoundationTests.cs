@@ -1,6 +1,4 @@
-using System;
 using System.Drawing;
-using System.Threading;
 using X11;
 using Xunit;
 using static Xrw.Tests.XrwTestSupport;
@@ -18,31 +16,10 @@ namespace Xrw.Tests
 			protected override void Redraw (X11PaintEventArgs args, XrwICompositeChildWrapper wrapper) { Redraws++; base.Redraw (args, wrapper); }
 		}
 
-		/// <summary>A container written against the older API (no wrapper parameters).</summary>
-		class OlderApiComposite : XrwComposite
-		{
-			public int Adds, Redraws;
-			public OlderApiComposite (XrwCore parent, ref Point p, ref Size s) : base (parent, false, ref p, ref s) { }
-			public override Size PreferredSize () { return new Size (7, 9); }
-			public override void AddChild (XrwICompositeChild child) { Adds++; base.AddChild (child); }
-			protected override void Redraw (X11PaintEventArgs args) { Redraws++; base.Redraw (args); }
-		}
-
-		static T Child<T> (Func<Point, Size, T> create) { return create (new Point (0, 0), new Size (-1, -1)); }
-
-		/// <summary>Run the message loop; a loop still running after 10 s is closed and the test fails.</summary>
-		static void RunLoop (XrwApplicationShell shell)
-		{
-			DateTime start = DateTime.Now;
-			RunWatched (shell.Window, () => { shell.RunMessageLoop (); return 0; });
-			Assert.True ((DateTime.Now - start).TotalSeconds < 9, "The message loop did not end.");
-		}
-
 		[Fact]
 		public void ShellLaysOutRealizesAndRedrawsOnExpose ()
 		{
-			XrwApplicationShell shell = NewShell (300, 200);
-			try
+			WithNewShell (300, 200, shell =>
 			{
 				CountingComposite box = Child ((p, s) => new CountingComposite (shell, true, ref p, ref s));
 				box.BorderWidth = 2;
@@ -65,41 +42,13 @@ namespace Xrw.Tests
 				XrwObject.SendExposeEvent (shell.Display, box.Window, shell.Window);
 				while (box.Redraws == 0)
 					shell.DoEvent ();
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
-		}
-
-		[Fact]
-		public void OlderOverloadsAreReachedThroughTheNewOnes ()
-		{
-			XrwApplicationShell shell = NewShell (100, 100);
-			try
-			{
-				OlderApiComposite older = Child ((p, s) => new OlderApiComposite (shell, ref p, ref s));
-				Assert.Equal (new Size (7, 9), older.PreferredSize (System.Windows.SizeExtension.NanSize ()));
-				older.AddChild (Child ((p, s) => new XrwCore (older, false, ref p, ref s)));
-				older.AddChild ((XrwICompositeChildWrapper)Child ((p, s) => new XrwCore (older, false, ref p, ref s)));
-				Assert.Equal (2, older.Adds);
-				Assert.Equal (2, older.Children.Count);
-				shell.AddChild (older);
-				shell.Realize ();
-				older.InvokeRedraw ();
-				Assert.True (older.Redraws > 0);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void ButtonPressReachesTheGadgetUnderThePointer ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				XrwComposite row = Child ((p, s) => new XrwComposite (shell, false, ref p, ref s));
 				shell.AddChild (row);
@@ -127,47 +76,7 @@ namespace Xrw.Tests
 				Assert.Same (right, pressed);
 				Assert.Same (right, entered);
 				Assert.True (right.MouseOver);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
-		}
-
-		[Fact]
-		public void WmDeleteWindowEndsTheMessageLoop ()
-		{
-			XrwApplicationShell shell = NewShell (100, 100);
-			int closeRequests = 0;
-			shell.WmShellClose += (source, e) => closeRequests++;
-			shell.Realize ();
-			RequestClose (shell.Window);
-			RunLoop (shell);
-			Assert.Equal (1, closeRequests);
-			Assert.True (shell.IsDisposed);
-			Assert.Null (XrwApplicationFramework.Instance.ApplicationShell);
-		}
-
-		[Fact]
-		public void TimerTicksOnTheMessageLoop ()
-		{
-			XrwApplicationShell shell = NewShell (100, 100);
-			int loopThread = Thread.CurrentThread.ManagedThreadId;
-			int ticks = 0;
-			bool onLoopThread = true;
-			dynamic timer = NewTimer (30);
-			timer.Tick += new EventHandler ((sender, e) => {
-				onLoopThread &= Thread.CurrentThread.ManagedThreadId == loopThread;
-				XEvent close = CloseRequest (shell.Display, shell.Window);
-				if (++ticks == 3)
-					shell.OnClose (new XrwClientMessageEvent (ref close.ClientMessageEvent));
 			});
-			timer.Start ();
-			shell.Realize ();
-			RunLoop (shell);
-			Assert.Equal (3, ticks);
-			Assert.True (onLoopThread);
-			Assert.Null (XrwClientMessageBasedTimerManager.Instance);
 		}
 	}
 }

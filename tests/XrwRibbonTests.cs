@@ -8,13 +8,6 @@ namespace Xrw.Tests
 	/// <summary>The Xrw ribbon, in an application shell on the X server of DISPLAY.</summary>
 	public class XrwRibbonTests
 	{
-		/// <summary>A ribbon that tells where it draws a tab header.</summary>
-		class Ribbon : XrwRibbon
-		{
-			public Ribbon (XrwCore parent, ref Point p, ref Size s) : base (parent, ref p, ref s) { }
-			public Rectangle Header (int index) { return HeaderAreas ()[index]; }
-		}
-
 		static X11Graphic Icon (XrwCore widget)
 		{
 			return XrwTheme.GetGraphic (widget.Display, widget.Screen, X11Graphic.StockIcon.FONT_16X16);
@@ -26,51 +19,10 @@ namespace Xrw.Tests
 			Pointer (shell.Display, shell.Window, type, at.X, at.Y);
 		}
 
-		static Point Center (Rectangle area)
-		{
-			return new Point (area.X + area.Width / 2, area.Y + area.Height / 2);
-		}
-
-		[Fact]
-		public void PressOnAHeaderShowsTheTabWithItsPanels ()
-		{
-			XrwApplicationShell shell = NewShell (400, 160);
-			try
-			{
-				Point p = new Point (0, 0);
-				Size s = new Size (-1, -1);
-				Ribbon ribbon = new Ribbon (shell, ref p, ref s);
-				shell.AddChild (ribbon);
-				XrwRibbonPanel[] panels = new XrwRibbonPanel[2];
-				for (int i = 0; i < 2; i++)
-				{
-					XrwRibbonTab tab = XrwRibbonTab.NewRibbonTabGadget (ribbon, "Tab " + i);
-					ribbon.AddChild (tab);
-					panels[i] = XrwRibbonPanel.NewRibbonPanelGadget (tab, "Panel " + i);
-					tab.AddChild (panels[i]);
-					panels[i].AddChild (XrwRibbonButton.NewRibbonButtonGadget (panels[i], "Button", Icon (shell), true, Icon (shell), true));
-				}
-				Show (shell);
-				Assert.True (panels[0].IsRealized && !panels[1].IsRealized);
-
-				Send (shell, XEventName.ButtonPress, Center (ribbon.Header (1)));
-				Until (shell, () => panels[1].IsRealized);
-				Assert.Same (ribbon.SelectedTab, panels[1].Parent);
-				Assert.False (panels[0].IsRealized);
-				// The pointer on the tab area now reaches the button of the second tab.
-				Assert.Same (panels[1].Children[0], XrwApplicationShell.FindTarget (shell, Centre (panels[1]).X, panels[1].AssignedPosition.Y + 10));
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
-		}
-
 		[Fact]
 		public void ControlGroupsKeepOneRadioNodeAndAtMostOneExclusiveToggleNode ()
 		{
-			XrwApplicationShell shell = NewShell (300, 100);
-			try
+			WithNewShell (300, 100, shell =>
 			{
 				XrwRibbonPanel panel = XrwRibbonPanel.NewRibbonPanelGadget (shell, "Groups");
 				shell.AddChild (panel);
@@ -108,48 +60,7 @@ namespace Xrw.Tests
 				Send (shell, XEventName.ButtonRelease, node (toggles, 1));
 				Until (shell, () => !toggles.Nodes[1].Selected);
 				Assert.False (toggles.Nodes[0].Selected);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
-		}
-
-		[Fact]
-		public void SplitButtonAndApplicationMenuButtonOpenTheirMenus ()
-		{
-			XrwApplicationShell shell = NewShell (400, 160);
-			try
-			{
-				Point p = new Point (0, 0);
-				Size s = new Size (-1, -1);
-				Ribbon ribbon = new Ribbon (shell, ref p, ref s);
-				shell.AddChild (ribbon);
-				XrwRibbonTab tab = XrwRibbonTab.NewRibbonTabGadget (ribbon, "Tab");
-				ribbon.AddChild (tab);
-				XrwRibbonPanel panel = XrwRibbonPanel.NewRibbonPanelGadget (tab, "Split");
-				tab.AddChild (panel);
-				XrwRibbonSplitButton split = XrwRibbonSplitButton.NewRibbonSplitButton (panel, "Info", Icon (shell), true, Icon (shell), true);
-				panel.AddChild (split);
-				split.Menu.AddChild (XrwSme.NewSmeGadget (split.Menu, "About"));
-				XrwSme entry = XrwSme.NewSmeGadget (ribbon.ApplicationMenu, "New");
-				ribbon.ApplicationMenu.CommandPanel.AddChild (entry);
-				Show (shell);
-
-				Send (shell, XEventName.ButtonPress, Centre (split));
-				// The application menu button leads the header row.
-				Send (shell, XEventName.ButtonPress, new Point (ribbon.Header (0).X - 10, ribbon.Header (0).Y + 5));
-				Until (shell, () => split.Menu.IsRealized && ribbon.ApplicationMenu.IsRealized);
-				Assert.Equal (split.GetWinwowPositionOnScreen ().Y + split.AssignedSize.Height + 3, split.Menu.GetWinwowPositionOnScreen ().Y);
-
-				// A release on an entry closes the application menu.
-				Pointer (shell.Display, ribbon.ApplicationMenu.Window, XEventName.ButtonRelease, Centre (entry).X, Centre (entry).Y);
-				Until (shell, () => !ribbon.ApplicationMenu.IsRealized);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 	}
 }

@@ -112,9 +112,7 @@ namespace Xrw.Tests
 			XrwCore[] cells = new XrwCore[3];
 			for (int i = 0; i < cells.Length; i++)
 			{
-				Point p = new Point (0, 0);
-				Size s = new Size (-1, -1);
-				cells[i] = new XrwCore (grid, false, ref p, ref s);
+				cells[i] = Child ((p, s) => new XrwCore (grid, false, ref p, ref s));
 				grid.AddChild (cells[i]);
 			}
 			grid.SetChildConstraints (cells[2], "3");

@@ -24,6 +24,86 @@ namespace Xrw.Tests
 			return new XrwApplicationShell (ref p, ref s);
 		}
 
+		/// <summary>Run a test on a new application shell of a size; the shell is disposed afterwards.</summary>
+		public static void WithNewShell (int width, int height, Action<XrwApplicationShell> test)
+		{
+			XrwApplicationShell shell = NewShell (width, height);
+			try
+			{
+				test (shell);
+			}
+			finally
+			{
+				shell.Dispose ();
+			}
+		}
+
+		/// <summary>A child made by a constructor that takes a position and a size (both not set yet).</summary>
+		public static T Child<T> (Func<Point, Size, T> create)
+		{
+			return create (new Point (0, 0), new Size (-1, -1));
+		}
+
+		/// <summary>A gadget of a fixed size (with constraints for its parent's layout) in a container.</summary>
+		public static XrwCore Gadget (XrwComposite parent, int width, int height, object constraints = null)
+		{
+			XrwCore gadget = Child ((p, s) => new XrwCore (parent, false, ref p, ref s));
+			gadget.SetFixedWidth (width);
+			gadget.SetFixedHeight (height);
+			gadget.Constraints = constraints;
+			parent.AddChild (gadget);
+			return gadget;
+		}
+
+		/// <summary>The first widget of a type that matches within a composite (depth first), null if none.</summary>
+		public static T Find<T> (XrwComposite composite, Func<T, bool> match) where T : XrwCore
+		{
+			foreach (XrwICompositeChildWrapper wrapper in composite.ChildrenFullAccess)
+			{
+				XrwCore child = wrapper.Unwrap ().AsRealizable;
+				T found = (child is T && match ((T)child) ? (T)child : null);
+				if (found == null && child is XrwComposite)
+					found = Find ((XrwComposite)child, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>Give a XAML window its size, lay it out and show it, as Application.Run does; returns its shell.</summary>
+		public static XrwApplicationShell ShowWindow (XrwXAML.Window window, int width, int height)
+		{
+			window.SetAssignedSize (new Size (width, height));
+			XrwApplicationShell shell = (XrwApplicationShell)window.UnderlayingObjectForXaml;
+			shell.CalculateChildLayout (shell.AssignedPosition, shell.AssignedSize);
+			shell.Realize ();
+			return shell;
+		}
+
+		/// <summary>The pixel of a window or pixmap at x, y as 0xRRGGBB.</summary>
+		public static ulong PixelAt (IntPtr display, IntPtr drawable, int x, int y)
+		{
+			IntPtr image = X11lib.XGetImage (display, drawable, (TInt)x, (TInt)y, (TUint)1, (TUint)1, (TUlong)ulong.MaxValue, X11lib.XImageFormat.ZPixmap);
+			Assert.NotEqual (IntPtr.Zero, image);
+			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
+			X11lib.XDestroyImage (image);
+			return pixel;
+		}
+
+		/// <summary>The pixel of the window a widget is drawn in at x, y as 0xRRGGBB.</summary>
+		public static ulong Pixel (XrwCore widget, int x, int y)
+		{
+			return PixelAt (widget.Display, widget.Window, x, y);
+		}
+
+		/// <summary>Handle the events until the widget's window shows this colour at x, y, for 5 s at most; returns the pixel.</summary>
+		public static ulong PixelWhenDrawn (XrwApplicationShell shell, XrwCore widget, int x, int y, ulong color)
+		{
+			for (DateTime end = DateTime.Now.AddSeconds (5); Pixel (widget, x, y) != color && DateTime.Now < end; )
+				if (X11lib.XPending (shell.Display) > 0) shell.DoEvent ();
+			return Pixel (widget, x, y);
+		}
+
 		/// <summary>Lay out and show the shell, and handle the events this raises.</summary>
 		public static void Show (XrwApplicationShell shell)
 		{
@@ -58,10 +138,10 @@ namespace Xrw.Tests
 		}
 
 		/// <summary>
-		/// Send a pointer event (of button 1) at a point of a window through a display connection;
-		/// the client that created the window gets it.
+		/// Send a pointer event (of button 1 or another) at a point of a window through a display
+		/// connection; the client that created the window gets it.
 		/// </summary>
-		public static void Pointer (IntPtr display, IntPtr window, XEventName type, int x, int y, uint state = 0, ulong time = 0)
+		public static void Pointer (IntPtr display, IntPtr window, XEventName type, int x, int y, uint state = 0, ulong time = 0, uint button = 1)
 		{
 			XEvent e = new XEvent ();
 			// Button and motion events share their layout up to 'state'.
@@ -72,7 +152,7 @@ namespace Xrw.Tests
 			e.ButtonEvent.y = y;
 			e.ButtonEvent.time = (TUlong)time;
 			e.ButtonEvent.state = new TKeyButtonState (state);
-			e.ButtonEvent.button = (type == XEventName.MotionNotify ? 0u : 1u);
+			e.ButtonEvent.button = (type == XEventName.MotionNotify ? 0u : button);
 			e.ButtonEvent.same_screen = TBoolean.True;
 			X11lib.XSendEvent (display, window, TBoolean.False, (TLong)0, ref e);
 			X11lib.XFlush (display);
@@ -88,13 +168,19 @@ namespace Xrw.Tests
 
 		/// <summary>
 		/// Click as a user does: move the pointer to a point of the window a widget is drawn in (its
-		/// centre), press and release button 1 there.
+		/// centre), press and release a button (1 left, 3 right) there.
 		/// </summary>
-		public static void Click (IntPtr display, XrwCore widget, Point? at = null)
+		public static void Click (IntPtr display, XrwCore widget, Point? at = null, uint button = 1)
 		{
 			Point point = at ?? Centre (widget);
 			foreach (XEventName type in new[] { XEventName.MotionNotify, XEventName.ButtonPress, XEventName.ButtonRelease })
-				Pointer (display, widget.Window, type, point.X, point.Y);
+				Pointer (display, widget.Window, type, point.X, point.Y, 0, 0, button);
+		}
+
+		/// <summary>Click a widget at its centre through the display connection of the widget.</summary>
+		public static void Click (XrwCore widget, uint button = 1)
+		{
+			Click (widget.Display, widget, null, button);
 		}
 
 		/// <summary>Press a key (a key symbol, with a modifier state) at a point of a window, as the keyboard would.</summary>
@@ -125,12 +211,18 @@ namespace Xrw.Tests
 			return e;
 		}
 
+		/// <summary>Ask to close a window, as the window manager's close button does, through a display connection.</summary>
+		public static void RequestClose (IntPtr display, IntPtr window)
+		{
+			XEvent e = CloseRequest (display, window);
+			X11lib.XSendEvent (display, window, TBoolean.False, (TLong)0, ref e);
+		}
+
 		/// <summary>Ask to close a window, as the window manager's close button does (from a connection of its own).</summary>
 		public static void RequestClose (IntPtr window)
 		{
 			IntPtr display = X11lib.XOpenDisplay (null);
-			XEvent e = CloseRequest (display, window);
-			X11lib.XSendEvent (display, window, TBoolean.False, (TLong)0, ref e);
+			RequestClose (display, window);
 			X11lib.XCloseDisplay (display);
 		}
 

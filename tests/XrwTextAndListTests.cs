@@ -39,8 +39,7 @@ namespace Xrw.Tests
 		[Fact]
 		public void TextEditsWithCaretSelectionUndoAndRedo ()
 		{
-			XrwApplicationShell shell = NewShell (200, 30);
-			try
+			WithNewShell (200, 30, shell =>
 			{
 				XrwText text = XrwText.NewTextWidget (shell);
 				shell.AddChild (text);
@@ -77,18 +76,13 @@ namespace Xrw.Tests
 				text.ValidationPattern = "^[0-9]*$";
 				Type (shell, text, "4a2");
 				Assert.Equal ("42", text.Text);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void TextCutsAndPastesThroughTheClipboard ()
 		{
-			XrwApplicationShell shell = NewShell (200, 30);
-			try
+			WithNewShell (200, 30, shell =>
 			{
 				XrwText text = XrwText.NewTextWidget (shell);
 				shell.AddChild (text);
@@ -106,18 +100,13 @@ namespace Xrw.Tests
 				Key (shell, text, 'v', CONTROL);
 				Until (shell, () => text.Text == "llohe");
 				Assert.Equal ("llohe", text.Text);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void ListSelectsSinglyOrWithControlAndInvokesOnSecondClick ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				XrwList list = XrwList.NewListWidget (shell);
 				shell.AddChild (list);
@@ -147,18 +136,13 @@ namespace Xrw.Tests
 				Assert.Null (invoked);
 				Release (shell, list, rows.X + 5, rowY (2), 9100);
 				Assert.Same (list.Items[2], invoked);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void ViewportShowsABarForATallChildAndScrollsIt ()
 		{
-			XrwApplicationShell shell = NewShell (200, 150);
-			try
+			WithNewShell (200, 150, shell =>
 			{
 				XrwViewport viewport = XrwViewport.NewViewportWidget (shell);
 				viewport.ExpandToAvailableWidth = viewport.ExpandToAvailableHeight = true;
@@ -182,11 +166,7 @@ namespace Xrw.Tests
 				for (int i = 0; i < 10; i++)
 					Button (shell, viewport, XEventName.ButtonPress, bar.X + bar.Width / 2, bar.Bottom - 20);
 				Assert.Equal (clip.AssignedSize.Height, child.GetWinwowRectangle ().Bottom);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 	}
 }

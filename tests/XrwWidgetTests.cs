@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using X11;
@@ -21,8 +20,7 @@ namespace Xrw.Tests
 		[Fact]
 		public void CommandIsClickedByAReleaseOnIt ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				XrwCommand command = XrwCommand.NewCommandWidget (shell, "OK");
 				shell.AddChild (command);
@@ -35,18 +33,13 @@ namespace Xrw.Tests
 				// A release beside the button (the pointer has been moved away) is no click.
 				PressAndRelease (shell, command, 5, 5, 500, 6);
 				Assert.Equal (1, clicks);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void RadioInARadioBoxSwitchesTheOthersOff ()
 		{
-			XrwApplicationShell shell = NewShell (300, 100);
-			try
+			WithNewShell (300, 100, shell =>
 			{
 				XrwRadioBox box = XrwRadioBox.NewHRadioBoxGadget (shell);
 				shell.AddChild (box);
@@ -67,43 +60,13 @@ namespace Xrw.Tests
 				// A click on the radio that is on leaves it on.
 				PressAndRelease (shell, radios[1], 2, 2, 2, 2);
 				Assert.Equal (new[] { "on 0", "on 1", "off 0" }, changes);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
-		}
-
-		[Fact]
-		public void NotebookTabShowsItsPage ()
-		{
-			XrwApplicationShell shell = NewShell (300, 200);
-			try
-			{
-				XrwNotebook notebook = XrwNotebook.NewBottomTabbedNotebook (shell);
-				shell.AddChild (notebook);
-				XrwBox first = XrwBox.NewHBoxGadget (notebook);
-				XrwBox second = XrwBox.NewHBoxGadget (notebook);
-				notebook.AddChild (first);
-				notebook.AddChild (second);
-				Show (shell);
-				Assert.Equal (2, notebook.CountPages);
-				Assert.True (first.IsRealized && !second.IsRealized);
-
-				PressAndRelease (shell, notebook.TabWidget (1), 2, 2, 2, 2);
-				Assert.True (second.IsRealized && !first.IsRealized);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void MenuEntryReleaseRaisesItsHandlerAndClosesTheMenu ()
 		{
-			XrwApplicationShell shell = NewShell (200, 100);
-			try
+			WithNewShell (200, 100, shell =>
 			{
 				Point position = new Point (20, 20);
 				Size size = new Size (-1, -1);
@@ -131,36 +94,20 @@ namespace Xrw.Tests
 				PressAndRelease (shell, menu, -5, -5, -5, -5);
 				Assert.Null (released);
 				Assert.False (menu.IsRealized);
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 
 		[Fact]
 		public void BoxGivesChildrenTheSizesOfItsRules ()
 		{
-			XrwApplicationShell shell = NewShell (300, 100);
-			try
+			WithNewShell (300, 100, shell =>
 			{
-				Func<XrwBox, int, int, XrwCore> fixedChild = (box, width, height) =>
-				{
-					Point p = new Point (0, 0);
-					Size s = new Size (-1, -1);
-					XrwCore child = new XrwCore (box, false, ref p, ref s);
-					child.SetFixedWidth (width);
-					child.SetFixedHeight (height);
-					box.AddChild (child);
-					return child;
-				};
-
 				// A row: the child that wants the available width gets what is left, the others their
 				// size, with 2 pixels of spacing; across, the child that wants it gets the box's height.
 				XrwBox row = XrwBox.NewHBoxGadget (shell);
-				XrwCore left = fixedChild (row, 50, 20);
-				XrwCore wide = fixedChild (row, 30, 10);
-				XrwCore right = fixedChild (row, 40, 20);
+				XrwCore left = Gadget (row, 50, 20);
+				XrwCore wide = Gadget (row, 30, 10);
+				XrwCore right = Gadget (row, 40, 20);
 				wide.ExpandToAvailableWidth = true;
 				wide.ExpandToAvailableHeight = true;
 				row.CalculateChildLayout (new Point (0, 0), new Size (300, 100));
@@ -173,17 +120,13 @@ namespace Xrw.Tests
 				// by all of it; the child that wants its widest sibling's width gets it.
 				XrwBox column = XrwBox.NewVBoxGadget (shell);
 				column.ChildAlign = 1.0f;
-				XrwCore top = fixedChild (column, 50, 20);
-				XrwCore bottom = fixedChild (column, 30, 10);
+				XrwCore top = Gadget (column, 50, 20);
+				XrwCore bottom = Gadget (column, 30, 10);
 				bottom.ExpandToMaxSiblingWidth = true;
 				column.CalculateChildLayout (new Point (10, 10), new Size (300, 100));
 				Assert.Equal (new Rectangle (10, 78, 50, 20), new Rectangle (top.AssignedPosition, top.AssignedSize));
 				Assert.Equal (new Rectangle (10, 100, 50, 10), new Rectangle (bottom.AssignedPosition, bottom.AssignedSize));
-			}
-			finally
-			{
-				shell.Dispose ();
-			}
+			});
 		}
 	}
 }

@@ -286,49 +286,10 @@ namespace Mines
                 appDataPath = System.IO.Path.Combine(appDataPath, "scores.xml");
 
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                System.Xml.XmlNode scoresRootNode = null;
-                System.Xml.XmlNode scoresNode = null;
-
-                // A missing file starts a fresh document: root element "Mines" with an empty
-                // "Scores" child. That is the same shape the else branch expects when it reads an
-                // existing file.
-                if (!System.IO.File.Exists(appDataPath))
-                {
-                    // CreateXmlDeclaration only builds a node; a node that is never appended does
-                    // not reach the saved file.
-                    doc.CreateXmlDeclaration("1.0", "UTF-8", "");
-                    scoresRootNode = doc.CreateNode(System.Xml.XmlNodeType.Element, "Mines", "");
-                    doc.AppendChild(scoresRootNode);
-                    scoresNode = doc.CreateNode(System.Xml.XmlNodeType.Element, "Scores", "");
-                    scoresRootNode.AppendChild(scoresNode);
-                }
-                else
-                {
-                    // XmlDocument.Load throws XmlException on malformed or empty content. Nothing
-                    // in this method catches it, so the exception reaches the menu handler and the
-                    // file is left as it was.
-                    doc.Load(appDataPath);
-                    // ChildNodes[0] is taken as the root element. That holds only while nothing,
-                    // such as an XML declaration or a comment, comes before the root in the file.
-                    // The XmlNodeList indexer returns null, rather than throwing, when there is no
-                    // such node.
-                    scoresRootNode = doc.ChildNodes[0];
-
-                    if (scoresRootNode != null)
-                    {
-                        // The file must hold a Scores element directly under the root. Whatever
-                        // comes back here is passed on, and the next method uses it without a null
-                        // check.
-                        scoresNode = scoresRootNode.FirstChildOfTypeName("Scores");
-                    }
-                    else
-                    {
-                        // Returning here skips both the update and the save, so a new score handed
-                        // in is dropped. The file stays as it is.
-                        MessageBox.Show("Unable to read common application data from '" + appDataPath + "'. File content corrupt.");
-                        return;
-                    }
-                }
+                System.Xml.XmlNode scoresRootNode;
+                System.Xml.XmlNode scoresNode;
+                if (!TryLoadScores(doc, appDataPath, "common", out scoresRootNode, out scoresNode))
+                    return;
 
                 // Order matters: the list is updated and the dialog shown first, and only after
                 // the dialog closes is the document written. A crash while the dialog is open
@@ -344,37 +305,11 @@ namespace Mines
                 localAppDataPath = System.IO.Path.Combine(localAppDataPath, "scores.xml");
 
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                System.Xml.XmlNode scoresRootNode = null;
-                System.Xml.XmlNode scoresNode = null;
-
-                if (!System.IO.File.Exists(localAppDataPath))
-                {
-                    // Like the shared branch, this declaration node is built but never appended to
-                    // the document.
-                    doc.CreateXmlDeclaration("1.0", "UTF8", "");
-                    scoresRootNode = doc.CreateNode(System.Xml.XmlNodeType.Element, "Mines", "");
-                    doc.AppendChild(scoresRootNode);
-                    scoresNode = doc.CreateNode(System.Xml.XmlNodeType.Element, "Scores", "");
-                    scoresRootNode.AppendChild(scoresNode);
-                }
-                else
-                {
-                    // The same rules apply as for the shared file: malformed content throws out of
-                    // Load, and the root must be the first node.
-                    doc.Load(localAppDataPath);
-                    scoresRootNode = doc.ChildNodes[0];
-
-                    if (scoresRootNode != null)
-                    {
-                        scoresNode = scoresRootNode.FirstChildOfTypeName("Scores");
-                    }
-                    else
-                    {
-                        // Returning here skips the warning dialog and the save as well.
-                        MessageBox.Show("Unable to read local application data from '" + localAppDataPath + "'. File content corrupt.");
-                        return;
-                    }
-                }
+                System.Xml.XmlNode scoresRootNode;
+                System.Xml.XmlNode scoresNode;
+                // Returning here skips the warning dialog and the save as well.
+                if (!TryLoadScores(doc, localAppDataPath, "local", out scoresRootNode, out scoresNode))
+                    return;
 
                 // The scores dialog comes first. The warning below appears only after the user has
                 // closed it.
@@ -437,6 +372,47 @@ namespace Mines
         }
 
         /// <summary>
+        /// Reads the score file at path into doc. A missing file starts a fresh document: root
+        /// element "Mines" with an empty "Scores" child, the same shape an existing file must have.
+        /// It returns false, after a message box naming the kind ("common" or "local") of
+        /// application data, when the file has no root node; then a new score handed in is dropped
+        /// and the file stays as it is.
+        /// </summary>
+        private bool TryLoadScores(System.Xml.XmlDocument doc, string path, string dataKind, out System.Xml.XmlNode scoresRootNode, out System.Xml.XmlNode scoresNode)
+        {
+            scoresNode = null;
+            if (!System.IO.File.Exists(path))
+            {
+                // CreateXmlDeclaration only builds a node; a node that is never appended does
+                // not reach the saved file.
+                doc.CreateXmlDeclaration("1.0", "UTF-8", "");
+                scoresRootNode = doc.CreateNode(System.Xml.XmlNodeType.Element, "Mines", "");
+                doc.AppendChild(scoresRootNode);
+                scoresNode = doc.CreateNode(System.Xml.XmlNodeType.Element, "Scores", "");
+                scoresRootNode.AppendChild(scoresNode);
+                return true;
+            }
+
+            // XmlDocument.Load throws XmlException on malformed or empty content. Nothing in the
+            // callers catches it, so the exception reaches the menu handler and the file is left
+            // as it was.
+            doc.Load(path);
+            // ChildNodes[0] is taken as the root element. That holds only while nothing, such as
+            // an XML declaration or a comment, comes before the root in the file. The XmlNodeList
+            // indexer returns null, rather than throwing, when there is no such node.
+            scoresRootNode = doc.ChildNodes[0];
+            if (scoresRootNode == null)
+            {
+                MessageBox.Show("Unable to read " + dataKind + " application data from '" + path + "'. File content corrupt.");
+                return false;
+            }
+            // The file must hold a Scores element directly under the root. Whatever comes back
+            // here is passed on, and the next method uses it without a null check.
+            scoresNode = scoresRootNode.FirstChildOfTypeName("Scores");
+            return true;
+        }
+
+        /// <summary>
         /// Reports whether scores can go into the shared application data folder. It returns true
         /// only when the folder's mode has the write bit for others (S_IWOTH) set and an
         /// assembly-named subfolder exists or could be created. appDataPath comes back as that
@@ -446,45 +422,12 @@ namespace Mines
         private bool TryPrepareCommonApplicationDataPath(out string appDataPath)
         {
             appDataPath = string.Empty;
-            string applicationName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
             try
             {
                 appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-
-                bool isCommonApplicationDataAvailable = false;
-
-                Stat status;
-                // Syscall.stat follows symbolic links, so the mode tested is that of the target
-                // folder. A non-zero result, for example when the path does not exist, leaves the
-                // flag false.
-                int result = Mono.Unix.Native.Syscall.stat(appDataPath, out status);
-
                 // Only the others-write bit on the parent folder is looked at. An existing
                 // subfolder counts as usable no matter what its own mode is.
-                if (result == 0 && (status.st_mode & Mono.Unix.Native.FilePermissions.S_IWOTH) == Mono.Unix.Native.FilePermissions.S_IWOTH)
-                {
-                    isCommonApplicationDataAvailable = true;
-                }
-                
-                // The path is extended even when the folder is not usable, so the out value is
-                // non-empty on a false return. Callers must check the flag as well.
-                appDataPath = System.IO.Path.Combine(appDataPath, applicationName);
-
-                // Directory.Exists and mkdir are two separate steps. If another process creates
-                // the folder in between, mkdir fails and this call reports the folder as unusable.
-                if (isCommonApplicationDataAvailable && !System.IO.Directory.Exists(appDataPath))
-                { 
-                    // ACCESSPERMS asks for mode 0777, but POSIX masks it with the process umask.
-                    // With umask 022 the new folder ends up 0755, so only the user who created it
-                    // can add files.
-                    result = Mono.Unix.Native.Syscall.mkdir(appDataPath, FilePermissions.ACCESSPERMS);
-                    if (result != 0)
-                    {
-                        isCommonApplicationDataAvailable = false;
-                    }
-                }
-
-                return isCommonApplicationDataAvailable;
+                return TryPrepareApplicationSubfolder(ref appDataPath, Mono.Unix.Native.FilePermissions.S_IWOTH);
             }
             catch (Exception e)
             {
@@ -503,7 +446,6 @@ namespace Mines
         private bool TryPrepareLoacalApplicationDataPath(out string appDataPath)
         {
             appDataPath = string.Empty;
-            string applicationName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
             try
             {
                 appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
@@ -511,32 +453,7 @@ namespace Mines
                 // subfolder below is.
                 System.IO.Directory.CreateDirectory(appDataPath);
 
-                bool isLocalApplicationDataAvailable = false;
-
-                Stat status;
-                int result = Mono.Unix.Native.Syscall.stat(appDataPath, out status);
-
-                // S_IWUSR says the owner may write. Whether the running user is that owner is not
-                // checked here.
-                if (result == 0 && (status.st_mode & Mono.Unix.Native.FilePermissions.S_IWUSR) == Mono.Unix.Native.FilePermissions.S_IWUSR)
-                {
-                    isLocalApplicationDataAvailable = true;
-                }
-
-                appDataPath = System.IO.Path.Combine(appDataPath, applicationName);
-
-                if (isLocalApplicationDataAvailable && !System.IO.Directory.Exists(appDataPath))
-                {
-                    // The same umask rule applies as for the shared folder. With umask 022 the
-                    // subfolder is created 0755.
-                    result = Mono.Unix.Native.Syscall.mkdir(appDataPath, FilePermissions.ACCESSPERMS);
-                    if (result != 0)
-                    {
-                        isLocalApplicationDataAvailable = false;
-                    }
-                }
-
-                return isLocalApplicationDataAvailable;
+                return TryPrepareApplicationSubfolder(ref appDataPath, Mono.Unix.Native.FilePermissions.S_IWUSR);
             }
             catch (Exception e)
             {
@@ -548,6 +465,47 @@ namespace Mines
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Reports whether the folder appDataPath has writeBit set in its mode and an
+        /// assembly-named subfolder exists or could be created; appDataPath becomes that subfolder
+        /// path once the mode has been read.
+        /// </summary>
+        private static bool TryPrepareApplicationSubfolder(ref string appDataPath, Mono.Unix.Native.FilePermissions writeBit)
+        {
+            string applicationName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+            bool isApplicationDataAvailable = false;
+
+            Stat status;
+            // Syscall.stat follows symbolic links, so the mode tested is that of the target
+            // folder. A non-zero result, for example when the path does not exist, leaves the
+            // flag false.
+            int result = Mono.Unix.Native.Syscall.stat(appDataPath, out status);
+            if (result == 0 && (status.st_mode & writeBit) == writeBit)
+            {
+                isApplicationDataAvailable = true;
+            }
+
+            // The path is extended even when the folder is not usable, so the out value is
+            // non-empty on a false return. Callers must check the flag as well.
+            appDataPath = System.IO.Path.Combine(appDataPath, applicationName);
+
+            // Directory.Exists and mkdir are two separate steps. If another process creates
+            // the folder in between, mkdir fails and this call reports the folder as unusable.
+            if (isApplicationDataAvailable && !System.IO.Directory.Exists(appDataPath))
+            { 
+                // ACCESSPERMS asks for mode 0777, but POSIX masks it with the process umask.
+                // With umask 022 the new folder ends up 0755, so only the user who created it
+                // can add files.
+                result = Mono.Unix.Native.Syscall.mkdir(appDataPath, FilePermissions.ACCESSPERMS);
+                if (result != 0)
+                {
+                    isApplicationDataAvailable = false;
+                }
+            }
+
+            return isApplicationDataAvailable;
         }
 
         /// <summary>

@@ -274,22 +274,26 @@ namespace X11
 				foreach (string entry in NAMES.Split (new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					int colon = entry.IndexOf (':');
-					table[entry.Substring (0, colon)] = int.Parse (entry.Substring (colon + 1), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture);
+					string key = entry.Substring (0, colon);
+					int value = int.Parse (entry.Substring (colon + 1), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture);
+					table[key] = value;
+					// rgb.txt has every gray name also as grey, but for the numbered slate grays.
+					if (key.Contains ("gray") && !(key.Contains ("slategray") && char.IsDigit (key[key.Length - 1])))
+						table[key.Replace ("gray", "grey")] = value;
 				}
 				_rgbByName = table;
 			}
 			return _rgbByName.TryGetValue (name.Replace (" ", "").ToLowerInvariant (), out rgb);
 		}
 
-		/// <summary>The names of rgb.txt, lower case without blanks, each with its 0xRRGGBB value.</summary>
+		/// <summary>The names of rgb.txt, lower case without blanks, each with its 0xRRGGBB value; <see cref="TryGetRGB"/> adds the grey spellings.</summary>
 		private const string NAMES =
 			"snow:FFFAFA ghostwhite:F8F8FF whitesmoke:F5F5F5 gainsboro:DCDCDC floralwhite:FFFAF0 oldlace:FDF5E6 " +
 			"linen:FAF0E6 antiquewhite:FAEBD7 papayawhip:FFEFD5 blanchedalmond:FFEBCD bisque:FFE4C4 peachpuff:FFDAB9 " +
 			"navajowhite:FFDEAD moccasin:FFE4B5 cornsilk:FFF8DC ivory:FFFFF0 lemonchiffon:FFFACD seashell:FFF5EE " +
 			"honeydew:F0FFF0 mintcream:F5FFFA azure:F0FFFF aliceblue:F0F8FF lavender:E6E6FA lavenderblush:FFF0F5 " +
-			"mistyrose:FFE4E1 white:FFFFFF black:000000 darkslategray:2F4F4F darkslategrey:2F4F4F dimgray:696969 " +
-			"dimgrey:696969 slategray:708090 slategrey:708090 lightslategray:778899 lightslategrey:778899 gray:BEBEBE " +
-			"grey:BEBEBE lightgrey:D3D3D3 lightgray:D3D3D3 midnightblue:191970 navy:000080 navyblue:000080 " +
+			"mistyrose:FFE4E1 white:FFFFFF black:000000 darkslategray:2F4F4F dimgray:696969 slategray:708090 " +
+			"lightslategray:778899 gray:BEBEBE lightgray:D3D3D3 midnightblue:191970 navy:000080 navyblue:000080 " +
 			"cornflowerblue:6495ED darkslateblue:483D8B slateblue:6A5ACD mediumslateblue:7B68EE lightslateblue:8470FF mediumblue:0000CD " +
 			"royalblue:4169E1 blue:0000FF dodgerblue:1E90FF deepskyblue:00BFFF skyblue:87CEEB lightskyblue:87CEFA " +
 			"steelblue:4682B4 lightsteelblue:B0C4DE lightblue:ADD8E6 powderblue:B0E0E6 paleturquoise:AFEEEE darkturquoise:00CED1 " +
@@ -358,40 +362,23 @@ namespace X11
 			"mediumorchid4:7A378B darkorchid1:BF3EFF darkorchid2:B23AEE darkorchid3:9A32CD darkorchid4:68228B purple1:9B30FF " +
 			"purple2:912CEE purple3:7D26CD purple4:551A8B mediumpurple1:AB82FF mediumpurple2:9F79EE mediumpurple3:8968CD " +
 			"mediumpurple4:5D478B thistle1:FFE1FF thistle2:EED2EE thistle3:CDB5CD thistle4:8B7B8B gray0:000000 " +
-			"grey0:000000 gray1:030303 grey1:030303 gray2:050505 grey2:050505 gray3:080808 " +
-			"grey3:080808 gray4:0A0A0A grey4:0A0A0A gray5:0D0D0D grey5:0D0D0D gray6:0F0F0F " +
-			"grey6:0F0F0F gray7:121212 grey7:121212 gray8:141414 grey8:141414 gray9:171717 " +
-			"grey9:171717 gray10:1A1A1A grey10:1A1A1A gray11:1C1C1C grey11:1C1C1C gray12:1F1F1F " +
-			"grey12:1F1F1F gray13:212121 grey13:212121 gray14:242424 grey14:242424 gray15:262626 " +
-			"grey15:262626 gray16:292929 grey16:292929 gray17:2B2B2B grey17:2B2B2B gray18:2E2E2E " +
-			"grey18:2E2E2E gray19:303030 grey19:303030 gray20:333333 grey20:333333 gray21:363636 " +
-			"grey21:363636 gray22:383838 grey22:383838 gray23:3B3B3B grey23:3B3B3B gray24:3D3D3D " +
-			"grey24:3D3D3D gray25:404040 grey25:404040 gray26:424242 grey26:424242 gray27:454545 " +
-			"grey27:454545 gray28:474747 grey28:474747 gray29:4A4A4A grey29:4A4A4A gray30:4D4D4D " +
-			"grey30:4D4D4D gray31:4F4F4F grey31:4F4F4F gray32:525252 grey32:525252 gray33:545454 " +
-			"grey33:545454 gray34:575757 grey34:575757 gray35:595959 grey35:595959 gray36:5C5C5C " +
-			"grey36:5C5C5C gray37:5E5E5E grey37:5E5E5E gray38:616161 grey38:616161 gray39:636363 " +
-			"grey39:636363 gray40:666666 grey40:666666 gray41:696969 grey41:696969 gray42:6B6B6B " +
-			"grey42:6B6B6B gray43:6E6E6E grey43:6E6E6E gray44:707070 grey44:707070 gray45:737373 " +
-			"grey45:737373 gray46:757575 grey46:757575 gray47:787878 grey47:787878 gray48:7A7A7A " +
-			"grey48:7A7A7A gray49:7D7D7D grey49:7D7D7D gray50:7F7F7F grey50:7F7F7F gray51:828282 " +
-			"grey51:828282 gray52:858585 grey52:858585 gray53:878787 grey53:878787 gray54:8A8A8A " +
-			"grey54:8A8A8A gray55:8C8C8C grey55:8C8C8C gray56:8F8F8F grey56:8F8F8F gray57:919191 " +
-			"grey57:919191 gray58:949494 grey58:949494 gray59:969696 grey59:969696 gray60:999999 " +
-			"grey60:999999 gray61:9C9C9C grey61:9C9C9C gray62:9E9E9E grey62:9E9E9E gray63:A1A1A1 " +
-			"grey63:A1A1A1 gray64:A3A3A3 grey64:A3A3A3 gray65:A6A6A6 grey65:A6A6A6 gray66:A8A8A8 " +
-			"grey66:A8A8A8 gray67:ABABAB grey67:ABABAB gray68:ADADAD grey68:ADADAD gray69:B0B0B0 " +
-			"grey69:B0B0B0 gray70:B3B3B3 grey70:B3B3B3 gray71:B5B5B5 grey71:B5B5B5 gray72:B8B8B8 " +
-			"grey72:B8B8B8 gray73:BABABA grey73:BABABA gray74:BDBDBD grey74:BDBDBD gray75:BFBFBF " +
-			"grey75:BFBFBF gray76:C2C2C2 grey76:C2C2C2 gray77:C4C4C4 grey77:C4C4C4 gray78:C7C7C7 " +
-			"grey78:C7C7C7 gray79:C9C9C9 grey79:C9C9C9 gray80:CCCCCC grey80:CCCCCC gray81:CFCFCF " +
-			"grey81:CFCFCF gray82:D1D1D1 grey82:D1D1D1 gray83:D4D4D4 grey83:D4D4D4 gray84:D6D6D6 " +
-			"grey84:D6D6D6 gray85:D9D9D9 grey85:D9D9D9 gray86:DBDBDB grey86:DBDBDB gray87:DEDEDE " +
-			"grey87:DEDEDE gray88:E0E0E0 grey88:E0E0E0 gray89:E3E3E3 grey89:E3E3E3 gray90:E5E5E5 " +
-			"grey90:E5E5E5 gray91:E8E8E8 grey91:E8E8E8 gray92:EBEBEB grey92:EBEBEB gray93:EDEDED " +
-			"grey93:EDEDED gray94:F0F0F0 grey94:F0F0F0 gray95:F2F2F2 grey95:F2F2F2 gray96:F5F5F5 " +
-			"grey96:F5F5F5 gray97:F7F7F7 grey97:F7F7F7 gray98:FAFAFA grey98:FAFAFA gray99:FCFCFC " +
-			"grey99:FCFCFC gray100:FFFFFF grey100:FFFFFF darkgrey:A9A9A9 darkgray:A9A9A9 darkblue:00008B " +
+			"gray1:030303 gray2:050505 gray3:080808 gray4:0A0A0A gray5:0D0D0D gray6:0F0F0F " +
+			"gray7:121212 gray8:141414 gray9:171717 gray10:1A1A1A gray11:1C1C1C gray12:1F1F1F " +
+			"gray13:212121 gray14:242424 gray15:262626 gray16:292929 gray17:2B2B2B gray18:2E2E2E " +
+			"gray19:303030 gray20:333333 gray21:363636 gray22:383838 gray23:3B3B3B gray24:3D3D3D " +
+			"gray25:404040 gray26:424242 gray27:454545 gray28:474747 gray29:4A4A4A gray30:4D4D4D " +
+			"gray31:4F4F4F gray32:525252 gray33:545454 gray34:575757 gray35:595959 gray36:5C5C5C " +
+			"gray37:5E5E5E gray38:616161 gray39:636363 gray40:666666 gray41:696969 gray42:6B6B6B " +
+			"gray43:6E6E6E gray44:707070 gray45:737373 gray46:757575 gray47:787878 gray48:7A7A7A " +
+			"gray49:7D7D7D gray50:7F7F7F gray51:828282 gray52:858585 gray53:878787 gray54:8A8A8A " +
+			"gray55:8C8C8C gray56:8F8F8F gray57:919191 gray58:949494 gray59:969696 gray60:999999 " +
+			"gray61:9C9C9C gray62:9E9E9E gray63:A1A1A1 gray64:A3A3A3 gray65:A6A6A6 gray66:A8A8A8 " +
+			"gray67:ABABAB gray68:ADADAD gray69:B0B0B0 gray70:B3B3B3 gray71:B5B5B5 gray72:B8B8B8 " +
+			"gray73:BABABA gray74:BDBDBD gray75:BFBFBF gray76:C2C2C2 gray77:C4C4C4 gray78:C7C7C7 " +
+			"gray79:C9C9C9 gray80:CCCCCC gray81:CFCFCF gray82:D1D1D1 gray83:D4D4D4 gray84:D6D6D6 " +
+			"gray85:D9D9D9 gray86:DBDBDB gray87:DEDEDE gray88:E0E0E0 gray89:E3E3E3 gray90:E5E5E5 " +
+			"gray91:E8E8E8 gray92:EBEBEB gray93:EDEDED gray94:F0F0F0 gray95:F2F2F2 gray96:F5F5F5 " +
+			"gray97:F7F7F7 gray98:FAFAFA gray99:FCFCFC gray100:FFFFFF darkgray:A9A9A9 darkblue:00008B " +
 			"darkcyan:008B8B darkmagenta:8B008B darkred:8B0000 lightgreen:90EE90 ";
 	}
 }

@@ -56,8 +56,7 @@ namespace X11
 		/// <param name="height">The amount to subtract from the height.</param>
 		public void Substract (int width, int height)
 		{
-			Width -= width;
-			Height -= height;
+			Add (-width, -height);
 		}
 
 		public static implicit operator System.Drawing.Size (TSize size)

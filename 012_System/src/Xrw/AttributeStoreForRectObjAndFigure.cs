@@ -35,15 +35,6 @@ namespace Xrw
 		private double _opacity = 1.0;
 		private string _toolTip = null;
 		private object _constraints = null;
-		private string _name = null;
-		private object _tag = null;
-
-		private X11BrushInfo _plainBackgroundBrush = null;
-		private X11BrushInfo _plainFocusedBackgroundBrush = null;
-		private TColor _plainShadowColorDark = TColor.Black;
-		private TColor _plainShadowColorLight = TColor.Black;
-		private TColor _plainFocusedShadowColorDark = TColor.Black;
-		private TColor _plainFocusedShadowColorLight = TColor.Black;
 
 		public AttributeStoreForRectObjAndFigure ()
 		{
@@ -51,41 +42,17 @@ namespace Xrw
 
 		#region InjectableAttributeStore
 
-		public override X11BrushInfo BackgroundBrush
-		{
-			get { return _plainBackgroundBrush; }
-			set { _plainBackgroundBrush = value; }
-		}
+		public override X11BrushInfo BackgroundBrush { get; set; }
 
-		public override X11BrushInfo FocusedBackgroundBrush
-		{
-			get { return _plainFocusedBackgroundBrush; }
-			set { _plainFocusedBackgroundBrush = value; }
-		}
+		public override X11BrushInfo FocusedBackgroundBrush { get; set; }
 
-		public override TColor ShadowColorDark
-		{
-			get { return _plainShadowColorDark; }
-			set { _plainShadowColorDark = value; }
-		}
+		public override TColor ShadowColorDark { get; set; } = TColor.Black;
 
-		public override TColor ShadowColorLight
-		{
-			get { return _plainShadowColorLight; }
-			set { _plainShadowColorLight = value; }
-		}
+		public override TColor ShadowColorLight { get; set; } = TColor.Black;
 
-		public override TColor FocusedShadowColorDark
-		{
-			get { return _plainFocusedShadowColorDark; }
-			set { _plainFocusedShadowColorDark = value; }
-		}
+		public override TColor FocusedShadowColorDark { get; set; } = TColor.Black;
 
-		public override TColor FocusedShadowColorLight
-		{
-			get { return _plainFocusedShadowColorLight; }
-			set { _plainFocusedShadowColorLight = value; }
-		}
+		public override TColor FocusedShadowColorLight { get; set; } = TColor.Black;
 
 		public override int FrameWidth
 		{
@@ -138,18 +105,10 @@ namespace Xrw
 		}
 
 		/// <summary>The name of the object; it belongs to the object, so it is never merged.</summary>
-		public override string Name
-		{
-			get { return _name; }
-			set { _name = value; }
-		}
+		public override string Name { get; set; }
 
 		/// <summary>The tag of the object; it belongs to the object, so it is never merged.</summary>
-		public override object Tag
-		{
-			get { return _tag; }
-			set { _tag = value; }
-		}
+		public override object Tag { get; set; }
 
 		#endregion
 

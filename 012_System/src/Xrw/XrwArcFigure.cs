@@ -206,13 +206,7 @@ namespace Xrw
 						points[i] = geometryTransform.TransformPoint (points[i]);
 				}
 
-				XrwPathFigureCollection.XrwPathFigureCollectionGeometry pathGeometry = new XrwPathFigureCollection.XrwPathFigureCollectionGeometry ();
-				X11PathFigure contour = new X11PathFigure ();
-				contour.Start = new Point (Double.NaN, Double.NaN);
-				contour.Segments.Add (new X11PolyLinePathSegment (points));
-				pathGeometry.Figures.Add (contour);
-
-				_renderedGeometryCache = pathGeometry;
+				_renderedGeometryCache = XrwPathFigureCollection.PolyLineGeometry (points);
 				return _renderedGeometryCache;
 			}
 		}

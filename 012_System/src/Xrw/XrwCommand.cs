@@ -197,14 +197,6 @@ namespace Xrw
 			return IsRealized && Sensitive;
 		}
 
-		/// <summary>The pointer has entered the button: it lights up.</summary>
-		protected void HandleEnterDefault (XrwRectObj source, XrwCrossingEvent e)
-		{
-			_focused = true;
-			InvokeRedraw ();
-			e.Result = 1;
-		}
-
 		/// <summary>The pointer has left the button: it is no longer lit up nor pressed.</summary>
 		protected void HandleLeaveDefault (XrwRectObj source, XrwCrossingEvent e)
 		{

@@ -370,13 +370,7 @@ namespace Xrw
 		/// <summary>The application shell the widget belongs to (itself for an application shell).</summary>
 		public XrwApplicationShell ApplicationShell
 		{
-			get
-			{
-				XrwCore core = this;
-				while (core != null && !(core is XrwApplicationShell))
-					core = core._parent;
-				return core as XrwApplicationShell;
-			}
+			get { return SelfOrAncestor<XrwApplicationShell> (); }
 		}
 
 		/// <summary>
@@ -385,13 +379,16 @@ namespace Xrw
 		/// </summary>
 		public XrwWmShell WmShell
 		{
-			get
-			{
-				XrwCore core = this;
-				while (core != null && !(core is XrwWmShell))
-					core = core._parent;
-				return core as XrwWmShell;
-			}
+			get { return SelfOrAncestor<XrwWmShell> (); }
+		}
+
+		/// <summary>The widget itself if it is of the indicated type, else its nearest parent of that type; null if there is none.</summary>
+		private T SelfOrAncestor<T> () where T : XrwCore
+		{
+			XrwCore core = this;
+			while (core != null && !(core is T))
+				core = core._parent;
+			return core as T;
 		}
 
 		/// <summary>
@@ -543,6 +540,22 @@ namespace Xrw
 			}
 		}
 
+		/// <summary>The pointer has entered the widget: it shows focused (a default handler of 'Enter').</summary>
+		protected void HandleEnterDefault (XrwRectObj source, XrwCrossingEvent e)
+		{
+			_focused = true;
+			InvokeRedraw ();
+			e.Result = 1;
+		}
+
+		/// <summary>The pointer has left the widget: it shows unfocused (a default handler of 'Leave').</summary>
+		protected void HandleLeaveDefault (XrwRectObj source, XrwCrossingEvent e)
+		{
+			_focused = false;
+			InvokeRedraw ();
+			e.Result = 1;
+		}
+
 		#endregion
 
 		#region Look
@@ -668,7 +681,7 @@ namespace Xrw
 		/// <summary>The background brush of focused editable widgets of the theme.</summary>
 		protected X11BrushInfo EditableFocusedBackgroundBrush
 		{
-			get { return new X11SolidColorBrushInfo (AllocateClosestColor (XrwTheme.EditableBackgroundColor)); }
+			get { return EditableBackgroundBrush; }
 		}
 
 		/// <summary>The background brush (gradient) of interactive widgets (buttons) of the theme.</summary>

@@ -159,25 +159,5 @@ namespace Xrw
 		}
 
 		#endregion Redraw
-
-		#region Event handlers
-
-		/// <summary>The pointer enters the frame: it shows focused.</summary>
-		protected void HandleEnterDefault (XrwRectObj source, XrwCrossingEvent e)
-		{
-			_focused = true;
-			InvokeRedraw ();
-			e.Result = 1;
-		}
-
-		/// <summary>The pointer leaves the frame: it shows unfocused.</summary>
-		protected void HandleLeaveDefault (XrwRectObj source, XrwCrossingEvent e)
-		{
-			_focused = false;
-			InvokeRedraw ();
-			e.Result = 1;
-		}
-
-		#endregion Event handlers
 	}
 }

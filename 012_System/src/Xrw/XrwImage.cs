@@ -131,25 +131,5 @@ namespace Xrw
 		}
 
 		#endregion Layout and redraw
-
-		#region Event handlers
-
-		/// <summary>The pointer enters the image: it shows focused.</summary>
-		protected void HandleEnterDefault (XrwRectObj source, XrwCrossingEvent e)
-		{
-			_focused = true;
-			InvokeRedraw ();
-			e.Result = 1;
-		}
-
-		/// <summary>The pointer leaves the image: it shows unfocused.</summary>
-		protected void HandleLeaveDefault (XrwRectObj source, XrwCrossingEvent e)
-		{
-			_focused = false;
-			InvokeRedraw ();
-			e.Result = 1;
-		}
-
-		#endregion Event handlers
 	}
 }

@@ -161,13 +161,7 @@ namespace Xrw
 					                       bounds.Height > 0 ? (points[i].Y - bounds.Y) / bounds.Height : 0.0);
 				}
 
-				XrwPathFigureCollectionGeometry unitGeometry = new XrwPathFigureCollectionGeometry ();
-				X11PathFigure contour = new X11PathFigure ();
-				contour.Start = new Point (Double.NaN, Double.NaN);
-				contour.Segments.Add (new X11PolyLinePathSegment (points));
-				unitGeometry.Figures.Add (contour);
-
-				_renderedGeometryCache = unitGeometry;
+				_renderedGeometryCache = PolyLineGeometry (points);
 				return _renderedGeometryCache;
 			}
 		}
@@ -201,6 +195,18 @@ namespace Xrw
 		public override void Redraw (X11PaintEventArgs paintEventArgs, XrwICompositeChildWrapper wrapper)
 		{
 			DrawFlattenedOutline (this, paintEventArgs, wrapper, StrokeOf (this), _fillRule, new Point (0, 0), new Point (1, 1));
+		}
+
+		/// <summary>A geometry of one contour without a start point: a polyline through the points.</summary>
+		/// <param name="points">The points of the polyline.</param>
+		internal static XrwPathFigureCollectionGeometry PolyLineGeometry (Point[] points)
+		{
+			XrwPathFigureCollectionGeometry geometry = new XrwPathFigureCollectionGeometry ();
+			X11PathFigure contour = new X11PathFigure ();
+			contour.Start = new Point (Double.NaN, Double.NaN);
+			contour.Segments.Add (new X11PolyLinePathSegment (points));
+			geometry.Figures.Add (contour);
+			return geometry;
 		}
 
 		/// <summary>The stroke brush a figure of the XAML layer has, null for other figures.</summary>

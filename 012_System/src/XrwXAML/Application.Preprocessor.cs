@@ -59,6 +59,38 @@ namespace XrwXAML
 			"System.Windows.Controls.Primitives.ButtonBase", "System.Windows.Controls.MenuItem"
 		};
 
+		/// <summary>A parser of an element of its own (the code that runs after arranging and rendering goes to 'initializationCode').</summary>
+		private delegate void PreprocessorElementParser (string parentInstanceName, string instanceName, ref string declarationCode, ref string definitionCode,
+		                                                 ref string initializationCode, string declarationCodeIndent, string definitionCodeIndent, XmlNode childNode,
+		                                                 Dictionary<string, string> namespaceDictionary, Dictionary<string, string> resourceDictionary);
+
+		/// <summary>A parser of an element of its own that has no code that runs after arranging and rendering (a panel, the border, the slider).</summary>
+		private delegate void PreprocessorPanelParser (string parentInstanceName, string instanceName, ref string declarationCode, ref string definitionCode,
+		                                               string declarationCodeIndent, string definitionCodeIndent, XmlNode childNode,
+		                                               Dictionary<string, string> namespaceDictionary, Dictionary<string, string> resourceDictionary);
+
+		/// <summary>The element names (of the WPF XAML namespace) whose parser is a <see cref="PreprocessorPanelParser"/>.</summary>
+		private static readonly Dictionary<string, PreprocessorPanelParser> _preprocessorPanelParsers = new Dictionary<string, PreprocessorPanelParser>
+		{
+			{ "DockPanel", DockPanel.PreprocessorParseControl }, { "StackPanel", StackPanel.PreprocessorParseControl },
+			{ "UniformGrid", UniformGrid.PreprocessorParseControl }, { "Border", Border.PreprocessorParseControl },
+			{ "Canvas", Canvas.PreprocessorParseControl }, { "Slider", Slider.PreprocessorParseControl }
+		};
+
+		/// <summary>The element names (of the WPF XAML namespace) whose parser is a <see cref="PreprocessorElementParser"/>.</summary>
+		private static readonly Dictionary<string, PreprocessorElementParser> _preprocessorElementParsers = new Dictionary<string, PreprocessorElementParser>
+		{
+			{ "ListView", ListView.PreprocessorParseControl }, { "Menu", Menu.PreprocessorParseControl },
+			{ "Line", Shape.PreprocessorParseShape }, { "Rectangle", Shape.PreprocessorParseShape }, { "Ellipse", Shape.PreprocessorParseShape },
+			{ "Polyline", Shape.PreprocessorParseShape }, { "Polygon", Shape.PreprocessorParseShape }, { "Path", Shape.PreprocessorParseShape },
+			{ "TransformGroup", TransformExtensions.PreprocessorParseTransform }, { "TranslateTransform", TransformExtensions.PreprocessorParseTransform },
+			{ "ScaleTransform", TransformExtensions.PreprocessorParseTransform }, { "RotateTransform", TransformExtensions.PreprocessorParseTransform },
+			{ "MatrixTransform", TransformExtensions.PreprocessorParseTransform }, { "RadialGradientBrush", RadialGradientBrush.PreprocessorParseBrush },
+			{ "ImageBrush", ImageBrushExtensions.PreprocessorParseBrush }, { "DrawingImage", DrawingImageExtensions.PreprocessorParseControl },
+			{ "GeometryDrawing", GeometryDrawingExtensions.PreprocessorParseGeometryDrawing }, { "RectangleGeometry", RectangleGeometryExtensions.PreprocessorParseGeometry },
+			{ "Image", ImageExtensions.PreprocessorParseControl }, { "GridView", GridViewExtensions.PreprocessorParseControl }
+		};
+
 		#endregion
 
 		#region Preprocessor parsing
@@ -599,91 +631,18 @@ namespace XrwXAML
 		                                                         XmlNode childNode, Dictionary<string, string> namespaceDictionary, Dictionary<string, string> resourceDictionary)
 		{
 			string elementName = (PreprocessorClrNamespace (childNode.Prefix, namespaceDictionary) == null ? childNode.LocalName : "");
-			switch (elementName)
-			{
-			case "DockPanel":
-				DockPanel.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
-				                                    declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "StackPanel":
-				StackPanel.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
-				                                     declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "UniformGrid":
-				UniformGrid.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
-				                                      declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "Border":
-				Border.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
-				                                 declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "Canvas":
-				Canvas.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
-				                                 declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "Slider":
-				Slider.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
-				                                 declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "ListView":
-				ListView.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                   declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "Menu":
-				Menu.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                               declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "Line":
-			case "Rectangle":
-			case "Ellipse":
-			case "Polyline":
-			case "Polygon":
-			case "Path":
-				Shape.PreprocessorParseShape (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                              declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "TransformGroup":
-			case "TranslateTransform":
-			case "ScaleTransform":
-			case "RotateTransform":
-			case "MatrixTransform":
-				TransformExtensions.PreprocessorParseTransform (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                                declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "RadialGradientBrush":
-				RadialGradientBrush.PreprocessorParseBrush (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                            declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "ImageBrush":
-				ImageBrushExtensions.PreprocessorParseBrush (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                             declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "DrawingImage":
-				DrawingImageExtensions.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                                 declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "GeometryDrawing":
-				GeometryDrawingExtensions.PreprocessorParseGeometryDrawing (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                                            declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "RectangleGeometry":
-				RectangleGeometryExtensions.PreprocessorParseGeometry (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                                       declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "Image":
-				ImageExtensions.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                          declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			case "GridView":
-				GridViewExtensions.PreprocessorParseControl (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
-				                                             declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
-				break;
-			default:
+			PreprocessorPanelParser panelParser;
+			PreprocessorElementParser elementParser;
+			if (_preprocessorPanelParsers.TryGetValue (elementName, out panelParser))
+				panelParser (parentInstanceName, instanceName, ref declarationCode, ref definitionCode,
+				             declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
+			else if (_preprocessorElementParsers.TryGetValue (elementName, out elementParser))
+				elementParser (parentInstanceName, instanceName, ref declarationCode, ref definitionCode, ref initializationCode,
+				               declarationCodeIndent, definitionCodeIndent, childNode, namespaceDictionary, resourceDictionary);
+			else
 				PreprocessorParseObjectElement (parentInstanceName, instanceName, PreprocessorTypeName (childNode, namespaceDictionary), ref declarationCode,
 				                                ref definitionCode, ref initializationCode, declarationCodeIndent, definitionCodeIndent, childNode,
 				                                namespaceDictionary, resourceDictionary, null);
-				break;
-			}
 		}
 
 		/// <summary>

@@ -331,21 +331,10 @@ namespace XrwXAML
 			                            "System.Windows.DependencyProperty.FromName (\"" + propertyName + "\", ((object) " + instanceName + ").GetType ())";
 			string expressionName = instanceName.Replace (".", "_") + "_" + propertyName + "Binding";
 
-			string code = "";
-			code += indent + "try\n";
-			code += indent + "{\n";
-			code += indent + "\tSystem.Windows.Data.BindingExpression " + expressionName + " = " + elementExpression + ".SetBinding (" +
-			        dependencyProperty + ", \"" + EscapeString (bindingText) + "\", " + sourceExpression + ", null);\n";
-			code += indent + "\tif (" + expressionName + " == null)\n";
-			code += indent + "\t\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Binding failed for '" + instanceName +
-			        "' property '" + propertyName + "' with '" + EscapeString (bindingText) + "'.\");\n";
-			code += indent + "}\n";
-			code += indent + "catch (System.Exception bindingException)\n";
-			code += indent + "{\n";
-			code += indent + "\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Can't assign data binding for '" + instanceName +
-			        "' property '" + propertyName + "'! {0}\", bindingException.Message);\n";
-			code += indent + "}";
-			return code;
+			return TryCode (indent, expressionName, "Binding failed for '" + instanceName + "' property '" + propertyName + "' with '" + EscapeString (bindingText) + "'.",
+			                "bindingException", "Can't assign data binding for '" + instanceName + "' property '" + propertyName + "'",
+			                "System.Windows.Data.BindingExpression " + expressionName + " = " + elementExpression + ".SetBinding (" + dependencyProperty + ", \"" +
+			                EscapeString (bindingText) + "\", " + sourceExpression + ", null)");
 		}
 
 		/// <summary>
@@ -413,18 +402,8 @@ namespace XrwXAML
 				return "";
 			}
 
-			string code = "";
-			code += indent + "try\n";
-			code += indent + "{\n";
-			code += indent + "\t" + instanceName + ".DataContext = " + valueExpression + ";\n";
-			code += indent + "\tif (" + instanceName + ".DataContext == null)\n";
-			code += indent + "\t\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Can't find data context '" + EscapeString (dataContext) + "' for '" + instanceName + "'!\");\n";
-			code += indent + "}\n";
-			code += indent + "catch (System.Exception dataContextException)\n";
-			code += indent + "{\n";
-			code += indent + "\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Can't assign data context for '" + instanceName + "'! {0}\", dataContextException.Message);\n";
-			code += indent + "}\n";
-			return code;
+			return TryCode (indent, instanceName + ".DataContext", "Can't find data context '" + EscapeString (dataContext) + "' for '" + instanceName + "'!",
+			                "dataContextException", "Can't assign data context for '" + instanceName + "'", instanceName + ".DataContext = " + valueExpression) + "\n";
 		}
 
 		/// <summary>
@@ -477,19 +456,143 @@ namespace XrwXAML
 				return "";
 			}
 
-			string code = "";
-			code += indent + "try\n";
-			code += indent + "{\n";
-			code += indent + "\t" + instanceName + ".ItemsSource = (" + sourceExpression + ") as System.Collections.IEnumerable;\n";
-			code += indent + "\tif (" + instanceName + ".ItemsSource == null)\n";
-			code += indent + "\t\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Can't assign items source '" + EscapeString (memberName) +
-			        "' for '" + instanceName + "'! It doesn't implement System.Collections.IEnumerable or is empty.\");\n";
-			code += indent + "}\n";
-			code += indent + "catch (System.Exception itemsSourceException)\n";
-			code += indent + "{\n";
-			code += indent + "\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Error assigning items source for '" + instanceName + "'! {0}\", itemsSourceException.Message);\n";
-			code += indent + "}";
-			return code;
+			return TryCode (indent, instanceName + ".ItemsSource",
+			                "Can't assign items source '" + EscapeString (memberName) + "' for '" + instanceName + "'! It doesn't implement System.Collections.IEnumerable or is empty.",
+			                "itemsSourceException", "Error assigning items source for '" + instanceName + "'",
+			                instanceName + ".ItemsSource = (" + sourceExpression + ") as System.Collections.IEnumerable");
+		}
+
+		#endregion
+
+		#region Shapes
+
+		/// <summary>
+		/// Check the arguments of the parser of a shape ('Line', 'Polyline', 'Rectangle'); a missing
+		/// argument is reported.
+		/// </summary>
+		/// <param name="typeName">The short name of the shape's type.</param>
+		/// <param name="parentInstanceName">The name of the parent instance.</param>
+		/// <param name="instanceName">The name of the shape instance.</param>
+		/// <param name="geometryNode">The element of the shape.</param>
+		/// <returns>True if all arguments are given.</returns>
+		public static bool CheckShapeArguments (string typeName, string parentInstanceName, string instanceName, XmlNode geometryNode)
+		{
+			string missingArgument = (string.IsNullOrEmpty (parentInstanceName) ? "parentInstanceName" : string.IsNullOrEmpty (instanceName) ? "instanceName" :
+			                          geometryNode == null ? typeName.ToLowerInvariant () + "geometryNode" : null);
+			if (missingArgument != null)
+				Console.WriteLine ("ERROR: " + typeName + "::PreprocessorParseControl (): Argument '" + missingArgument + "' is null. Skip processing!");
+			return (missingArgument == null);
+		}
+
+		/// <summary>
+		/// Generate the code of a shape ('Line', 'Polyline', 'Rectangle'): declare its field, create
+		/// it, add it to its parent and set its name ('x:Name', else the instance name), its own
+		/// members, its sizes, and the properties every shape has (render transform origin, place in
+		/// a canvas, stroke, stroke thickness, line join, dash array, fill, margin), then parse its
+		/// children.
+		/// </summary>
+		/// <param name="parentInstanceName">The name of the parent instance.</param>
+		/// <param name="instanceName">The name of the shape instance.</param>
+		/// <param name="typeName">The short name of the shape's type (in 'System.Windows.Shapes').</param>
+		/// <param name="constructorArguments">The arguments of the constructor call.</param>
+		/// <param name="memberCode">The statements that set the members of the shape's own type.</param>
+		/// <param name="sizeNames">The size attributes that are written as their trimmed text, if given.</param>
+		/// <param name="declarationCode">Receives the field declarations.</param>
+		/// <param name="definitionCode">Receives the code that builds the elements.</param>
+		/// <param name="initializationCode">Receives the code that runs after the elements are arranged and rendered.</param>
+		/// <param name="declarationCodeIndent">The additional indent of the field declarations.</param>
+		/// <param name="definitionCodeIndent">The indent of the generated statements.</param>
+		/// <param name="geometryNode">The element of the shape.</param>
+		/// <param name="namespaceDictionary">The namespaces of the XAML file.</param>
+		/// <param name="resourceDictionary">The resources of the XAML file.</param>
+		public static void PreprocessShape (string parentInstanceName, string instanceName, string typeName, string constructorArguments, string memberCode,
+		                                    string[] sizeNames, ref string declarationCode, ref string definitionCode, ref string initializationCode,
+		                                    string declarationCodeIndent, string definitionCodeIndent, XmlNode geometryNode,
+		                                    Dictionary<string, string> namespaceDictionary, Dictionary<string, string> resourceDictionary)
+		{
+			string shapeName = geometryNode.AttributeValue ("x:Name", "");
+			string memberIndent = definitionCodeIndent + "\t\t";
+
+			declarationCode += "\t\t" + declarationCodeIndent + "public System.Windows.Shapes." + typeName + " " + instanceName + ";\n";
+
+			definitionCode += "\n" + definitionCodeIndent + "// Initialize " + typeName + " '" + instanceName + "'.\n";
+			definitionCode += definitionCodeIndent + "if (" + parentInstanceName + " != null)\n";
+			definitionCode += definitionCodeIndent + "{\n";
+			definitionCode += definitionCodeIndent + "\t" + instanceName + " = new System.Windows.Shapes." + typeName + " (" + constructorArguments + ");\n";
+			definitionCode += definitionCodeIndent + "\tif (" + instanceName + " != null)\n";
+			definitionCode += definitionCodeIndent + "\t{\n";
+			definitionCode += memberIndent + "// Register to parent (as child). This includes (re-)parenting for the " + typeName.ToLowerInvariant () + ".\n";
+			definitionCode += memberIndent + "if ((" + parentInstanceName + " as System.Windows.Markup.IAddChild) != null)\n";
+			definitionCode += memberIndent + "{\n";
+			definitionCode += memberIndent + "\t((System.Windows.Markup.IAddChild)" + parentInstanceName + ").AddChild (" + instanceName + ");\n";
+			definitionCode += memberIndent + "}\n";
+			// Falls back to instanceName when x:Name is missing or whitespace.
+			definitionCode += memberIndent + instanceName + ".Name = \"" + (string.IsNullOrEmpty (shapeName.Trim ()) ? instanceName : shapeName.Trim ()) + "\";\n";
+			definitionCode += memberCode;
+			foreach (string sizeName in sizeNames)
+			{
+				string sizeValue = geometryNode.AttributeValue (sizeName, "").Trim ();
+				if (!string.IsNullOrEmpty (sizeValue))
+					definitionCode += memberIndent + instanceName + "." + sizeName + " = " + sizeValue + ";\n";
+			}
+
+			string renderTransformOrigin = geometryNode.AttributeValue ("RenderTransformOrigin", "");
+			if (!string.IsNullOrEmpty (renderTransformOrigin))
+			{
+				definitionCode += memberIndent + "TypeConverter renderTransformOriginTypeConverter_" + instanceName + " = TypeDescriptor.GetConverter (typeof (System.Windows.Point));\n";
+				definitionCode += memberIndent + instanceName + ".RenderTransformOrigin = (System.Windows.Point)renderTransformOriginTypeConverter_" + instanceName + ".ConvertFrom (\"" + renderTransformOrigin + "\");\n";
+			}
+
+			if (geometryNode.ParentNode.Name == "Canvas")
+			{
+				string childCanvasAlignment = System.Windows.Controls.Canvas.PreprocessChildConstraints (memberIndent, parentInstanceName, instanceName, geometryNode);
+				definitionCode += (!string.IsNullOrEmpty (childCanvasAlignment) ? childCanvasAlignment + "\n" : "");
+			}
+
+			string stroke = geometryNode.AttributeValue ("Stroke", "");
+			if (!string.IsNullOrEmpty (stroke))
+			{
+				string hexStroke;
+				if (TryParseHtmlColor (stroke, out hexStroke))
+				{
+					definitionCode += memberIndent + "TypeConverter strokeBrushTypeConverter_" + instanceName + " = TypeDescriptor.GetConverter (typeof (System.Windows.Media.Brush));\n";
+					definitionCode += memberIndent + instanceName + ".Stroke = (System.Windows.Media.Brush)strokeBrushTypeConverter_" + instanceName + ".ConvertFrom (\"" + hexStroke + "\");\n";
+				}
+				else
+					Console.WriteLine ("ERROR: " + typeName + "::PreprocessorParseControl (): Argument 'Stroke' with value '" + stroke + "' can't be parsed. Skip processing!");
+			}
+
+			string strokeThickness = geometryNode.AttributeValue ("StrokeThickness", "");
+			if (!string.IsNullOrEmpty (strokeThickness))
+			{
+				double localStrokeThickness;
+				if (Double.TryParse (strokeThickness, NumberStyles.Any, CultureInfo.InvariantCulture, out localStrokeThickness))
+					definitionCode += memberIndent + instanceName + ".StrokeThickness = " + localStrokeThickness.ToString (CultureInfo.InvariantCulture) + ";\n";
+				else
+					Console.WriteLine ("ERROR: " + typeName + "::PreprocessorParseControl (): Argument 'StrokeThickness' with value '" + strokeThickness + "' can't be parsed. Skip processing!");
+			}
+
+			string strokeLineJoin = geometryNode.AttributeValue ("StrokeLineJoin", "");
+			if (!string.IsNullOrEmpty (strokeLineJoin))
+				definitionCode += memberIndent + instanceName + ".StrokeLineJoin = System.Windows.Media.LineJoinConverter.FromString(\"" + strokeLineJoin + "\");\n";
+
+			string strokeDashArray = geometryNode.AttributeValue ("StrokeDashArray", "");
+			if (!string.IsNullOrEmpty (strokeDashArray))
+				definitionCode += memberIndent + instanceName + ".StrokeDashArray = System.Windows.Media.DoubleCollection.FromString (\"" + strokeDashArray + "\");\n";
+
+			string fill = geometryNode.AttributeValue ("Fill", "");
+			if (!string.IsNullOrEmpty (fill))
+				definitionCode += ParseBindableElementPropertyValue (memberIndent, instanceName, typeName, "Fill", fill, namespaceDictionary) + "\n";
+
+			string margin = geometryNode.AttributeValue ("Margin", "");
+			if (!string.IsNullOrEmpty (margin))
+				definitionCode += memberIndent + instanceName + ".Margin = (System.Windows.Thickness)((new System.Windows.ThicknessConverter ()).ConvertFrom (null, null, \"" + margin + "\"));\n";
+
+			Application.PreprocessorParseChildClassInstances (instanceName, ref declarationCode, ref definitionCode, ref initializationCode, declarationCodeIndent, memberIndent,
+			                                                  geometryNode, namespaceDictionary, resourceDictionary);
+
+			definitionCode += definitionCodeIndent + "\t}\n";
+			definitionCode += definitionCodeIndent + "}\n";
 		}
 
 		#endregion
@@ -593,6 +696,38 @@ namespace XrwXAML
 				}
 			}
 			return escaped.ToString ();
+		}
+
+		/// <summary>
+		/// Generate a try block around generated statements: an error is logged if a statement
+		/// throws (the error text followed by "! " and the exception's message) or, if a checked
+		/// expression is given, if that expression is null afterwards.
+		/// </summary>
+		/// <param name="indent">The indent of the block.</param>
+		/// <param name="checkedExpression">The expression that must not be null after the statements, or null for no check.</param>
+		/// <param name="checkMessage">The error text (of a C# string literal) if the checked expression is null.</param>
+		/// <param name="exceptionName">The name of the exception variable.</param>
+		/// <param name="exceptionMessage">The error text (of a C# string literal) if a statement throws.</param>
+		/// <param name="statements">The statements, without the semicolons.</param>
+		/// <returns>The generated block, without a line break at the end.</returns>
+		internal static string TryCode (string indent, string checkedExpression, string checkMessage, string exceptionName, string exceptionMessage, params string[] statements)
+		{
+			string code = "";
+			code += indent + "try\n";
+			code += indent + "{\n";
+			foreach (string statement in statements)
+				code += indent + "\t" + statement + ";\n";
+			if (checkedExpression != null)
+			{
+				code += indent + "\tif (" + checkedExpression + " == null)\n";
+				code += indent + "\t\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"" + checkMessage + "\");\n";
+			}
+			code += indent + "}\n";
+			code += indent + "catch (System.Exception " + exceptionName + ")\n";
+			code += indent + "{\n";
+			code += indent + "\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"" + exceptionMessage + "! {0}\", " + exceptionName + ".Message);\n";
+			code += indent + "}";
+			return code;
 		}
 
 		#endregion

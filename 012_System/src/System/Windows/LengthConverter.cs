@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Globalization;
 
 namespace System.Windows
@@ -8,20 +7,11 @@ namespace System.Windows
 	/// Converts the XAML text of a length into a double in pixels: a number, optionally with the
 	/// unit px, in (96 px), cm (96/2.54 px) or pt (96/72 px), or "Auto" (NaN, size to content).
 	/// </summary>
-	public class LengthConverter : TypeConverter
+	public class LengthConverter : XamlTextConverter
 	{
-		public override bool CanConvertFrom (ITypeDescriptorContext context, Type sourceType)
-		{
-			return sourceType == typeof (string) || base.CanConvertFrom (context, sourceType);
-		}
-
 		/// <exception cref="FormatException">The text is not a length.</exception>
-		public override object ConvertFrom (ITypeDescriptorContext context, CultureInfo culture, object value)
+		protected override object ConvertFromText (string source)
 		{
-			string source = value as string;
-			if (source == null)
-				return base.ConvertFrom (context, culture, value);
-
 			string text = source.Trim ().ToLowerInvariant ();
 			if (text == "auto")
 				return double.NaN;

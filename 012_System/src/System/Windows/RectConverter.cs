@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Globalization;
 
 namespace System.Windows
 {
@@ -8,20 +6,11 @@ namespace System.Windows
 	/// Converts the XAML text of a rectangle ("x,y,width,height", also separated by white space,
 	/// or "Empty") into a <see cref="Rect"/>.
 	/// </summary>
-	public sealed class RectConverter : TypeConverter
+	public sealed class RectConverter : XamlTextConverter
 	{
-		public override bool CanConvertFrom (ITypeDescriptorContext context, Type sourceType)
-		{
-			return sourceType == typeof (string) || base.CanConvertFrom (context, sourceType);
-		}
-
 		/// <exception cref="FormatException">The text is not four numbers or "Empty".</exception>
-		public override object ConvertFrom (ITypeDescriptorContext context, CultureInfo culture, object value)
+		protected override object ConvertFromText (string source)
 		{
-			string source = value as string;
-			if (source == null)
-				return base.ConvertFrom (context, culture, value);
-
 			if (source.Trim () == "Empty")
 				return Rect.Empty;
 

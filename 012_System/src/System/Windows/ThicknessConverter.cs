@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Globalization;
 
 namespace System.Windows
 {
@@ -9,20 +7,11 @@ namespace System.Windows
 	/// sides ("10"), two for left/right and top/bottom ("10,5") or four for left, top, right and
 	/// bottom ("1,2,3,4"), separated by commas or white space.
 	/// </summary>
-	public sealed class ThicknessConverter : TypeConverter
+	public sealed class ThicknessConverter : XamlTextConverter
 	{
-		public override bool CanConvertFrom (ITypeDescriptorContext context, Type sourceType)
-		{
-			return sourceType == typeof (string) || base.CanConvertFrom (context, sourceType);
-		}
-
 		/// <exception cref="FormatException">The text is not one, two or four numbers.</exception>
-		public override object ConvertFrom (ITypeDescriptorContext context, CultureInfo culture, object value)
+		protected override object ConvertFromText (string source)
 		{
-			string source = value as string;
-			if (source == null)
-				return base.ConvertFrom (context, culture, value);
-
 			double[] values = XamlNumbers.Parse (source, typeof (Thickness));
 			switch (values.Length)
 			{

@@ -53,17 +53,11 @@ namespace System.Windows.Controls
 			definitionCode += "\n" + definitionCodeIndent + "// Load the source '" + escapedSource + "' of Image '" + instanceName + "'.\n";
 			definitionCode += definitionCodeIndent + "if (" + instanceName + " != null)\n";
 			definitionCode += definitionCodeIndent + "{\n";
-			definitionCode += definitionCodeIndent + "\ttry\n";
-			definitionCode += definitionCodeIndent + "\t{\n";
-			definitionCode += definitionCodeIndent + "\t\tstring " + instanceName + "SourcePath = System.IO.Path.Combine (System.IO.Path.GetDirectoryName (" +
-			                  "System.Reflection.Assembly.GetExecutingAssembly ().Location), \"" + escapedSource + "\");\n";
-			definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Source = new System.Windows.Media.Imaging.BitmapImage (new System.Uri (" + instanceName + "SourcePath));\n";
-			definitionCode += definitionCodeIndent + "\t}\n";
-			definitionCode += definitionCodeIndent + "\tcatch (System.Exception imageException)\n";
-			definitionCode += definitionCodeIndent + "\t{\n";
-			definitionCode += definitionCodeIndent + "\t\tX11.SimpleLog.LogLine (System.Diagnostics.TraceEventType.Error, \"Can't load the source '" + escapedSource +
-			                  "' of Image '" + instanceName + "'! {0}\", imageException.Message);\n";
-			definitionCode += definitionCodeIndent + "\t}\n";
+			definitionCode += XrwXAML.XamlPreprocessorHelper.TryCode (definitionCodeIndent + "\t", null, null, "imageException",
+			                                                          "Can't load the source '" + escapedSource + "' of Image '" + instanceName + "'",
+			                                                          "string " + instanceName + "SourcePath = System.IO.Path.Combine (System.IO.Path.GetDirectoryName (" +
+			                                                          "System.Reflection.Assembly.GetExecutingAssembly ().Location), \"" + escapedSource + "\")",
+			                                                          instanceName + ".Source = new System.Windows.Media.Imaging.BitmapImage (new System.Uri (" + instanceName + "SourcePath))") + "\n";
 			definitionCode += definitionCodeIndent + "}\n";
 		}
 	}

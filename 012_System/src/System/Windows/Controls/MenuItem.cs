@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -105,24 +104,7 @@ namespace System.Windows.Controls
 		/// <param name="parameter">The parameter the command is executed with.</param>
 		public void SetCommand (object instance, string commandName, object parameter)
 		{
-			if (instance == null) {
-				SimpleLog.LogLine (TraceEventType.Error, GetType ().Name + "::SetCommand() Argument 'instance' must not be null!");
-				return;
-			}
-			if (String.IsNullOrEmpty (commandName)) {
-				SimpleLog.LogLine (TraceEventType.Error, GetType ().Name + "::SetCommand() Argument 'commandName' must not be null or empty!");
-				return;
-			}
-			System.Reflection.PropertyInfo commandProperty = instance.GetType ().GetProperty (commandName);
-			if (commandProperty == null) {
-				SimpleLog.LogLine (TraceEventType.Error, GetType ().Name + "::SetCommand() Argument 'instance' has no property '" + commandName + "'!");
-				return;
-			}
-			ICommand command = commandProperty.GetValue (instance, null) as ICommand;
-			if (command != null) {
-				_commandData.Command = command;
-				_commandData.Parameter = parameter;
-			}
+			Primitives.ButtonBase.SetCommand (ref _commandData, GetType ().Name, instance, commandName, parameter);
 		}
 
 		/// <summary>

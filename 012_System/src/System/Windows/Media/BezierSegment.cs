@@ -109,16 +109,6 @@ namespace System.Windows.Media
 			       Point3.ToString (CultureInfo.InvariantCulture);
 		}
 
-		public override string ToString ()
-		{
-			return ToString (null, null);
-		}
-
-		public override string ToString (IFormatProvider provider)
-		{
-			return ToString (null, provider);
-		}
-
 		/// <summary>
 		/// Returns the segment as text, "System.Windows.Media.BezierSegment:{Point1:{x,y}
 		/// Point2:{x,y} Point3:{x,y}}", the form <see cref="TryParse"/> reads.

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Globalization;
 using X11;
 
 namespace System.Windows.Media
@@ -9,7 +7,7 @@ namespace System.Windows.Media
 	/// Converts colour texts, "#RGB", "#ARGB", "#RRGGBB", "#AARRGGBB" or a colour name such as
 	/// "Black" or "SkyBlue" (the names of WPF, then of X11), into a <see cref="Color"/>.
 	/// </summary>
-	public sealed class ColorConverter : TypeConverter
+	public sealed class ColorConverter : XamlTextConverter
 	{
 		/// <summary>
 		/// Converts a colour text into a <see cref="Color"/>.
@@ -31,16 +29,8 @@ namespace System.Windows.Media
 			return Color.FromTColor (color);
 		}
 
-		public override bool CanConvertFrom (ITypeDescriptorContext context, Type sourceType)
+		protected override object ConvertFromText (string source)
 		{
-			return sourceType == typeof (string) || base.CanConvertFrom (context, sourceType);
-		}
-
-		public override object ConvertFrom (ITypeDescriptorContext context, CultureInfo culture, object value)
-		{
-			string source = value as string;
-			if (source == null)
-				return base.ConvertFrom (context, culture, value);
 			return ConvertFromString (source);
 		}
 	}

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Globalization;
 
 namespace System.Windows.Media
 {
@@ -8,23 +6,14 @@ namespace System.Windows.Media
 	/// Reads a <see cref="GradientStopCollection"/> from the text its ToString writes, with or
 	/// without the "System.Windows.Media.GradientStopCollection:{...}" wrapper.
 	/// </summary>
-	public sealed class GradientStopCollectionConverter : TypeConverter
+	public sealed class GradientStopCollectionConverter : XamlTextConverter
 	{
-		public override bool CanConvertFrom (ITypeDescriptorContext context, Type sourceType)
-		{
-			return sourceType == typeof (string) || base.CanConvertFrom (context, sourceType);
-		}
-
 		/// <summary>
 		/// Converts the text into a collection of stops.
 		/// </summary>
 		/// <exception cref="FormatException">A stop of the text cannot be read.</exception>
-		public override object ConvertFrom (ITypeDescriptorContext context, CultureInfo culture, object value)
+		protected override object ConvertFromText (string source)
 		{
-			string source = value as string;
-			if (source == null)
-				return base.ConvertFrom (context, culture, value);
-
 			string text = source.Trim ();
 			string prefix = typeof (GradientStopCollection).FullName + ":{";
 			if (text.StartsWith (prefix) && text.EndsWith ("}"))

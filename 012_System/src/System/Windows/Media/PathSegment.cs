@@ -43,10 +43,18 @@ namespace System.Windows.Media
 		/// </summary>
 		public abstract string MarkupToken ();
 
+		public override string ToString ()
+		{
+			return ToString (null, null);
+		}
+
 		/// <summary>
 		/// Returns the segment as text, with numbers formatted by a format provider.
 		/// </summary>
-		public abstract string ToString (IFormatProvider provider);
+		public virtual string ToString (IFormatProvider provider)
+		{
+			return ToString (null, provider);
+		}
 
 		/// <summary>
 		/// Returns the segment as text, in the form its TryParse reads.

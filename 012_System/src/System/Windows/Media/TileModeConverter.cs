@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Globalization;
 
 namespace System.Windows.Media
 {
@@ -8,20 +6,11 @@ namespace System.Windows.Media
 	/// Converts the XAML text of a tile mode ("None", "Tile", "FlipX", "FlipY", "FlipXY") into a
 	/// <see cref="TileMode"/>.
 	/// </summary>
-	public sealed class TileModeConverter : TypeConverter
+	public sealed class TileModeConverter : XamlTextConverter
 	{
-		public override bool CanConvertFrom (ITypeDescriptorContext context, Type sourceType)
-		{
-			return sourceType == typeof (string) || base.CanConvertFrom (context, sourceType);
-		}
-
 		/// <exception cref="FormatException">The text names no tile mode.</exception>
-		public override object ConvertFrom (ITypeDescriptorContext context, CultureInfo culture, object value)
+		protected override object ConvertFromText (string source)
 		{
-			string source = value as string;
-			if (source == null)
-				return base.ConvertFrom (context, culture, value);
-
 			string name = source.Trim ();
 			foreach (TileMode mode in Enum.GetValues (typeof (TileMode)))
 			{

@@ -145,15 +145,24 @@ namespace System.Windows.Shapes
 		}
 
 		/// <summary>
+		/// <para lang="en">Returns the Xrw.XrwRectangleFigure of the Rectangle d.</para>
+		/// <para lang="de">Gibt das Xrw.XrwRectangleFigure des Rectangle d zurück.</para>
+		/// </summary>
+		private static XrwXAML.XrwRectangleFigureForXaml FigureOf (DependencyObject d)
+		{
+			Rectangle rectangle = d as Rectangle;
+			if (rectangle == null)
+				throw new ArgumentException ("The DependencyObject 'd' must be of type 'Rectangle'.");
+			return rectangle.UnderlayingRectangleFigure;
+		}
+
+		/// <summary>
 		/// <para lang="en">Gets the horizontal radius from the Xrw.XrwRectangleFigure.</para>
 		/// <para lang="de">Ruft den horizontalen Radius vom Xrw.XrwRectangleFigure ab.</para>
 		/// </summary>
 		private static object GetRadiusX (DependencyObject d)
 		{
-			Rectangle rectangle = d as Rectangle;
-			if (rectangle == null)
-				throw new ArgumentException ("The DependencyObject 'd' must be of type 'Rectangle'.");
-			return rectangle.UnderlayingRectangleFigure.RadiusX;
+			return FigureOf (d).RadiusX;
 		}
 
 		/// <summary>
@@ -162,10 +171,7 @@ namespace System.Windows.Shapes
 		/// </summary>
 		private static void SetRadiusX (DependencyObject d, object value)
 		{
-			Rectangle rectangle = d as Rectangle;
-			if (rectangle == null)
-				throw new ArgumentException ("The DependencyObject 'd' must be of type 'Rectangle'.");
-			rectangle.UnderlayingRectangleFigure.RadiusX = Convert.ToDouble (value);
+			FigureOf (d).RadiusX = Convert.ToDouble (value);
 		}
 
 		/// <summary>
@@ -174,10 +180,7 @@ namespace System.Windows.Shapes
 		/// </summary>
 		private static object GetRadiusY (DependencyObject d)
 		{
-			Rectangle rectangle = d as Rectangle;
-			if (rectangle == null)
-				throw new ArgumentException ("The DependencyObject 'd' must be of type 'Rectangle'.");
-			return rectangle.UnderlayingRectangleFigure.RadiusY;
+			return FigureOf (d).RadiusY;
 		}
 
 		/// <summary>
@@ -186,10 +189,7 @@ namespace System.Windows.Shapes
 		/// </summary>
 		private static void SetRadiusY (DependencyObject d, object value)
 		{
-			Rectangle rectangle = d as Rectangle;
-			if (rectangle == null)
-				throw new ArgumentException ("The DependencyObject 'd' must be of type 'Rectangle'.");
-			rectangle.UnderlayingRectangleFigure.RadiusY = Convert.ToDouble (value);
+			FigureOf (d).RadiusY = Convert.ToDouble (value);
 		}
 	}
 }

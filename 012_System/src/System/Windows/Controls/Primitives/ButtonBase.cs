@@ -74,23 +74,33 @@ namespace System.Windows.Controls.Primitives
 		/// <param name="parameter">The parameter the command is executed with.</param>
 		public void SetCommand (object instance, string commandName, object parameter)
 		{
+			SetCommand (ref _commandData, GetType ().Name, instance, commandName, parameter);
+		}
+
+		/// <summary>
+		/// Sets the command of a button or a <see cref="MenuItem"/>: the command that the property
+		/// commandName of instance holds, with its parameter. A wrong argument is logged (under
+		/// typeName) and leaves commandData as it was, so does a property that holds no command.
+		/// </summary>
+		internal static void SetCommand (ref CommandData commandData, string typeName, object instance, string commandName, object parameter)
+		{
 			if (instance == null) {
-				SimpleLog.LogLine (TraceEventType.Error, GetType ().Name + "::SetCommand() Argument 'instance' must not be null!");
+				SimpleLog.LogLine (TraceEventType.Error, typeName + "::SetCommand() Argument 'instance' must not be null!");
 				return;
 			}
 			if (String.IsNullOrEmpty (commandName)) {
-				SimpleLog.LogLine (TraceEventType.Error, GetType ().Name + "::SetCommand() Argument 'commandName' must not be null or empty!");
+				SimpleLog.LogLine (TraceEventType.Error, typeName + "::SetCommand() Argument 'commandName' must not be null or empty!");
 				return;
 			}
 			System.Reflection.PropertyInfo commandProperty = instance.GetType ().GetProperty (commandName);
 			if (commandProperty == null) {
-				SimpleLog.LogLine (TraceEventType.Error, GetType ().Name + "::SetCommand() Argument 'instance' has no property '" + commandName + "'!");
+				SimpleLog.LogLine (TraceEventType.Error, typeName + "::SetCommand() Argument 'instance' has no property '" + commandName + "'!");
 				return;
 			}
 			ICommand command = commandProperty.GetValue (instance, null) as ICommand;
 			if (command != null) {
-				_commandData.Command = command;
-				_commandData.Parameter = parameter;
+				commandData.Command = command;
+				commandData.Parameter = parameter;
 			}
 		}
 
