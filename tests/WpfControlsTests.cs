@@ -159,6 +159,13 @@ namespace Xrw.Tests
 				XrwTestSupport.Pointer (shell.Display, b.Window, XEventName.ButtonRelease, 3, 3);
 				XrwTestSupport.Pump (shell);
 				Assert.Equal (5, executed);
+
+				// A disabled button's widget draws itself insensitive and runs nothing.
+				wide.IsEnabled = false;
+				Assert.False (b.Sensitive);
+				XrwTestSupport.Pointer (shell.Display, b.Window, XEventName.ButtonRelease, 3, 3);
+				XrwTestSupport.Pump (shell);
+				Assert.Equal (5, executed);
 			}
 			finally
 			{

@@ -76,6 +76,11 @@ namespace Xrw.Tests
 				text.ValidationPattern = "^[0-9]*$";
 				Type (shell, text, "4a2");
 				Assert.Equal ("42", text.Text);
+
+				// A text set from outside that ends before the caret: typing goes on at its end.
+				text.Text = "1";
+				Type (shell, text, "2");
+				Assert.Equal ("12", text.Text);
 			});
 		}
 
@@ -166,6 +171,13 @@ namespace Xrw.Tests
 				for (int i = 0; i < 10; i++)
 					Button (shell, viewport, XEventName.ButtonPress, bar.X + bar.Width / 2, bar.Bottom - 20);
 				Assert.Equal (clip.AssignedSize.Height, child.GetWinwowRectangle ().Bottom);
+
+				// A child too wide as well gets both bars, and neither covers the other.
+				child.Items.Add (new XrwList.ListItem (new string ('w', 80), null, false, null, false));
+				Show (shell);
+				XrwCore hScroll = (XrwCore)viewport.ChildrenFullAccess[0];
+				Assert.True (viewport.ShowHScroll && viewport.ShowVScroll);
+				Assert.False (new Rectangle (hScroll.AssignedPosition, hScroll.AssignedSize).IntersectsWith (new Rectangle (vScroll.AssignedPosition, vScroll.AssignedSize)));
 			});
 		}
 	}

@@ -126,6 +126,20 @@ namespace Xrw.Tests
 				column.CalculateChildLayout (new Point (10, 10), new Size (300, 100));
 				Assert.Equal (new Rectangle (10, 78, 50, 20), new Rectangle (top.AssignedPosition, top.AssignedSize));
 				Assert.Equal (new Rectangle (10, 100, 50, 10), new Rectangle (bottom.AssignedPosition, bottom.AssignedSize));
+
+				// Too little room: the child that wants the available height gives up room down to its
+				// minimum (a viewport, whose bar scrolls the rest), so the child after it stays inside.
+				XrwBox tight = XrwBox.NewVBoxGadget (shell);
+				XrwViewport viewport = XrwViewport.NewViewportWidget (tight);
+				viewport.ExpandToAvailableHeight = true;
+				tight.AddChild (viewport);
+				XrwList list = XrwList.NewListWidget (viewport);
+				for (int i = 0; i < 30; i++)
+					list.Items.Add (new XrwList.ListItem ("item " + i, null, false, null, false));
+				viewport.AddChild (list);
+				XrwCore last = Gadget (tight, 50, 20);
+				tight.CalculateChildLayout (new Point (0, 0), new Size (300, 100));
+				Assert.Equal (new Rectangle (0, 80, 50, 20), new Rectangle (last.AssignedPosition, last.AssignedSize));
 			});
 		}
 	}

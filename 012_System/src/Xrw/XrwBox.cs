@@ -203,6 +203,19 @@ namespace Xrw
 				maxAcross = Math.Max (maxAcross, across[i]);
 			}
 
+			// Too little space: the children that want the available extent give up room, down to
+			// their minimum size.
+			int lack = total - Along (inner);
+			for (int i = 0; i < children.Count && lack > 0; i++)
+			{
+				int shrink = (ExpandsAlong (children[i]) ? Math.Min (lack, along[i] - Along (children[i].MinimumSize ())) : 0);
+				if (shrink > 0)
+				{
+					along[i] -= shrink;
+					lack -= shrink;
+				}
+			}
+
 			// The space left along the row: first the children that want their largest sibling's
 			// extent grow up to it, then the children that want the available extent share the rest.
 			int left = Math.Max (0, Along (inner) - total);

@@ -382,8 +382,7 @@ namespace Xrw
             set
             {
                 // Line breaks are removed to keep the box single-line, and null becomes an empty
-                // string. Example: "a\r\nb\nc" becomes "abc". Caret and selection are left as they
-                // are, and RedrawContent clamps them.
+                // string. Example: "a\r\nb\nc" becomes "abc".
                 string strippedText = 
 					string.IsNullOrEmpty (value) ? 
 						"" : 
@@ -393,6 +392,10 @@ namespace Xrw
                 if (_text != strippedText)
                 {
                     _text = strippedText;
+                    // Caret and selection stay within the new text.
+                    _caretPlace.iChar = Math.Min (_caretPlace.iChar, _text.Length);
+                    _selectionStart.iChar = Math.Min (_selectionStart.iChar, _text.Length);
+                    _selectionEnd.iChar = Math.Min (_selectionEnd.iChar, _text.Length);
                     X11PaintEventArgs args = new X11PaintEventArgs (new X11Graphics (_surface, _gc), ClipArea ());
                     
                     // The message is handled later by the event loop. HandleClientMessageDefault
@@ -1439,8 +1442,8 @@ namespace Xrw
             {
                 if (_text.Length > 0)
                 {
-                    // Selection ends are clamped into [0, Text.Length] and stored back. The Text
-                    // setter leaves them as they are, and Substring below needs them in range.
+                    // Selection ends are clamped into [0, Text.Length] and stored back: Substring
+                    // below needs them in range.
                     if (_selectionStart.iChar < 0) 
                     {
                         _selectionStart.iChar = 0;

@@ -297,6 +297,8 @@ namespace Xrw
                 // The horizontal bar stops short of the vertical bar plus spacing so the two do
                 // not overlap in the corner.
                 hScrollSize.Width = clipSize.Width - (InternalShowVScroll ? VScroll.PreferredSize(SizeExtension.NanSize()).Width + _horzSpacing : 0);
+                if (InternalShowVScroll && !_useRight)
+                    hScrollPosition.X += VScroll.PreferredSize(SizeExtension.NanSize()).Width + _horzSpacing;
                 if (_useBottom)
                 {
                     // With _useBottom the bar sits at the bottom edge of the inner area; otherwise
@@ -317,6 +319,8 @@ namespace Xrw
                 System.Drawing.Point vScrollPosition = clipPosition;
                 System.Drawing.Size vScrollSize = VScroll.PreferredSize(SizeExtension.NanSize());
                 vScrollSize.Height = clipSize.Height - (InternalShowHScroll ? HScroll.PreferredSize(SizeExtension.NanSize()).Height + _vertSpacing : 0);
+                if (InternalShowHScroll && !_useBottom)
+                    vScrollPosition.Y += HScroll.PreferredSize(SizeExtension.NanSize()).Height + _vertSpacing;
                 if (_useRight)
                 {
                     // With _useRight the bar sits at the right edge; otherwise at the left.

@@ -86,7 +86,12 @@ namespace System.Windows
 
 		private static void OnIsEnabledChanged (DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			// Styles and templates show the enabled state, so the element is drawn anew.
+			// The element's widget draws the state (insensitive text and frame), and styles and
+			// templates show it too, so the element is drawn anew.
+			FrameworkElement element = d as FrameworkElement;
+			Xrw.XrwCore widget = (element != null ? element.UnderlayingObjectForXaml as Xrw.XrwCore : null);
+			if (widget != null)
+				widget.Sensitive = (bool) e.NewValue;
 			((UIElement) d).InvalidateVisual ();
 		}
 
