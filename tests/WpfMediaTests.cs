@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Media;
 using X11;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 using Bitmap = System.Drawing.Bitmap;
 using Size = System.Drawing.Size;
 using Point = System.Windows.Point;
@@ -26,11 +27,6 @@ namespace Xrw.Tests
 			PathGeometry geometry = new PathGeometry ();
 			Assert.True (PathGeometry.TryParsePathData (data, ref geometry));
 			return geometry;
-		}
-
-		private static uint Rgb (Bitmap bitmap, int x, int y)
-		{
-			return (uint)bitmap.GetPixel (x, y).ToArgb () & 0xFFFFFF;
 		}
 
 		[Fact]

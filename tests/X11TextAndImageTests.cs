@@ -5,6 +5,7 @@ using System.IO;
 using X11;
 using X11.Text;
 using Xunit;
+using static Xrw.Tests.XrwTestSupport;
 using WPoint = System.Windows.Point;
 
 namespace Xrw.Tests
@@ -37,11 +38,6 @@ namespace Xrw.Tests
 			X11FontData font = null;
 			X11FontService.PrepareFont (spec, preference, _display, fontset, ref font);
 			return font;
-		}
-
-		private static uint Rgb (Bitmap bitmap, int x, int y)
-		{
-			return (uint)bitmap.GetPixel (x, y).ToArgb () & 0xFFFFFF;
 		}
 
 		[Fact]

@@ -107,7 +107,7 @@ namespace Xrw.Tests
 		/// <summary>Press a button of a box as a user does: move the pointer onto it, press and release.</summary>
 		static void Press (XrwComposite box, string label)
 		{
-			Click (Find<XrwLabelBase> (box, widget => widget.Label == label));
+			Click (Find (box, label));
 		}
 
 		/// <summary>Enter a file into the open file dialog and confirm it.</summary>

@@ -14,12 +14,6 @@ namespace Xrw.Tests
 	/// <summary>The modal dialogs, driven by clicks sent to the X server of DISPLAY.</summary>
 	public class XrwDialogTests
 	{
-		/// <summary>The labelled widget (button, list entry) of that label within a composite, null if none.</summary>
-		static XrwLabelBase Find (XrwComposite composite, string label)
-		{
-			return XrwTestSupport.Find<XrwLabelBase> (composite, widget => widget.Label == label);
-		}
-
 		[Fact]
 		public void FileDialogBrowsesIntoAFolderAndReturnsTheFileChosen ()
 		{

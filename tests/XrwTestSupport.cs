@@ -70,6 +70,12 @@ namespace Xrw.Tests
 			return null;
 		}
 
+		/// <summary>The labelled widget (button, list entry) of that label within a composite, null if none.</summary>
+		public static XrwLabelBase Find (XrwComposite composite, string label)
+		{
+			return Find<XrwLabelBase> (composite, widget => widget.Label == label);
+		}
+
 		/// <summary>Give a XAML window its size, lay it out and show it, as Application.Run does; returns its shell.</summary>
 		public static XrwApplicationShell ShowWindow (XrwXAML.Window window, int width, int height)
 		{
@@ -88,6 +94,12 @@ namespace Xrw.Tests
 			ulong pixel = (ulong)X11lib.XGetPixel (image, (TInt)0, (TInt)0) & 0xFFFFFF;
 			X11lib.XDestroyImage (image);
 			return pixel;
+		}
+
+		/// <summary>The pixel of a bitmap at x, y as 0xRRGGBB.</summary>
+		public static uint Rgb (Bitmap bitmap, int x, int y)
+		{
+			return (uint)bitmap.GetPixel (x, y).ToArgb () & 0xFFFFFF;
 		}
 
 		/// <summary>The pixel of the window a widget is drawn in at x, y as 0xRRGGBB.</summary>

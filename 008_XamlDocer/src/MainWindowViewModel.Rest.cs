@@ -38,6 +38,8 @@ namespace XamlDocer
                 string friendlyDisplayName = TypeMemberDocerNode.CalculateDisplayFriendlyName(tm.Name, docerNodeName,
                     tm.MemberType == TypeMemberDocerNodeType.Method);
                 bool isStatic = (tm.BindingFlags & BindingFlags.Static) == BindingFlags.Static;
+                // A static member shows the static icon before its title and its signature.
+                string staticImg = (isStatic ? "<img title=\"staticImg\" id=\"staticImg\" alt=\"[S]\" src=\"../images/static.gif\"></img>" : "");
                 using (System.IO.StreamWriter file3 = new System.IO.StreamWriter(outputFilePathAndName))
                 {
                     file3.WriteLine("<html>");
@@ -46,12 +48,7 @@ namespace XamlDocer
                     file3.WriteLine(HtmlStyle());
                     file3.WriteLine("  </header>");
                     file3.WriteLine("  <body>");
-                    string staticImg = "";
-                    if (isStatic)
-                    {
-                        staticImg += "<img title=\"staticImg\" id=\"staticImg\" alt=\"[S]\" src=\"../images/static.gif\"></img> ";
-                    }
-                    file3.WriteLine("    " + staticImg + "<font size=\"+2\">" + typeDescription + ": " + friendlyDisplayName + "</font><br/>");
+                    file3.WriteLine("    " + (isStatic ? staticImg + " " : "") + "<font size=\"+2\">" + typeDescription + ": " + friendlyDisplayName + "</font><br/>");
                     file3.WriteLine("    <h4>Summary</h4>");
                     string formattedSummary = FormatText(tm.Summary);
                     if (String.IsNullOrEmpty(formattedSummary) == false)
@@ -65,13 +62,8 @@ namespace XamlDocer
                     file3.WriteLine("    <p><b>Namespace:</b> " + docerNodeNameSpace + "</p>");
                     file3.WriteLine("    <p><b>Assembly:</b> " + libraryName + "</p>");
                     file3.WriteLine("    <h4>Signature</h4>");
-                    if (tm.Name != null && String.IsNullOrEmpty(tm.Name) == false)
+                    if (String.IsNullOrEmpty(tm.Name) == false)
                     {
-                        staticImg = "";
-                        if (isStatic)
-                        {
-                            staticImg = "<img title=\"staticImg\" id=\"staticImg\" alt=\"[S]\" src=\"../images/static.gif\"></img>" + staticImg;
-                        }
                         file3.WriteLine("    <table class=\"typemembertable\"><tr><td><span class=\"code\">" + staticImg + friendlyDisplayName + "</span></td></tr></table>");
                     }
                     file3.WriteLine("    <h4>Parameters</h4>");

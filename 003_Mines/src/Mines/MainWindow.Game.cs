@@ -139,13 +139,15 @@ namespace Mines
         }
 
         /// <summary>
-        /// Shows one character on each display and draws the displays anew (each in a window of
-        /// its own, so the board is not drawn again).
+        /// Shows one character on each display and draws anew the displays whose character changed
+        /// (each in a window of its own, so the board is not drawn again).
         /// </summary>
         private static void ShowDigits(string digits, params System.Windows.ExtControls.SimpleSevenSegment[] displays)
         {
             for (int index = 0; index < displays.Length; index++)
             {
+                if (displays[index].DisplayCharacter == digits[index])
+                    continue;
                 displays[index].DisplayCharacter = digits[index];
                 displays[index].canvasSimpleSevenSegment.InvalidateVisual();
             }

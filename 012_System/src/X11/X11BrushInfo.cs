@@ -136,6 +136,12 @@ namespace X11
 		#region Filling
 
 		/// <summary>
+		/// Whether <see cref="Fill"/> uses its bounds (a tile of their size, or what lies there), so
+		/// they are first cut to the part that lies on the drawable; a colour fill does not use them.
+		/// </summary>
+		internal virtual bool UsesBounds { get { return true; } }
+
+		/// <summary>
 		/// Set the graphics context up for the brush (foreground, fill style, tile, stipple and
 		/// their origin) and fill a shape with it.
 		/// </summary>

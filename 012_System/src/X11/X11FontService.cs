@@ -196,7 +196,7 @@ namespace X11
 		/// <returns>The prepared font, or null if nothing matches or nothing can be loaded.</returns>
 		private static X11FontData LoadFirstMatch (IntPtr display, string pattern, int requestedPixelSize, bool useFontset)
 		{
-			IEnumerable<string> names = ListFonts (display, pattern);
+			IEnumerable<string> names = ListFonts (display, pattern, 500);
 			if (requestedPixelSize > 0)
 				names = names.OrderBy (name => PixelSizeDistance (name, requestedPixelSize));
 
@@ -219,12 +219,12 @@ namespace X11
 			return Math.Abs (size - requestedPixelSize);
 		}
 
-		/// <summary>The names of the fonts that match a pattern (XListFonts), at most 500.</summary>
-		private static List<string> ListFonts (IntPtr display, string pattern)
+		/// <summary>The names of the fonts that match a pattern (XListFonts), at most the indicated number.</summary>
+		internal static List<string> ListFonts (IntPtr display, string pattern, int maxNames)
 		{
 			List<string> names = new List<string> ();
 			TInt count;
-			IntPtr list = X11lib.XListFonts (display, pattern, (TInt)500, out count);
+			IntPtr list = X11lib.XListFonts (display, pattern, (TInt)maxNames, out count);
 			if (list == IntPtr.Zero)
 				return names;
 

@@ -26,6 +26,8 @@ namespace X11
 
 		public override TColor MedianColor { get { return _color; } }
 
+		internal override bool UsesBounds { get { return false; } }
+
 		internal override void Fill (X11Surface surface, IntPtr gc, Rectangle bounds, Action fillShape)
 		{
 			if (_color.A == 0)

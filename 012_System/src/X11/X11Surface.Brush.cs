@@ -65,17 +65,21 @@ namespace X11
 
 		/// <summary>
 		/// Fill a shape with a brush: the brush is set up for the part of the shape's bounding box
-		/// that lies on the drawable, then the shape is filled.
+		/// that lies on the drawable (the drawable's size is asked for only if the brush uses the
+		/// bounds), then the shape is filled.
 		/// </summary>
 		private void FillWithBrush (IntPtr gc, X11BrushInfo brush, Rectangle bounds, bool restoreGC, Action fillShape)
 		{
-			IntPtr root;
-			TInt x, y;
-			TUint width, height, border, depth;
-			if (X11lib.XGetGeometry (_display, _drawable, out root, out x, out y, out width, out height, out border, out depth) != (TInt)0)
-				bounds.Intersect (new Rectangle (0, 0, (int)(uint)width, (int)(uint)height));
-			if (bounds.Width <= 0 || bounds.Height <= 0)
-				return;
+			if (brush.UsesBounds)
+			{
+				IntPtr root;
+				TInt x, y;
+				TUint width, height, border, depth;
+				if (X11lib.XGetGeometry (_display, _drawable, out root, out x, out y, out width, out height, out border, out depth) != (TInt)0)
+					bounds.Intersect (new Rectangle (0, 0, (int)(uint)width, (int)(uint)height));
+				if (bounds.Width <= 0 || bounds.Height <= 0)
+					return;
+			}
 
 			X11lib.XGCValues saved = new X11lib.XGCValues ();
 			if (restoreGC)

@@ -9,15 +9,5 @@ namespace Xrw
 		public AttributeStoreForCore ()
 		{
 		}
-
-		/// <summary>
-		/// Take over the attributes the template store has been given (see
-		/// 'AttributeStoreForVisibleRectObj.UpdateWith').
-		/// </summary>
-		/// <param name="templateAttributes">The template store.</param>
-		public void UpdateWith (AttributeStoreForCore templateAttributes)
-		{
-			base.UpdateWith (templateAttributes);
-		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using X11;
 
 using Point = System.Drawing.Point;
@@ -92,14 +91,8 @@ namespace Xrw
 		/// </summary>
 		private void ReadFonts ()
 		{
-			TInt count;
-			IntPtr list = X11lib.XListFonts (_display, "-*-*-*-*-*-*-*-*-*-*-*-*-*-*", (TInt)MAX_FONT_NAMES, out count);
-			if (list == IntPtr.Zero)
-				return;
-
-			for (int i = 0; i < (int)count; i++)
+			foreach (string name in X11FontService.ListFonts (_display, "-*-*-*-*-*-*-*-*-*-*-*-*-*-*", MAX_FONT_NAMES))
 			{
-				string name = Marshal.PtrToStringAnsi (Marshal.ReadIntPtr (list, i * IntPtr.Size));
 				string[] fields = (name ?? "").Split ('-');
 				int pixelSize;
 				if (fields.Length != 15 || !int.TryParse (fields[PIXEL_SIZE_FIELD], out pixelSize))
@@ -115,7 +108,6 @@ namespace Xrw
 				if (!sizes.ContainsKey (pixelSize) || IsRegular (fields) && !IsRegular (sizes[pixelSize].Split ('-')))
 					sizes[pixelSize] = name;
 			}
-			X11lib.XFreeFontNames (list);
 		}
 
 		/// <summary>Whether the fields of a font name are those of the regular face (upright, medium weight).</summary>
@@ -197,13 +189,7 @@ namespace Xrw
 		private void HandleFamilyClicked (XrwRectObj source)
 		{
 			_family = (string)source.Tag;
-			foreach (XrwICompositeChildWrapper entry in new List<XrwICompositeChildWrapper> (_sizeBox.ChildrenFullAccess))
-			{
-				_sizeBox.RemoveChild (entry);
-				IDisposable disposable = entry.Unwrap () as IDisposable;
-				if (disposable != null)
-					disposable.Dispose ();
-			}
+			RemoveEntries (_sizeBox);
 
 			SortedDictionary<int, string> names = _fonts[_family];
 			SortedSet<int> sizes = new SortedSet<int> (names.Keys);
@@ -238,7 +224,6 @@ namespace Xrw
 				_selectedFont = string.Join ("-", fields);
 			}
 			_selectionLabel.Label = _selectedFont;
-			_selectionLabel.InvokeRedraw ();
 		}
 
 		#endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Input;
 using X11;
@@ -177,6 +178,19 @@ namespace Xrw
 			entry.ExpandToAvailableWidth = true;
 			entry.Clicked += clicked;
 			box.AddChild (entry);
+		}
+
+		/// <summary>Remove every entry of a list of the dialog and dispose it.</summary>
+		/// <param name="box">The list.</param>
+		protected void RemoveEntries (XrwBox box)
+		{
+			foreach (XrwICompositeChildWrapper entry in new List<XrwICompositeChildWrapper> (box.ChildrenFullAccess))
+			{
+				box.RemoveChild (entry);
+				IDisposable disposable = entry.Unwrap () as IDisposable;
+				if (disposable != null)
+					disposable.Dispose ();
+			}
 		}
 
 		#endregion

@@ -265,13 +265,7 @@ namespace Xrw
 
 			_currentFolder = folder;
 			_folderLabel.Label = folder;
-			foreach (XrwICompositeChildWrapper entry in new List<XrwICompositeChildWrapper> (_entryBox.ChildrenFullAccess))
-			{
-				_entryBox.RemoveChild (entry);
-				IDisposable disposable = entry.Unwrap () as IDisposable;
-				if (disposable != null)
-					disposable.Dispose ();
-			}
+			RemoveEntries (_entryBox);
 
 			DirectoryInfo parentFolder = Directory.GetParent (folder);
 			if (parentFolder != null)

@@ -169,12 +169,11 @@ namespace Xrw
 			return NotebookSize (_tabBox.PreferredSize (availableSize), false);
 		}
 
-		/// <summary>The area of the pages and their frame, in the coordinates of the window the notebook is drawn in.</summary>
-		private Rectangle PageFrameArea (Point origin, Size size)
+		/// <summary>The area of the pages and their frame, beside the row of tabs of the indicated height, in the coordinates of the window the notebook is drawn in.</summary>
+		private Rectangle PageFrameArea (Point origin, Size size, int tabHeight)
 		{
 			Thickness margin = Margin;
 			int border = _borderStyle.Width;
-			int tabHeight = _tabBox.PreferredSize (SizeExtension.NanSize ()).Height;
 			Rectangle inner = new Rectangle (origin.X + margin.LeftAsInt + border, origin.Y + margin.TopAsInt + border,
 			                                 Math.Max (0, size.Width - margin.WidthAsInt - 2 * border),
 			                                 Math.Max (0, size.Height - margin.HeightAsInt - 2 * border));
@@ -189,8 +188,8 @@ namespace Xrw
 		/// <param name="availableSize">The size of the area.</param>
 		public override void CalculateChildLayout (Point assignedPosition, Size availableSize)
 		{
-			Rectangle pageFrame = PageFrameArea (assignedPosition, availableSize);
 			int tabHeight = _tabBox.PreferredSize (SizeExtension.NanSize ()).Height;
+			Rectangle pageFrame = PageFrameArea (assignedPosition, availableSize, tabHeight);
 			int tabY = (_tabsAtBottom ? pageFrame.Bottom : pageFrame.Y - tabHeight);
 			GeometryManagerAccess.SetAssignedGeometry (_tabBox, new Point (pageFrame.X, tabY), new Size (pageFrame.Width, tabHeight));
 
@@ -225,8 +224,8 @@ namespace Xrw
 			if (_borderStyle.Width > 0)
 				DrawBorder (paintEventArgs.Graphics, clip.Inflate (Margin), _borderStyle.Width, _borderStyle.Color);
 			if (_frameType != TFrameTypeExt.None)
-				DrawFrame (paintEventArgs.Graphics, PageFrameArea (clip.Location, clip.Size), _frameType, AttributeStore.FrameWidth,
-				           _frameCornerRadius, AttributeStore.ShadowColorDark, AttributeStore.ShadowColorLight);
+				DrawFrame (paintEventArgs.Graphics, PageFrameArea (clip.Location, clip.Size, _tabBox.PreferredSize (SizeExtension.NanSize ()).Height),
+				           _frameType, AttributeStore.FrameWidth, _frameCornerRadius, AttributeStore.ShadowColorDark, AttributeStore.ShadowColorLight);
 
 			RedrawGadgetChildren ();
 		}

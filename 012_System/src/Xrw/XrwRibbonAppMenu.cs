@@ -141,13 +141,7 @@ namespace Xrw
 		private void HandleEntryFocus (XrwRectObj source, XrwMotionEvent e)
 		{
 			foreach (XrwBox panel in new XrwBox[] { _commandPanel, _detailsPanel }) {
-				foreach (XrwICompositeChildWrapper wrapper in panel.Children) {
-					XrwSme entry = CoreOf (wrapper) as XrwSme;
-					if (entry != null) {
-						Rectangle area = new Rectangle (entry.AssignedPosition, entry.AssignedSize);
-						entry.Focused = entry.IsRealized && entry.Sensitive && area.Contains (e.Event.x, e.Event.y);
-					}
-				}
+				FocusEntriesAt (panel.Children, (int)e.Event.x, (int)e.Event.y);
 			}
 		}
 		#endregion

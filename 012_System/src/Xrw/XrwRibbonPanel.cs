@@ -258,11 +258,20 @@ namespace Xrw
 		/// </summary>
 		public override Size MinimumSize ()
 		{
+			return MinimumSizeFor (NaturalAreaHeight ());
+		}
+
+		/// <summary>
+		/// The smallest size with a command area of the indicated height (the natural height,
+		/// which the caller has computed).
+		/// </summary>
+		private Size MinimumSizeFor (int areaHeight)
+		{
 			Size[] lineSizes = null;
 			Size labelSize = _surface.TextBoundings (_gc, _styles, _label, _label.Start, _label.End, ref lineSizes);
 			int inset = Inset ();
 			return ApplyFixedSize (new Size (labelSize.Width + SPACING + LAUNCHER_SIZE + Margin.WidthAsInt + 2 * inset,
-			                                 NaturalAreaHeight () + LabelHeight () + Margin.HeightAsInt + 2 * inset));
+			                                 areaHeight + LabelHeight () + Margin.HeightAsInt + 2 * inset));
 		}
 
 		/// <summary>
@@ -271,9 +280,10 @@ namespace Xrw
 		/// </summary>
 		public override Size PreferredSize (System.Windows.Size availableSize)
 		{
-			Size minimum = MinimumSize ();
+			int areaHeight = NaturalAreaHeight ();
+			Size minimum = MinimumSizeFor (areaHeight);
 			int inset = Inset ();
-			int width = LayoutColumns (new Point (0, 0), NaturalAreaHeight (), false) + Margin.WidthAsInt + 2 * inset;
+			int width = LayoutColumns (new Point (0, 0), areaHeight, false) + Margin.WidthAsInt + 2 * inset;
 			return ApplyFixedSize (new Size (Math.Max (width, minimum.Width), minimum.Height));
 		}
 		#endregion

@@ -112,13 +112,6 @@ namespace Xrw
 			get { return _unrealizeTimeStamp; }
 		}
 
-		/// <summary>The current time in milliseconds since the start of the month (the scale of <see cref="UnrealizeTimeStamp"/>).</summary>
-		private static ulong MillisecondsOfMonth ()
-		{
-			DateTime now = DateTime.Now;
-			return (ulong)(now.Millisecond + now.Second * 1000 + now.Minute * 60000 + now.Hour * 3600000) + (ulong)now.Day * 86400000;
-		}
-
 		#endregion
 
 		#region Children
@@ -232,7 +225,7 @@ namespace Xrw
 
 			X11lib.XUngrabPointer (_display, (TUlong)0);
 			base.Unrealize ();
-			_unrealizeTimeStamp = MillisecondsOfMonth ();
+			_unrealizeTimeStamp = XrwClientMessageBasedTimerManager.Now ();
 		}
 
 		#endregion
@@ -267,7 +260,17 @@ namespace Xrw
 			if (Contains (x, y))
 				_pointerVisited = true;
 
-			foreach (XrwICompositeChildWrapper wrapper in _children)
+			FocusEntriesAt (_children, x, y);
+			e.Result = 1;
+		}
+
+		/// <summary>Highlight the shown, sensitive entry among some children that lies under a position, and no other entry.</summary>
+		/// <param name="children">The children.</param>
+		/// <param name="x">The x coordinate within the menu's window.</param>
+		/// <param name="y">The y coordinate within the menu's window.</param>
+		protected static void FocusEntriesAt (IEnumerable<XrwICompositeChildWrapper> children, int x, int y)
+		{
+			foreach (XrwICompositeChildWrapper wrapper in children)
 			{
 				XrwSme entry = CoreOf (wrapper) as XrwSme;
 				if (entry == null)
@@ -275,7 +278,6 @@ namespace Xrw
 				Rectangle area = new Rectangle (entry.AssignedPosition, entry.AssignedSize);
 				entry.Focused = entry.IsRealized && entry.Sensitive && area.Contains (x, y);
 			}
-			e.Result = 1;
 		}
 
 		/// <summary>A mouse button has been pressed: outside the menu it closes the menu.</summary>

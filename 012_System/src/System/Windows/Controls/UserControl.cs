@@ -82,7 +82,7 @@ namespace System.Windows.Controls
 				UnderlayingFrame.AddChild (element);
 				element.XrwReparent (this);
 			}
-			Content = element;
+			base.Content = element;
 		}
 	}
 }

@@ -54,16 +54,7 @@ namespace System.Windows.Media
 		/// </summary>
 		private static List<string> ListFontNames (IntPtr display)
 		{
-			List<string> names = new List<string> ();
-			TInt count;
-			IntPtr list = X11lib.XListFonts (display, "-*-*-*-*-*-*-*-*-*-*-*-*-*-*", (TInt)MAX_FONT_NAMES, out count);
-			if (list == IntPtr.Zero)
-				return names;
-
-			for (int i = 0; i < (int)count; i++)
-				names.Add (Marshal.PtrToStringAnsi (Marshal.ReadIntPtr (list, i * IntPtr.Size)));
-			X11lib.XFreeFontNames (list);
-			return names;
+			return X11.X11FontService.ListFonts (display, "-*-*-*-*-*-*-*-*-*-*-*-*-*-*", MAX_FONT_NAMES);
 		}
 
 		/// <summary>
