@@ -311,6 +311,10 @@ namespace Xrw.Tests
 			Arrange ("A01");
 			ShowScores (() => Click ("H08", MouseButton.Left));
 			string stopped = Clock ();
+			// A won board takes no more clicks: the mine stays covered and the smiley good.
+			Click ("A01", MouseButton.Left);
+			Shows ("A01", MainWindow.Untouched);
+			Assert.Same (_window.FindResource ("SmilyGood"), _window.imageSmily.Source);
 			Pump (() => false, 1.5);
 			Assert.Equal (stopped, Clock ());
 		}

@@ -49,12 +49,12 @@ namespace Mines
         private readonly Random _random = new Random();
 
         /// <summary>
-        /// False once a mine has exploded: the smiley is bad, the cells take no more clicks and the
-        /// clock stands still. Setting it shows the matching smiley.
+        /// False once a mine has exploded or the game is solved: the cells take no more clicks and
+        /// the clock stands still. Setting it shows the matching smiley (bad after an explosion).
         /// </summary>
         public bool GameStateGood
         {
-            get { return _gameStateGood; }
+            get { return _gameStateGood && !_gameSolved; }
             set
             {
                 _gameStateGood = value;
