@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Media;
 using AlienSokoban;
 using AlienSokoban.Controls;
+using X11;
 using Xunit;
 using static Xrw.Tests.XrwTestSupport;
 
@@ -42,6 +43,16 @@ namespace Xrw.Tests
 				Assert.Equal (0xC7C7C7UL, Pixel (canvasWidget, 185, 145));
 				// The mouth path is drawn into its box (Canvas.Left 46, Top 284, 262 x 114).
 				Assert.Equal (0xC7C7C7UL, Pixel (canvasWidget, 200, 345));
+
+				// Made larger as a user does, the viewbox scales the 800 x 800 drawing to fill the
+				// window (UniformToFill: by the larger ratio, 1200 / 800): the pupil moves to its scaled place.
+				X11lib.XResizeWindow (shell.Display, shell.Window, (TUint)1200, (TUint)1000);
+				Until (shell, () => canvasWidget.AssignedSize.Width > 1100);
+				double scale = ((XrwFrame)window.ZZUnnamed00083.UnderlayingObjectForXaml).ChildScale.X;
+				Assert.InRange (scale, 1.45, 1.5);
+				System.Drawing.Point origin = canvasWidget.AssignedPosition;
+				Assert.Equal (0xC7C7C7UL, PixelWhenDrawn (shell, canvasWidget, origin.X + (int)(185 * scale), origin.Y + (int)(145 * scale), 0xC7C7C7UL));
+				Assert.NotEqual (0xC7C7C7UL, Pixel (canvasWidget, 185, 145));
 			}
 			finally
 			{

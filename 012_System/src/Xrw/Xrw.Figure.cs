@@ -779,8 +779,8 @@ namespace Xrw
 
         /// <summary>
         /// Steps, in order: unit-interval mapping for XrwPathFigureCollection, the geometry
-        /// transform, the render transform about its origin, then the parent canvas offset.
-        /// Changing the order moves the result.
+        /// transform, the render transform about its origin, then the parent canvas offset and
+        /// scale. Changing the order moves the result.
         /// </summary>
         public Point[] DrawGeometryPathFlattenedInterpolationPoints(Double tolerance)
         {
@@ -875,6 +875,15 @@ namespace Xrw
                     // Canvas Left/Top constraints move the points into the parent's coordinates
                     // last, after all transforms.
                     flattenedInterpolationPoints[i] += parentCoordinates;
+                }
+            }
+            if (constraints != null && (constraints.Scale.X != 1.0 || constraints.Scale.Y != 1.0))
+            {
+                // A canvas in a viewbox scales the placed points with it.
+                for (int i = 0; i < flattenedInterpolationPoints.Length; ++i)
+                {
+                    flattenedInterpolationPoints[i] = new Point(flattenedInterpolationPoints[i].X * constraints.Scale.X,
+                                                                flattenedInterpolationPoints[i].Y * constraints.Scale.Y);
                 }
             }
 

@@ -10,6 +10,8 @@ namespace Xrw {
       public double Top;
       /// <summary>The distance of the child to the bottom edge of the canvas.</summary>
       public double Bottom;
+      /// <summary>The factors the child is scaled by with the canvas, after it is placed (see <see cref="XrwCanvas.CalculateChildLayout"/>).</summary>
+      public System.Windows.Point Scale = new System.Windows.Point(1, 1);
     }
   }
 }

@@ -88,9 +88,17 @@ namespace Xrw {
     }
 
     /// <summary>
-    /// Intentionally empty: the canvas assigns no geometry to its children.
+    /// The canvas assigns no geometry to its children; it places them at the scale of the frames
+    /// around it that draw their child scaled (a viewbox), see <see cref="ChildConstraints.Scale"/>.
     /// </summary>
     public override void CalculateChildLayout(System.Drawing.Point assignedPosition, System.Drawing.Size availableSize) {
+      System.Windows.Point scale = new System.Windows.Point(1, 1);
+      for (XrwCore ancestor = Parent; ancestor != null; ancestor = ancestor.Parent)
+        if (ancestor is XrwFrame) scale = new System.Windows.Point(scale.X * (ancestor as XrwFrame).ChildScale.X, scale.Y * (ancestor as XrwFrame).ChildScale.Y);
+      foreach (XrwICompositeChildWrapper childWrapper in _children) {
+        ChildConstraints constraints = childWrapper.Unwrap().Constraints as ChildConstraints;
+        if (constraints != null) constraints.Scale = scale;
+      }
     }
 
     /// <summary>

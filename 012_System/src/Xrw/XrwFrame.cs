@@ -21,6 +21,9 @@ namespace Xrw
 		/// <summary>How the child is sized within the frame.</summary>
 		protected Stretch _stretch = Stretch.Fill;
 
+		/// <summary>The factors the child is drawn scaled by (see <see cref="ChildScale"/>).</summary>
+		protected System.Windows.Point _childScale = new System.Windows.Point (1, 1);
+
 		#endregion Fields
 
 		#region Construction
@@ -50,15 +53,28 @@ namespace Xrw
 		}
 
 		/// <summary>
-		/// How the child is sized within the frame: <c>Fill</c> and <c>UniformToFill</c> give it
-		/// all the room (a child can not reach beyond the frame), <c>Uniform</c> its preferred size
-		/// scaled to fit the room, <c>None</c> its preferred size (as far as it fits); the last two
-		/// centre it.
+		/// How the child is sized within the frame: <c>Fill</c> gives it all the room, <c>Uniform</c>
+		/// its preferred size scaled to fit the room, <c>UniformToFill</c> its preferred size scaled
+		/// to cover the room (it reaches beyond the frame at the right or the bottom), <c>None</c> its
+		/// preferred size (as far as it fits); a child smaller than the room is centred.
 		/// </summary>
 		public Stretch Stretch
 		{
 			get { return _stretch; }
 			set { _stretch = value; }
+		}
+
+		/// <summary>Whether the frame draws its child scaled (a viewbox), not only sized.</summary>
+		internal bool ScalesChild { get; set; }
+
+		/// <summary>
+		/// The factors the child's preferred size is scaled by to the size <see cref="Stretch"/> gives
+		/// it, for a frame that draws its child scaled (the canvases within place their figures at
+		/// them); (1, 1) for any other frame.
+		/// </summary>
+		public System.Windows.Point ChildScale
+		{
+			get { return _childScale; }
 		}
 
 		/// <summary>
@@ -103,6 +119,15 @@ namespace Xrw
 		#region Layout
 
 		/// <summary>
+		/// The smallest size: that of margin, border and frame for a frame that draws its child
+		/// scaled (it scales the child down to any room), else that of its child too.
+		/// </summary>
+		public override Size MinimumSize ()
+		{
+			return (ScalesChild ? ApplyFixedSize (DecorationSize (new Size (0, 0))) : base.MinimumSize ());
+		}
+
+		/// <summary>
 		/// Lay out the child within margin, border and frame, sized as <see cref="Stretch"/> says.
 		/// </summary>
 		/// <param name="assignedPosition">The upper left corner of the area, in the coordinates of the window the child is drawn in.</param>
@@ -126,17 +151,26 @@ namespace Xrw
 			}
 
 			Size size = room;
-			if (_stretch == Stretch.None || _stretch == Stretch.Uniform)
+			System.Windows.Point scale = new System.Windows.Point (1, 1);
+			if (_stretch != Stretch.Fill || ScalesChild)
 			{
 				Size preferred = child.PreferredSize (new System.Windows.Size (room.Width, room.Height));
-				if (_stretch == Stretch.Uniform && preferred.Width > 0 && preferred.Height > 0)
+				if (_stretch != Stretch.None && preferred.Width > 0 && preferred.Height > 0)
 				{
-					double scale = Math.Min ((double)room.Width / preferred.Width, (double)room.Height / preferred.Height);
-					preferred = new Size ((int)(preferred.Width * scale), (int)(preferred.Height * scale));
+					scale = new System.Windows.Point ((double)room.Width / preferred.Width, (double)room.Height / preferred.Height);
+					if (_stretch != Stretch.Fill)
+						scale.X = scale.Y = (_stretch == Stretch.Uniform ? Math.Min (scale.X, scale.Y) : Math.Max (scale.X, scale.Y));
 				}
-				size = new Size (Math.Min (preferred.Width, room.Width), Math.Min (preferred.Height, room.Height));
-				origin.Offset ((room.Width - size.Width) / 2, (room.Height - size.Height) / 2);
+				if (_stretch != Stretch.Fill)
+				{
+					size = new Size ((int)(preferred.Width * scale.X), (int)(preferred.Height * scale.Y));
+					if (_stretch != Stretch.UniformToFill)
+						size = new Size (Math.Min (size.Width, room.Width), Math.Min (size.Height, room.Height));
+					origin.Offset (Math.Max (0, (room.Width - size.Width) / 2), Math.Max (0, (room.Height - size.Height) / 2));
+				}
 			}
+			// Set before the child's layout: the canvases within read it there.
+			_childScale = (ScalesChild ? scale : new System.Windows.Point (1, 1));
 			GeometryManagerAccess.SetAssignedGeometry (child, origin, size);
 		}
 

@@ -322,6 +322,13 @@ namespace System.Windows.Controls
 			initializationCode += initializationCodeIndent + "\t{\n";
 			initializationCode += initializationCodeIndent + "\t\t" + parentInstanceName + ".AddChild (" + instanceName + ");\n";
 			initializationCode += initializationCodeIndent + "\t\t" + instanceName + ".Name = \"" + instanceName + "\";\n";
+			// The size the canvas asks for, pasted as the uniform grid's is.
+			foreach (string dimension in new string[] { "Width", "Height" })
+			{
+				string size = canvasNode.AttributeValue (dimension, "");
+				if (!string.IsNullOrEmpty (size))
+					initializationCode += initializationCodeIndent + "\t\t" + instanceName + "." + dimension + " = " + size + ";\n";
+			}
 			
 			// Preprocess constraints.
 			string definitions = null;

@@ -4,7 +4,8 @@ using System.Windows;
 namespace System.Windows.Controls
 {
 	/// <summary>
-	/// A decorator on an Xrw frame whose single child fills the room the viewbox is given.
+	/// A decorator on an Xrw frame that draws its single child scaled to the room the viewbox is
+	/// given, as <see cref="Stretch"/> says (figures scale; widgets take the scaled size).
 	/// </summary>
 	public class Viewbox : Decorator
 	{
@@ -21,6 +22,7 @@ namespace System.Windows.Controls
 		/// </summary>
 		public Viewbox () : base (RecentlyCreatedWindow, "")
 		{
+			UnderlayingFrame.ScalesChild = true;
 		}
 
 		internal override DependencyObjectType ThemeStyleKey
