@@ -49,6 +49,8 @@ namespace Xrw.Tests
 			Assert.Null (Font (monospace, X11FontService.FuzzyficationPreference.UseUserData));
 			// Fuzzyfy keeps the size, LettersFirst keeps foundry, family, weight and slant.
 			Assert.Equal (13, Font (monospace, X11FontService.FuzzyficationPreference.Fuzzyfy).LogicalHeight);
+			// Fuzzyfy gives up the weight before the slant: no light fixed font, but an oblique one.
+			Assert.Contains ("-o-", Font ("-misc-fixed-light-o-normal--13-*", X11FontService.FuzzyficationPreference.Fuzzyfy).Name);
 			X11FontData letters = Font (monospace, X11FontService.FuzzyficationPreference.LettersFirst);
 			Assert.StartsWith ("-misc-fixed-medium-r-", letters.Name);
 			Assert.Equal (13, letters.LogicalHeight);

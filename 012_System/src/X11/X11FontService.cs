@@ -44,7 +44,7 @@ namespace X11
 		private static readonly int[] LETTERS_FIRST_ORDER = new int[] { 12, 9, 10, 8, 7, 6, 5, 11, 13, 14, 1, 4, 3, 2 };
 
 		/// <summary>The order in which <see cref="FuzzyficationPreference.Fuzzyfy"/> gives up fields: letters first.</summary>
-		private static readonly int[] FUZZYFY_ORDER = new int[] { 1, 6, 13, 14, 5, 4, 3, 2, 11, 12, 9, 10, 8, 7 };
+		private static readonly int[] FUZZYFY_ORDER = new int[] { 1, 6, 13, 14, 5, 3, 4, 2, 11, 12, 9, 10, 8, 7 };
 
 		#endregion Constants
 
