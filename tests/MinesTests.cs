@@ -300,6 +300,12 @@ namespace Xrw.Tests
 			Click ("C02", MouseButton.Right);
 			Shows ("C02", MainWindow.ThreeNeighbour);
 			Assert.Equal ("001", MineCounter ());
+
+			// A flagged cell without a mine that is uncovered gives its flag back.
+			Click ("C03", MouseButton.Right);
+			Click ("C03", MouseButton.Left);
+			Shows ("C03", MainWindow.TwoNeighbour);
+			Assert.Equal ("001", MineCounter ());
 		}
 
 		[Fact]

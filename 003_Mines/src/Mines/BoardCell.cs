@@ -107,6 +107,8 @@ namespace Mines
 				else {
 					// The count can range from 0 to 8, one per adjacent cell. For example, 3 shows
 					// ThreeNeighbour.
+					if (boardCell.imageBoardCell.Source == boardCell.FindResource("MarkedMine") as ImageSource)
+						mainWindow.UndetectedMines++;
 					int countNeighbourMines = mainWindow.CountNeighbourMines(boardCell);
 					if (countNeighbourMines == 8)
 						boardCell.imageBoardCell.Source = boardCell.FindResource("EightNeighbour") as ImageSource;
