@@ -163,7 +163,7 @@ namespace XamlDocer
                     }
                     else
                     {
-                        return tn.FindOrCreateType(remainingPath.Replace(splitParts[0] + ".", ""), nodeType);
+                        return tn.FindOrCreateType(remainingPath.Substring(splitParts[0].Length + 1), nodeType);
                     }
                 }
             }
@@ -177,7 +177,7 @@ namespace XamlDocer
             }
             else
             {
-                return newTn.FindOrCreateType(remainingPath.Replace(splitParts[0] + ".", ""), nodeType);
+                return newTn.FindOrCreateType(remainingPath.Substring(splitParts[0].Length + 1), nodeType);
             }
         }
 
@@ -194,7 +194,7 @@ namespace XamlDocer
                     }
                     else
                     {
-                        return tn.FindType(remainingPath.Replace(splitParts[0] + ".", ""));
+                        return tn.FindType(remainingPath.Substring(splitParts[0].Length + 1));
                     }
                 }
             }

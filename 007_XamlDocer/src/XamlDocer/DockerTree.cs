@@ -59,9 +59,7 @@ namespace XamlDocer
                     }
                     else
                     {
-                        // Replace removes every "A." in the path, not only the leading one, so
-                        // "A.X.A.Y" becomes "X.Y".
-                        return tn.FindOrCreateType(type.Replace(splitParts[0] + ".", ""), nodeType);
+                        return tn.FindOrCreateType(type.Substring(splitParts[0].Length + 1), nodeType);
                     }
                 }
             }
@@ -76,7 +74,7 @@ namespace XamlDocer
             }
             else
             {
-                return newTn.FindOrCreateType(type.Replace(splitParts[0] + ".", ""), nodeType);
+                return newTn.FindOrCreateType(type.Substring(splitParts[0].Length + 1), nodeType);
             }
         }
 
@@ -97,7 +95,7 @@ namespace XamlDocer
                     }
                     else
                     {
-                        return tn.FindType(type.Replace(splitParts[0] + ".", ""));
+                        return tn.FindType(type.Substring(splitParts[0].Length + 1));
                     }
                 }
             }
