@@ -243,7 +243,7 @@ namespace XamlDocer
 				if(t.Name == nameParts[0]) {
 					if(nameParts.Length == 1 && t.NodeType == nodeType)
 						return t;
-					return t.FindOrCreateDocerNode(remainingPath.Replace(nameParts[0] + ".", ""), nodeType);
+					return t.FindOrCreateDocerNode(RemoveFirstPart(remainingPath, nameParts[0]), nodeType);
 				}
 			}
 			// A new child's full name is built from its parent, so the parent's FullName must
@@ -256,7 +256,13 @@ namespace XamlDocer
 			ChildTypes.Add(childTypeNode);
 			if(nameParts.Length == 1)
 				return childTypeNode;
-			return childTypeNode.FindOrCreateDocerNode(remainingPath.Replace(nameParts[0] + ".", ""), nodeType);
+			return childTypeNode.FindOrCreateDocerNode(RemoveFirstPart(remainingPath, nameParts[0]), nodeType);
+		}
+		internal static string RemoveFirstPart(string path, string firstPart)
+		{
+			if(path.StartsWith(firstPart + ".", StringComparison.Ordinal))
+				return path.Substring(firstPart.Length + 1);
+			return path;
 		}
 		/// <summary>
 		/// Matches by name alone, ignoring node type, and returns null when there is no match.
@@ -268,7 +274,7 @@ namespace XamlDocer
 				if(t.Name == nameParts[0]) {
 					if(nameParts.Length == 1)
 						return t;
-					return t.FindTypeDocerNode(remainingPath.Replace(nameParts[0] + ".", ""));
+					return t.FindTypeDocerNode(RemoveFirstPart(remainingPath, nameParts[0]));
 				}
 			}
 			return null;

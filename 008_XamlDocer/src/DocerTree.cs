@@ -45,9 +45,7 @@ namespace XamlDocer
 				if(t.Name == nameParts[0]) {
 					if(nameParts.Length == 1 && t.NodeType == nodeType)
 						return t;
-					// Replace removes every occurrence of the prefix, not just the leading one, so
-					// "A.B.A.C" becomes "B.C".
-					return t.FindOrCreateDocerNode(qualifiedName.Replace(nameParts[0] + ".", ""), nodeType);
+					return t.FindOrCreateDocerNode(DocerNode.RemoveFirstPart(qualifiedName, nameParts[0]), nodeType);
 				}
 			}
 			// Intermediate parts become Namespace nodes; only the last part gets the requested
@@ -56,7 +54,7 @@ namespace XamlDocer
 			RootNodes.Add(ret);
 			if(nameParts.Length == 1)
 				return ret;
-			return ret.FindOrCreateDocerNode(qualifiedName.Replace(nameParts[0] + ".", ""), nodeType);
+			return ret.FindOrCreateDocerNode(DocerNode.RemoveFirstPart(qualifiedName, nameParts[0]), nodeType);
 		}
 		/// <summary>
 		/// Same descent as FindOrCreateDocerNode but never adds nodes; returns null when no root
@@ -71,7 +69,7 @@ namespace XamlDocer
 				if(t.Name == comps[0]) {
 					if(comps.Length == 1 && t.NodeType == nodeType)
 						return t;
-					return t.FindTypeDocerNode(type.Replace(comps[0] + ".", ""));
+					return t.FindTypeDocerNode(DocerNode.RemoveFirstPart(type, comps[0]));
 				}
 			}
 			return null;
