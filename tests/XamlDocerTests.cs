@@ -128,6 +128,14 @@ namespace Xrw.Tests
 			Assert.Equal (_dll, window.textblockDllFile.Text);
 			Assert.Equal (_xml, window.textblockXmlFile.Text);
 			Assert.True (window.buttonCompile.IsEnabled);
+
+			// A library whose extension is upper case finds its documentation file too.
+			string upper = Path.Combine (_folder, "Upper.DLL");
+			File.Copy (_dll, upper);
+			File.Copy (_xml, Path.Combine (_folder, "Upper.xml"));
+			Later (() => Choose (upper));
+			window.buttonDllFile.Command.Execute (null);
+			Assert.Equal (Path.Combine (_folder, "Upper.xml"), window.textblockXmlFile.Text);
 		}
 
 		[Fact]
@@ -178,6 +186,12 @@ namespace Xrw.Tests
 			Assert.Contains ("This is the only constructor that sets any state.", constructorPage);
 			Assert.StartsWith ("Write type ", window.textblockStatus.Text);
 			Assert.Contains ("Unable to find type 'XamlDocerTestNamespace.Missing'.", window.textboxCompile.Text);
+
+			// A library that is gone is reported, and the program goes on.
+			string gone = Path.Combine (_folder, "Gone.dll");
+			Model (window).DllFilePath = gone;
+			window.buttonCompile.Command.Execute (null);
+			Assert.Equal ("Unable to load assembly '" + gone + "'. Canceled.", window.textblockStatus.Text);
 		}
 
 		[Fact]

@@ -460,7 +460,7 @@ namespace XamlDocer
                     // This derives the doc file with the same base name, as the compiler writes
                     // it: "/x/Foo.dll" becomes "/x/Foo.xml". It is adopted only if that file
                     // exists; otherwise the previous XML path is kept.
-                    string xmlFilePath = DllFilePath.Replace(".dll", ".xml");
+                    string xmlFilePath = Path.ChangeExtension(DllFilePath, ".xml");
                     if(File.Exists(xmlFilePath))
                     {
                         XmlFilePath = xmlFilePath;
@@ -706,7 +706,15 @@ namespace XamlDocer
 
             // The assembly is loaded before the tree is cleared. An early return here therefore
             // leaves the tree from the previous run untouched.
-            Assembly assembly = Assembly.LoadFile(DllFilePath);
+            Assembly assembly = null;
+            try
+            {
+                assembly = Assembly.LoadFile(DllFilePath);
+            }
+            catch (Exception)
+            {
+                assembly = null;
+            }
             if(assembly == null)
             {
                 StatusText = "Unable to load assembly '" + DllFilePath + "'. Canceled.";
@@ -1800,7 +1808,7 @@ namespace XamlDocer
                         }
                     }
                     strCode = "";
-                    if (maxUnused > 0)
+                    if (maxUnused >= 0)
                     {
                         for (int l = 0; l < codeLines.Length; l++)
                         {
