@@ -59,7 +59,7 @@ namespace XamlDocer
 						if(lastDot > 0 && lastDot < genericComps[j].Length - 1)
 							genericComps[j] = genericComps[j].Substring(lastDot + 1);
 					}
-					paramList[i] = genericComps[0] + "{" + genericComps[1];
+					paramList[i] = string.Join("{", genericComps);
 				}
 				int dotIdx = paramList[i].LastIndexOf('.');
 				if(dotIdx > 0 && dotIdx < paramList[i].Length - 1)
