@@ -134,8 +134,8 @@ namespace System.Windows.ExtControls
         /// Last snapped character size in pixels. It is always a multiple of MINIMUM_SEGMENT_SIZE
         /// in width and of twice that in height.
         /// </summary>
-        private int _segmentCharacterWidth = 40;
-        private int _segmentCharacterHeight = 80;
+        private int _segmentCharacterWidth = 0;
+        private int _segmentCharacterHeight = 0;
 
         private SegmentFlags _segmentFlags;
 
@@ -512,7 +512,7 @@ namespace System.Windows.ExtControls
                 case (char)'B':
                 case (char)'b': _segmentFlags.Set(true, true, true, true, true, true, true); break;
                 case (char)'C':
-                case (char)'c': _segmentFlags.Set(true, false, true, false, true, false, true); break;
+                case (char)'c': _segmentFlags.Set(true, false, true, true, false, true, false); break;
                 case (char)'D':
                 case (char)'d': _segmentFlags.Set(true, false, true, true, true, true, true); break;
                 case (char)'E':
@@ -530,7 +530,7 @@ namespace System.Windows.ExtControls
                 case (char)'K':
                 case (char)'k':  _segmentFlags.Set(false, true, false, true, true, true, true); break;
                 case (char)'L':
-                case (char)'l':  _segmentFlags.Set(false, false, true, true, true, false, false); break;
+                case (char)'l':  _segmentFlags.Set(false, false, true, true, false, true, false); break;
                 case (char)'M':
                 case (char)'m':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
                 case (char)'N':
