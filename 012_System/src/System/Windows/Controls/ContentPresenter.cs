@@ -240,9 +240,10 @@ namespace System.Windows.Controls
             }
             else
             {
-                // Null content and other types such as numbers are only logged, so the previous
-                // child stays visible.
+                // Null content and other types such as numbers are logged and then handed to the
+                // string template, which removes the previous child and shows their text, if any.
                 X11.SimpleLog.LogLine(TraceEventType.Error, presenter.GetType().Name + @"OnContentChanged (): Content is neiter a '" + (typeof(UIElement).Name) + "' or derived class nor a '" + (typeof(String).Name) + "' or derived class but a '" + (presenter.Content != null ? presenter.Content.GetType().Name : "null") + "'. Can't process content!");
+                StringDataTemplate.BuildVisualTree(presenter);
             }
 
             presenter.InvalidateVisual();
