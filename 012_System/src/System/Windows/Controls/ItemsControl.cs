@@ -256,9 +256,8 @@ namespace System.Windows.Controls {
 
 	        String content = "";
 
-	        // Every item is cast to ItemsControl here, so an item of another type throws
-	        // InvalidCastException.
-	        foreach (ItemsControl itemControl in this._collection) {
+	        // Every item contributes its type name, whatever its type.
+	        foreach (Object itemControl in this._collection) {
 	        	content += " " + itemControl.GetType().Name;
 	        }
 
