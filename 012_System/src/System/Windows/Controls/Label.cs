@@ -151,9 +151,9 @@ namespace System.Windows.Controls
             }
             else if (this.Content is string)
             {
-                // This brush only gates drawing; the brush actually used is x11FgBrush, which may
-                // come from the parent or a trigger.
-                X11BrushInfo x11Brush = this.Foreground.X11BrushInfo;
+                // Drawing needs the chosen brush, which may come from the templated parent or a
+                // trigger.
+                X11BrushInfo x11Brush = x11FgBrush;
                 if (x11Brush is X11BrushInfo)
                 {
                     Rect bounds = new Rect(0, 0, this.RenderSize.Width, this.RenderSize.Height);
