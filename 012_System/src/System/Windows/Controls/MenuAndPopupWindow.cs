@@ -42,7 +42,7 @@ namespace System.Windows.Controls {
 
 		private void HandleCollectionChanged (object sender, NotifyCollectionChangedEventArgs e)
 		{
-			// Only added items get this menu as parent. Items that are not UIElements are skipped.
+			// Added and replacing items get this menu as parent. Items that are not UIElements are skipped.
 			if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add) {
 				foreach (var addItem in e.NewItems) {
 					UIElement element = addItem as UIElement;
@@ -50,10 +50,15 @@ namespace System.Windows.Controls {
 						element._parent = this;
 				}
 			} else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Replace) {
-				foreach (var removeItem in e.NewItems) {
+				foreach (var removeItem in e.OldItems) {
 					UIElement element = removeItem as UIElement;
 					if (element != null)
 						element._parent = null;
+				}
+				foreach (var addItem in e.NewItems) {
+					UIElement element = addItem as UIElement;
+					if (element != null)
+						element._parent = this;
 				}
 			} else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Move) {
 				foreach (var removeItem in e.NewItems) {
