@@ -211,7 +211,7 @@ namespace System.Windows.Controls
 		private static void SetText( System.Windows.DependencyObject d, Object value ) {
 			if (!(d is TextBox))
 				throw new System.ArgumentException("The DependencyObject 'd' must be of type 'TextBox'.");
-            ((TextBox)d).UnderlayingText.Text = value.ToString();
+            ((TextBox)d).UnderlayingText.Text = (value == null ? String.Empty : value.ToString());
 		}
 		// Defines a getter instead of a Get-,SetValue trick, which would make it inflexible.
 		private static Object GetTextAlignment( System.Windows.DependencyObject d ) {
