@@ -293,12 +293,14 @@ namespace System.Windows.Controls
                             accumulatedV,                       /* position */
                             elementData.SecondaryDimension,     /* laneSecondaryDimension */ 
                             i,
-                            ++i,
+                            i + 1,
                             useItemV,
                             itemV);
 
                         accumulatedV += elementData.SecondaryDimension;
                         currentLine = new ElementData(this, this.Orientation);
+                        firstElementInLine = i + 1;
+                        continue;
                     }
 
                     firstElementInLine = i;
