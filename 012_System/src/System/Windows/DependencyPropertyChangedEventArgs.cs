@@ -121,8 +121,10 @@ namespace System.Windows
     /// </summary>
     public override int GetHashCode()
     {
-      // Throws NullReferenceException when the property, the old value or the new value is null.
-      return _property.GetHashCode() + OldValue.GetHashCode() + NewValue.GetHashCode();
+      // A null property, old value or new value contributes zero to the hash.
+      return (_property == null ? 0 : _property.GetHashCode()) +
+             (OldValue == null ? 0 : OldValue.GetHashCode()) +
+             (NewValue == null ? 0 : NewValue.GetHashCode());
     }
 
     /// <summary>
