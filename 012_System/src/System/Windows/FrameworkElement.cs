@@ -299,13 +299,11 @@ namespace System.Windows
 
 			if (item == null)
 				throw new ArgumentException ("The DependencyObject 'd' must be of type 'FrameworkElement'.");
-			else if (value.GetType () != typeof (string))
-				throw new ArgumentException ("The value to set must be of type 'System.String'.");
 
 			if (typeof (System.Windows.Shapes.Shape).IsAssignableFrom (item.GetType ()))
 				return;
 
-			((InjectableAttributeStore) item.AttributeStore).ToolTip = value.ToString ();
+			((InjectableAttributeStore) item.AttributeStore).ToolTip = (value != null) ? value.ToString () : null;
 		}
 
 		internal static bool ValidateHorizontalAlignmentValue (object value)
@@ -1455,6 +1453,7 @@ namespace System.Windows
 		internal sealed override Size MeasureCore (Size availableSize) 
 		{
 			if (HasStyleInvalidated) {
+				HasStyleInvalidated = false;
 				Style self = Style;
 				Style typeStyle = DefaultStyle;
 				Style implicitStyle = OverridesDefaultStyle ? self : (self != null) ? self : typeStyle;
@@ -1681,10 +1680,10 @@ namespace System.Windows
 		protected virtual Size ArrangeOverride (Size arrangeSize)
 		{
 			if (VisualChildrenCount > 0) {
-				Thickness margin = Margin;
-				// The child rect starts at the margin's left and top corner. It uses the whole
-				// arrange size, which already has the margin taken off.
-				Rect childRect = new Rect (margin.Left, margin.Top, arrangeSize.Width, arrangeSize.Height);
+				// The child rect starts at this element's origin, as the visual offset already
+				// holds the margin. It uses the whole arrange size, which already has the margin
+				// taken off.
+				Rect childRect = new Rect (0.0, 0.0, arrangeSize.Width, arrangeSize.Height);
 
 				UIElement child = GetVisualChild (0) as UIElement;
 
@@ -2162,7 +2161,7 @@ namespace System.Windows
 
             // Add the binding expression to the cache
             if (expression != null)
-                _bindings.Add (targetDependencyProperty, expression);
+                _bindings [targetDependencyProperty] = expression;
 
             // Try to initialize the binding source with the current value.
             if (propChangeHandler != null) {
@@ -2413,11 +2412,11 @@ namespace System.Windows
 						}
 
 					// Only Trigger instances whose property currently equals the trigger value
-					// have their setters applied. The value read here must not be null.
+					// have their setters applied. The value read here may be null.
 					if (trigger.Property != null) {
 						Object val = this.GetValue (trigger.Property);
 
-						if (val.Equals (trigger.Value)) {
+						if (Object.Equals (val, trigger.Value)) {
 							t.ProcessSettersCollection (this, trigger.Setters);
 							}
 						}

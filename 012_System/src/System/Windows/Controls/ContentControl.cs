@@ -190,11 +190,10 @@ namespace System.Windows.Controls {
 			
 			if( Content is FrameworkElement ) 
 			{
-				Thickness tMargin = Margin;
 				Thickness tPadding = Padding;
-				// Offset includes margin but size subtracts only padding; e.g. margin 2, padding 3
-				// each side in 100 wide gives x 5, width 94.
-				Rect rChild = new Rect( tMargin.Left + tPadding.Left, tMargin.Top + tPadding.Top, arrangeSize.Width - tPadding.Width, arrangeSize.Height - tPadding.Height);
+				// Offset is the padding (the visual offset already holds the margin) and size
+				// subtracts only padding; e.g. padding 3 each side in 100 wide gives x 3, width 94.
+				Rect rChild = new Rect( tPadding.Left, tPadding.Top, arrangeSize.Width - tPadding.Width, arrangeSize.Height - tPadding.Height);
 				((FrameworkElement)Content).Arrange( rChild );
 			} 
 			else if( InternalVisualChildrenCount > 0 ) 
@@ -202,9 +201,8 @@ namespace System.Windows.Controls {
 				UIElement uChild = InternalGetVisualChild(0) as UIElement;
 				if( uChild != null ) 
 				{
-					Thickness tMargin = Margin;
 					Thickness tPadding = Padding;
-					Rect rChild = new Rect( tMargin.Left + tPadding.Left, tMargin.Top + tPadding.Top, arrangeSize.Width - tPadding.Width, arrangeSize.Height - tPadding.Height);
+					Rect rChild = new Rect( tPadding.Left, tPadding.Top, arrangeSize.Width - tPadding.Width, arrangeSize.Height - tPadding.Height);
 					uChild.Arrange( rChild );
 				}
 			}

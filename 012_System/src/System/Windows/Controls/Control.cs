@@ -1068,13 +1068,12 @@ namespace System.Windows.Controls
 
             if (count > 0)
             {
-                Thickness margin = Margin;
                 Thickness padding = Padding;
-                // The first visual child is placed at margin plus padding from the origin. Its
-                // size shrinks by the padding only; border thickness and margin are not
-                // subtracted. For example, arranging at 100x50 with Margin=0 and Padding=4 on all
+                // The first visual child is placed at the padding from the origin (its visual
+                // offset already holds the margin). Its size shrinks by the padding only; border
+                // thickness and margin are not subtracted. For example, arranging at 100x50 with Margin=0 and Padding=4 on all
                 // sides gives the rect (4, 4, 92, 42).
-                Rect rct = new Rect(margin.Left + padding.Left, margin.Top + padding.Top, arrangeSize.Width - padding.Width, arrangeSize.Height - padding.Height);
+                Rect rct = new Rect(padding.Left, padding.Top, arrangeSize.Width - padding.Width, arrangeSize.Height - padding.Height);
                 // Only the first visual child is arranged. Any further children are given no slot.
                 UIElement uie = GetVisualChild(0) as UIElement;
                 if (uie != null)
