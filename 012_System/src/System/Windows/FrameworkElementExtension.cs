@@ -137,6 +137,8 @@ namespace System.Windows
 					{
 						(parentElement as MultiDataTrigger).Conditions.Add(childElement as Condition);
 					}
+					
+					return true;
 				}
 				else if(SetterExtension.IsSetter(childElement))
 				{
@@ -144,6 +146,8 @@ namespace System.Windows
 					{
 						(parentElement as MultiDataTrigger).Setters.Add(childElement as Setter);
 					}
+					
+					return true;
 				}
 			}
 			else if(System.Windows.Controls.ControlTemplateExtension.IsControlTemplate(parentElement))
