@@ -224,9 +224,8 @@ namespace System.Windows.Input
 
                 var receiver = new MouseEventArgs(outerMouse, mouse.CapturedTimeStamp);
                 receiver.RoutedEvent = Mouse.GotMouseCaptureEvent;
-                // Source is the previous owner, not the element that receives capture, and it is
-                // null when nothing held capture before.
-                receiver.Source = oldCapture;
+                // Source is the element that receives capture.
+                receiver.Source = element;
 
                 (element as UIElement).RaiseEvent(receiver);
             }
