@@ -90,8 +90,7 @@ namespace System.Windows.Media
 			else if (strTransform.StartsWith(typeof(TransformGroup).FullName))
 			{
 				// For TransformGroup no instance is created, so transform stays null and the
-				// method returns false further down, except for "Empty", which returns true while
-				// transform is still null.
+				// method returns false further down, also for "Empty".
 				strTransform = strTransform.Replace($"{typeof(TransformGroup).FullName}:{{", "").Trim();
 				
 				var iIndex = strTransform.LastIndexOf("}");
@@ -105,7 +104,7 @@ namespace System.Windows.Media
 			}
 			
 			if (!string.IsNullOrEmpty(strTransform) && strTransform.Equals("Empty"))
-				return success;
+				return success && transform != null;
 			
 			// A '°' separator is put before each key so the Split below gives one "Key:value"
 			// piece per field. If the text already contains '°', it produces extra pieces, which
