@@ -226,9 +226,9 @@ namespace System.Windows.Media {
 				return;
 			}
 
-			// When an attribute is missing, its scale is taken as 0.0, not 1.0.
-			string strScaleX = transformNode.AttributeValue ("ScaleX", "0.0");
-			string strScaleY = transformNode.AttributeValue ("ScaleY", "0.0");
+			// When an attribute is missing, its scale is taken as 1.0, so that axis is not scaled.
+			string strScaleX = transformNode.AttributeValue ("ScaleX", "1.0");
+			string strScaleY = transformNode.AttributeValue ("ScaleY", "1.0");
 
 			double ScaleX = 0.0;
 			double.TryParse (strScaleX, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out ScaleX);
