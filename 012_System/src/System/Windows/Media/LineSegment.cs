@@ -148,10 +148,13 @@ namespace System.Windows.Media {
 					if (idx > 0 && idx <= args[i].Length - 1)
 						args[i] = args[i].Substring(0, idx).Trim();
 
-					// The converter throws on text it cannot read, so malformed coordinates raise
-					// an exception rather than making the method return false.
+					// Malformed coordinates make TryParse return false.
 					PointConverter converter = new PointConverter();
-					segment.End = (Point) converter.ConvertFrom(args[i]);
+					try {
+						segment.End = (Point) converter.ConvertFrom(args[i]);
+					} catch (Exception) {
+						wasValid = false;
+					}
 				} else if (!String.IsNullOrEmpty(args[i])) {
 					// Log unknown tag information
 					SimpleLog.LogLine(TraceEventType.Warning,

@@ -121,9 +121,16 @@ namespace System.Windows.Media
                                 strStackPanelInfoAsArr[i] = strStackPanelInfoAsArr[i].Substring(0, lastCurlyBracket).Trim();
                             }
                             PointConverter pointConverter = new PointConverter();
-                            // The point text goes through PointConverter, which may throw on
-                            // malformed numbers rather than returning false.
-                            segment.End = (Point)pointConverter.ConvertFrom(strStackPanelInfoAsArr[i]);
+                            // The point text goes through PointConverter; malformed numbers
+                            // make TryParse return false.
+                            try
+                            {
+                                segment.End = (Point)pointConverter.ConvertFrom(strStackPanelInfoAsArr[i]);
+                            }
+                            catch (Exception)
+                            {
+                                return false;
+                            }
                         }
                         else if(!string.IsNullOrEmpty(strStackPanelInfoAsArr[i]))
                         {
@@ -142,12 +149,12 @@ namespace System.Windows.Media
         #region Public methods
 
         /// <summary>
-        /// The markup token is written as a line command with the point in invariant culture so the
+        /// The markup token is written as a move command with the point in invariant culture so the
         /// decimal separator does not depend on the locale.
         /// </summary>
         public override string MarkupToken()
         {
-            return "L " + UnderlayingMoveToPathSegment.Point.ToString(CultureInfo.InvariantCulture);
+            return "M " + UnderlayingMoveToPathSegment.Point.ToString(CultureInfo.InvariantCulture);
         }
 
         public override string ToString()

@@ -322,11 +322,17 @@ namespace System.Windows.Media
                     }
 
                     PointConverter pc = new PointConverter();
-                    // PointConverter throws on malformed coordinates, so a bad StartPoint escapes
-                    // as an exception rather than a false return. If StartPoint appears twice,
-                    // only the first is marked, and the second is left inside the neighbouring
-                    // part.
-                    pathFigure.StartPoint = (Point)pc.ConvertFrom(parts[i]);
+                    // Malformed coordinates make TryParse return false. If StartPoint appears
+                    // twice, only the first is marked, and the second is left inside the
+                    // neighbouring part.
+                    try
+                    {
+                        pathFigure.StartPoint = (Point)pc.ConvertFrom(parts[i]);
+                    }
+                    catch (Exception)
+                    {
+                        tmpParsed = false;
+                    }
                     continue;
                 }
                 
