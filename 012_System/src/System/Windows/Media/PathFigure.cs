@@ -93,7 +93,7 @@ namespace System.Windows.Media
             XrwObjectPropertyMetadata startPointPropertyMetadata = new XrwObjectPropertyMetadata(new Point(0, 0), FrameworkPropertyMetadataOptions.AffectsRender, GetStartPoint, SetStartPoint);
             StartPointProperty = System.Windows.DependencyProperty.Register(
                 "StartPoint",
-                typeof(bool),
+                typeof(Point),
                 typeof(PathFigure),
                 startPointPropertyMetadata);
         }
@@ -289,6 +289,7 @@ namespace System.Windows.Media
             // Empty path
             if (!string.IsNullOrEmpty(strPathFigure) && strPathFigure.Equals("Empty"))
             {
+                pathFigure = new PathFigure();
                 return true;
             }
             
