@@ -99,11 +99,12 @@ namespace System.Windows.Media
 		}
 
 		/// <summary>
-		/// fillRule is not stored here, so FillRule keeps its default value of EvenOdd.
+		/// fillRule is stored in the FillRule property.
 		/// </summary>
 		public PathGeometry (XrwPathFigureCollection figure, FillRule fillRule)
 		{
 			this._underlayingFigure = figure;
+			this.FillRule = fillRule;
 		}
 
 		public PathGeometry (IEnumerable<PathFigure> figures, FillRule fillRule, Transform transform)
@@ -116,6 +117,7 @@ namespace System.Windows.Media
 				underlayingFigure.Figures.Add (item);
 			}
 			
+			this.FillRule = fillRule;
 			this.Transform = transform;
 		}
 		
@@ -381,12 +383,8 @@ namespace System.Windows.Media
 								}
 
 								// initialPoint is the start of the current sub-path and is set
-								// only once, by the first point that is parsed. 'Z' uses it as the
-								// closing target.
-								if (initialPoint.IsNaN ())
-								{
-									initialPoint = currentPoint;
-								}
+								// by each 'M'. 'Z' uses it as the closing target.
+								initialPoint = currentPoint;
 							}
 							else
 							{
@@ -601,8 +599,8 @@ namespace System.Windows.Media
                 tolerance = 0.000001;
             }
 
-			// All input figures go into one output figure. Each input figure overwrites its Start,
-			// so only the last figure's start point remains.
+			// Each input figure goes into its own output figure with its own start point.
+			bool firstFigure = true;
 			PathGeometry pg = new PathGeometry ();
 			
 			// Create a path figure
@@ -611,9 +609,16 @@ namespace System.Windows.Media
 
 			foreach (IPathFigure pathFigure in this.Figures)
 			{
+				if (!firstFigure)
+				{
+					pf = new PathFigure ();
+					pg.Figures.Add (pf);
+				}
+				firstFigure = false;
+
 				// Translate the path start point of the figure
 				pf.Start = pathFigure.Start;
-				
+
 				// start follows the end of the previous segment, because Bézier flattening needs
 				// the curve's start point.
 				Point start = pathFigure.Start;
@@ -713,6 +718,7 @@ namespace System.Windows.Media
                 tolerance = 0.000001;
             }
 
+			bool firstFigure = true;
 			PathGeometry pg = new PathGeometry ();
 			
 			// Create a path figure
@@ -721,6 +727,13 @@ namespace System.Windows.Media
 
 			foreach (IPathFigure pathFigure in this.Figures)
 			{
+				if (!firstFigure)
+				{
+					pf = new PathFigure ();
+					pg.Figures.Add (pf);
+				}
+				firstFigure = false;
+
 				// Translate the path start point of the figure
 				pf.Start = pathFigure.Start;
 				
