@@ -105,8 +105,8 @@ namespace System.Windows.Media
 		/// <summary>Gets the data markup token of the geometry.</summary>
 		public override string MarkupToken()
 			{
-			// Points are written with the current culture, so a culture using a comma decimal
-			// separator yields markup with commas.
+			// Points are written with the invariant culture (Point.ToString), so the markup does not
+			// depend on the current culture's decimal separator.
 			string polyLineTokens = "P";
 			foreach(Point point in UnderlayingPolyLinePathSegment.PointList)
 				{
