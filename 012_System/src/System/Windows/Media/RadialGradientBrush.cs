@@ -380,9 +380,15 @@ namespace System.Windows.Media
 					}
 
 					PointConverter converter = new PointConverter();
-					// ConvertFrom is not guarded, so a malformed point here throws instead of
-					// setting result to false.
-					brush.Center = (Point)converter.ConvertFrom(strData[loop]);
+					// A malformed point sets result to false instead of throwing.
+					try
+					{
+						brush.Center = (Point)converter.ConvertFrom(strData[loop]);
+					}
+					catch (Exception)
+					{
+						result = false;
+					}
 				}
 				else if (strData[loop].Contains("RadiusX:"))
 				{
@@ -424,7 +430,14 @@ namespace System.Windows.Media
 					}
 
 					PointConverter converter = new PointConverter();
-					brush.GradientOrigin = (Point)converter.ConvertFrom(strData[loop]);
+					try
+					{
+						brush.GradientOrigin = (Point)converter.ConvertFrom(strData[loop]);
+					}
+					catch (Exception)
+					{
+						result = false;
+					}
 				}
 				else if (strData[loop].Contains("GradientStops:"))
 				{
@@ -440,7 +453,14 @@ namespace System.Windows.Media
 					}
 
 					GradientStopCollectionConverter converter = new GradientStopCollectionConverter();
-					brush.GradientStops = (GradientStopCollection)converter.ConvertFrom(strData[loop]);
+					try
+					{
+						brush.GradientStops = (GradientStopCollection)converter.ConvertFrom(strData[loop]);
+					}
+					catch (Exception)
+					{
+						result = false;
+					}
 				}
 				else if (!string.IsNullOrEmpty(strData[loop]))
 				{
