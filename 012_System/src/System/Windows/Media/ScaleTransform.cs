@@ -16,6 +16,9 @@ namespace System.Windows.Media {
 		private static readonly DependencyProperty ScaleXProperty;
 		private static readonly DependencyProperty ScaleYProperty;
 
+		private double _centerX;
+		private double _centerY;
+
 		#endregion Private Fields
 
 
@@ -51,6 +54,8 @@ namespace System.Windows.Media {
 			_matrix.M22 = scaleY;
 			_matrix.OffsetX = ((1.0f - scaleX) * centerX);
 			_matrix.OffsetY = ((1.0f - scaleY) * centerY);
+			_centerX = centerX;
+			_centerY = centerY;
 		}
 
 		#endregion Constructors
@@ -141,9 +146,7 @@ namespace System.Windows.Media {
 		#region Property Accessors
 
 		/// <summary>
-		/// The center is not stored. It is worked back from OffsetX / (1 - M11). At scale 1 the
-		/// offset is always 0 and the center cannot be recovered, so 0.0 is returned instead of
-		/// dividing by zero.
+		/// Returns the kept center.
 		/// </summary>
 		private static object GetCenterX (DependencyObject d)
 		{
@@ -153,12 +156,12 @@ namespace System.Windows.Media {
 				throw new ArgumentException ("The DependencyObject 'd' must be of type 'ScaleTransform'.");
 			}
 
-			return (1.0 - scaleTransform._matrix.M11) != 0.0 ? scaleTransform._matrix.OffsetX / (1.0 - scaleTransform._matrix.M11) : 0.0;
+			return scaleTransform._centerX;
 		}
 
 		/// <summary>
-		/// The offset is computed from the current M11. Setting ScaleX after CenterX leaves OffsetX
-		/// unchanged, so the center must be set after the scale to take effect as intended.
+		/// The offset is computed from the current M11. The center is kept, so a later ScaleX
+		/// recomputes OffsetX about the same center.
 		/// </summary>
 		private static void SetCenterX (DependencyObject d, object value)
 		{
@@ -173,11 +176,12 @@ namespace System.Windows.Media {
 	    		throw new ArgumentException ("The value to set must be of type 'System.Double'.");
 			}
 
+			scaleTransform._centerX = (double) value;
 			scaleTransform._matrix.OffsetX = (1.0 - scaleTransform._matrix.M11) * (double) value;
 		}
 
 		/// <summary>
-		/// Same inversion as for X, using M22 and OffsetY. It returns 0.0 when M22 is 1.
+		/// Returns the kept center.
 		/// </summary>
 		private static object GetCenterY (DependencyObject d)
 		{
@@ -187,11 +191,11 @@ namespace System.Windows.Media {
 				throw new ArgumentException ("The DependencyObject 'd' must be of type 'ScaleTransform'.");
 			}
 
-			return (1.0 - scaleTransform._matrix.M22) != 0.0 ? scaleTransform._matrix.OffsetY / (1.0 - scaleTransform._matrix.M22) : 0.0;
+			return scaleTransform._centerY;
 		}
 
 		/// <summary>
-		/// The offset uses the current M22, so ScaleY must be set first.
+		/// The offset uses the current M22. The center is kept for a later ScaleY.
 		/// </summary>
 		private static void SetCenterY (DependencyObject d, object value)
 		{
@@ -205,6 +209,7 @@ namespace System.Windows.Media {
 	    		throw new ArgumentException ("The value to set must be of type 'System.Double'.");
 			}
 
+			scaleTransform._centerY = (double) value;
 			scaleTransform._matrix.OffsetY = (1.0 - scaleTransform._matrix.M22) * (double) value;
 		}
 
@@ -220,7 +225,7 @@ namespace System.Windows.Media {
 		}
 
 		/// <summary>
-		/// Changes only M11. OffsetX keeps the value worked out from the earlier scale.
+		/// Changes M11 and recomputes OffsetX about the kept center.
 		/// </summary>
 		private static void SetScaleX (DependencyObject d, object value)
 		{
@@ -235,6 +240,7 @@ namespace System.Windows.Media {
 			}
 
 			scaleTransform._matrix.M11 = (double) value;
+			scaleTransform._matrix.OffsetX = (1.0 - scaleTransform._matrix.M11) * scaleTransform._centerX;
 		}
 
 		private static object GetScaleY (DependencyObject d)
@@ -249,7 +255,7 @@ namespace System.Windows.Media {
 		}
 
 		/// <summary>
-		/// Changes only M22. OffsetY keeps the value worked out from the earlier scale.
+		/// Changes M22 and recomputes OffsetY about the kept center.
 		/// </summary>
 		private static void SetScaleY (DependencyObject d, object value)
 		{
@@ -264,6 +270,7 @@ namespace System.Windows.Media {
 			}
 
 			scaleTransform._matrix.M22 = (double) value;
+			scaleTransform._matrix.OffsetY = (1.0 - scaleTransform._matrix.M22) * scaleTransform._centerY;
 		}
 
 		#endregion Property Accessors
