@@ -58,13 +58,9 @@ namespace System.Windows.Media
 		}
 
 #pragma warning disable 414
-		/// <summary>
-		/// This reads and writes the same HitTestBoudsDirty bit, so both properties always hold the
-		/// same value.
-		/// </summary>
 		internal bool IsSubtreeDirtyForPrecompute {
-			get { return ReadFlag(VisualFlags.HitTestBoudsDirty); }
-			set { WriteFlag(VisualFlags.HitTestBoudsDirty, value); }
+			get { return ReadFlag(VisualFlags.IsSubtreeDirtyForPrecompute); }
+			set { WriteFlag(VisualFlags.IsSubtreeDirtyForPrecompute, value); }
 		}
 #pragma warning restore 414
 

@@ -11,6 +11,6 @@ namespace System.Windows.Media
         /// </summary>
         None = 0,
         HitTestBoudsDirty = 1,
-        IsSubtreeDirtyForPrecompute = 1,
+        IsSubtreeDirtyForPrecompute = 2,
     }
 }
