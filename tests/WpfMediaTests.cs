@@ -116,7 +116,7 @@ namespace Xrw.Tests
 		{
 			System.Xml.XmlDocument xaml = new System.Xml.XmlDocument ();
 			xaml.LoadXml ("<Grid><Line X1='1' Y1='2' X2='30' Y2='4.5' Stroke='#FF0000'/><Rectangle Width='40' RadiusX='5'/>" +
-			              "<Polyline x:Name='zigzag' Points='0,0 10,10' xmlns:x='x'/></Grid>");
+			              "<Polyline x:Name='zigzag' Points='0,0 10,10' xmlns:x='x'/><Ellipse Width='Auto' Height='12.5'/></Grid>");
 			string declarations = "", definitions = "", initializations = "";
 			int i = 0;
 			foreach (System.Xml.XmlNode node in xaml.DocumentElement.ChildNodes)
@@ -129,6 +129,9 @@ namespace Xrw.Tests
 			Assert.Contains ("shape2.Name = \"zigzag\";", definitions);
 			Assert.Contains ("ParsePolylinePoints (\"0,0 10,10\", shape2);", definitions);
 			Assert.Contains ("public System.Windows.Shapes.Polyline shape2;", declarations);
+			// A size that is no number (Auto) is left to the layout.
+			Assert.DoesNotContain ("shape3.Width", definitions);
+			Assert.Contains ("shape3.Height = 12.5;", definitions);
 		}
 	}
 }

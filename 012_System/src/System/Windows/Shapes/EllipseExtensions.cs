@@ -109,13 +109,13 @@ namespace System.Windows.Shapes {
 			definitionCode += definitionCodeIndent + "\t\t}\n";
 			// Falls back to instanceName when x:Name is missing or whitespace.
 			definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Name = \"" + (string.IsNullOrEmpty(ellipseName.Trim()) ? instanceName : ellipseName.Trim()) + "\";\n";
-			if (!string.IsNullOrEmpty(ellipseWidth.Trim())) {
-				// After construction, Width and Height are also assigned from the raw trimmed
-				// attribute text, separately from the parsed constructor values.
-				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Width = " + ellipseWidth.Trim() + ";\n";
+			if (Double.TryParse (ellipseWidth, NumberStyles.Any, CultureInfo.InvariantCulture, out realEllipseWidth)) {
+				// After construction, Width and Height that parse are also assigned in invariant
+				// form.
+				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Width = " + realEllipseWidth.ToString(CultureInfo.InvariantCulture) + ";\n";
 			}
-			if (!string.IsNullOrEmpty(ellipseHeight.Trim())) {
-				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Height = " + ellipseHeight.Trim() + ";\n";
+			if (Double.TryParse (ellipseHeight, NumberStyles.Any, CultureInfo.InvariantCulture, out realEllipseHeight)) {
+				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Height = " + realEllipseHeight.ToString(CultureInfo.InvariantCulture) + ";\n";
 			}
 
 			// Get shape properties

@@ -112,12 +112,12 @@ namespace System.Windows.Shapes {
 			definitionCode += definitionCodeIndent + "\t\tSystem.Windows.Media.PathGeometry " + instanceName + "_PathGeometry = " + instanceName + ".Geometry as System.Windows.Media.PathGeometry;\n";
 			definitionCode += definitionCodeIndent + "\t\tif (System.Windows.Media.PathGeometry.TryParsePathData (\"" + pathData + "\", ref " + instanceName + "_PathGeometry) == true)\n";
 			definitionCode += definitionCodeIndent + "\t\t\t" + instanceName + ".Geometry = " + instanceName + "_PathGeometry;\n";
-			// Width and Height are emitted as raw trimmed attribute text.
-			if (!string.IsNullOrEmpty(pathWidth.Trim())) {
-				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Width = " + pathWidth.Trim() + ";\n";
+			// Width and Height that parse are emitted in invariant form.
+			if (Double.TryParse (pathWidth, NumberStyles.Any, CultureInfo.InvariantCulture, out double realPathWidth)) {
+				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Width = " + realPathWidth.ToString(CultureInfo.InvariantCulture) + ";\n";
 			}
-			if (!string.IsNullOrEmpty(pathHeight.Trim())) {
-				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Height = " + pathHeight.Trim() + ";\n";
+			if (Double.TryParse (pathHeight, NumberStyles.Any, CultureInfo.InvariantCulture, out double realPathHeight)) {
+				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Height = " + realPathHeight.ToString(CultureInfo.InvariantCulture) + ";\n";
 			}
 
 			// Get shape properties

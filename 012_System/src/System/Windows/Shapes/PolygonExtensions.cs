@@ -109,13 +109,13 @@ namespace System.Windows.Shapes {
 			// The Points text is copied verbatim into the generated call, so point parsing happens
 			// when the generated code runs, not during preprocessing.
 			definitionCode += definitionCodeIndent + "\t\tPolygonExtensions.ParsePolygonPoints (\"" + polygonpoints + "\", " + instanceName + ");\n";
-			// Width and Height are pasted as source text without parsing. For example, Width="100"
+			// Width and Height that parse are emitted in invariant form. For example, Width="100"
 			// emits ".Width = 100;".
-			if (!string.IsNullOrEmpty(polygonWidth.Trim())) {
-				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Width = " + polygonWidth.Trim() + ";\n";
+			if (Double.TryParse (polygonWidth, NumberStyles.Any, CultureInfo.InvariantCulture, out double realPolygonWidth)) {
+				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Width = " + realPolygonWidth.ToString(CultureInfo.InvariantCulture) + ";\n";
 			}
-			if (!string.IsNullOrEmpty(polygonHeight.Trim())) {
-				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Height = " + polygonHeight.Trim() + ";\n";
+			if (Double.TryParse (polygonHeight, NumberStyles.Any, CultureInfo.InvariantCulture, out double realPolygonHeight)) {
+				definitionCode += definitionCodeIndent + "\t\t" + instanceName + ".Height = " + realPolygonHeight.ToString(CultureInfo.InvariantCulture) + ";\n";
 			}
 
 			// Get shape properties
