@@ -225,7 +225,7 @@ namespace System.Windows.Shapes {
 			while (polygonData.Contains (", ")) {
 				polygonData = polygonData.Replace (", ", ",");
 			}
-			string[] polygonPoints = polygonData.Split (' ');
+			string[] polygonPoints = polygonData.Trim ().Split (' ');
 			// At least three tokens are needed for a closed outline. With fewer, the existing
 			// geometry is kept.
 			if (polygonPoints.Length > 2) {
