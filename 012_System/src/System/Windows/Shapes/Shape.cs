@@ -469,9 +469,8 @@ namespace System.Windows.Shapes
 			Shape shape = d as Shape;
 			if (shape == null)
 				throw new ArgumentException ("The DependencyObject 'd' must be of type 'System.Windows.Shape'.");
-			// Fill rejects null, since null fails the 'is' test; Stroke below accepts null.
-			// Clearing Fill through this path therefore throws.
-			if (!(value is System.Windows.Media.Brush))
+			// Fill accepts null, as Stroke below does; a null brush clears the fill.
+			if (value != null && !(value is System.Windows.Media.Brush))
 				throw new ArgumentException ("The object 'value' must be of type 'System.Windows.Media.Brush'.");
 			shape.UnderlayingFigure.Fill = (System.Windows.Media.Brush)value;
 		}
