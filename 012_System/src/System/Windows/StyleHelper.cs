@@ -78,12 +78,11 @@ namespace System.Windows
         /// <returns>If both parameters are not <see langword="null"/> then <see langword="true"/>; otherwise <see langword="false"/>.</returns>
         public static bool ApplyTemplateContent(FrameworkElement container, FrameworkTemplate frameworkTemplate)
         {
-            // frameworkTemplate is dereferenced on line 71 without a null check, so a null
-            // template throws rather than returning false.
+            // A null template has no content, so it falls through to returning false.
             var nullContainer = container;
             var nullControlTemplate = frameworkTemplate as ControlTemplate;
             var nullItemsPanelTemplate = frameworkTemplate as ItemsPanelTemplate;
-            var templateContent = frameworkTemplate.Template;
+            var templateContent = frameworkTemplate != null ? frameworkTemplate.Template : null;
 
             // Only ControlTemplate uses TemplateContent markup; ItemsPanelTemplate is handled
             // below through its VisualTree.
@@ -383,11 +382,10 @@ namespace System.Windows
                     continue;
                 }
 
-                // Old and new values are the same, so the call below can only act if one condition
-                // has no matching property. In that case both match flags stay false and no
-                // actions run.
-                var oldValue = container.GetValue(propTrigger.Property);
-                var newValue = oldValue;
+                // The start state has no previous value; UnsetValue matches no condition, so
+                // matching conditions run their enter actions.
+                var newValue = container.GetValue(propTrigger.Property);
+                object oldValue = DependencyProperty.UnsetValue;
 
                 InvokePropertyTriggerActions(propTrigger, container, new DependencyPropertyChangedEventArgs(propTrigger.Property, oldValue, newValue));
             }
