@@ -230,7 +230,7 @@ namespace System.Windows {
       foreach (Setter setter in _setters) {
         setter.Seal ();
       }
-      foreach (Trigger trigger in _triggers) {
+      foreach (TriggerBase trigger in _triggers) {
         trigger.Seal ();
       }
       _sealed = true;
