@@ -365,8 +365,8 @@ namespace Xrw
             int hash = 0;
 
             // RenderedGeometryCache holds a path collection geometry, not an ellipse geometry, so
-            // this cast yields null and the method returns null as things stand.
-            XrwEllipseFigureGeometry geometry = RenderedGeometryCache as XrwEllipseFigureGeometry;
+            // it is taken by its base type; it is null only without a valid defining geometry.
+            XrwFigure.XrwFigureGeometry geometry = RenderedGeometryCache;
             if (geometry == null)
             {
                 return null;
