@@ -153,7 +153,7 @@ namespace Xrw
             }// end get
             set // override
             {
-                ((_geometry as XrwLineFigureGeometry)).IncreaseXDifferenceBy(value - Math.Abs(((_geometry as XrwLineFigureGeometry)).EndX - ((_geometry as XrwLineFigureGeometry)).StartX));
+                ((_geometry as XrwLineFigureGeometry)).XDifference = (((_geometry as XrwLineFigureGeometry)).XDifference < 0 ? -value : value);
             }// end set
         }// end property 'Width'
 
