@@ -309,8 +309,8 @@ namespace Xrw
 
         /// <summary>
         /// Scales the line's width and height to newSize while keeping its direction. The point
-        /// with the smaller coordinate on each axis is left untouched, and the other is set to the
-        /// extent times the factor, which simplifies to newSize.
+        /// with the smaller coordinate on each axis is left untouched, and the other is set to it
+        /// plus the extent times the factor, so the extent becomes newSize.
         /// </summary>
         public override void ResizeTo(Size newSize)
         {
@@ -328,21 +328,21 @@ namespace Xrw
                 if (StartX <= EndX)
                 {
                     // w * xs equals newSize.Width. For example, with w = 20 and newSize.Width =
-                    // 50, xs = 2.5 and EndX = 50. This is an absolute coordinate, not StartX + 50.
-                    EndX = w * xs;
+                    // 50, xs = 2.5 and EndX = StartX + 50.
+                    EndX = StartX + w * xs;
                 }
                 else
                 {
-                    StartX = w * xs;
+                    StartX = EndX + w * xs;
                 }
 
                 if (StartY <= EndY)
                 {
-                    EndY = h * ys;
+                    EndY = StartY + h * ys;
                 }
                 else
                 {
-                    StartY = h * ys;
+                    StartY = EndY + h * ys;
                 }
             }
             else if (w != 0.0)
@@ -351,11 +351,11 @@ namespace Xrw
 
                 if (StartX <= EndX)
                 {
-                    EndX = w * xs;
+                    EndX = StartX + w * xs;
                 }
                 else
                 {
-                    StartX = w * xs;
+                    StartX = EndX + w * xs;
                 }
             }
             else if (h != 0.0)
@@ -364,19 +364,19 @@ namespace Xrw
 
                 if (StartY <= EndY)
                 {
-                    EndY = h * ys;
+                    EndY = StartY + h * ys;
                 }
                 else
                 {
-                    StartY = h * ys;
+                    StartY = EndY + h * ys;
                 }
             }
             else
             {
-                // A degenerate line of zero length gets its end placed at (Width, Height); the
-                // start stays where it is.
-                EndX = newSize.Width;
-                EndY = newSize.Height;
+                // A degenerate line of zero length gets its end placed at the start plus (Width,
+                // Height); the start stays where it is.
+                EndX = StartX + newSize.Width;
+                EndY = StartY + newSize.Height;
             }
         }
 
