@@ -49,6 +49,29 @@ namespace Xrw.Tests
 		}
 
 		[Fact]
+		public void ComboBoxWithOneItemOpensAtTheTopAndTheBottomOfTheScreen ()
+		{
+			foreach (int y in new[] { 0, 1010 })
+			{
+				XrwApplicationShell shell = NewShell (300, 200, 40, y);
+				try
+				{
+					XrwComboBox combo = XrwComboBox.NewComboBoxWidget (shell);
+					shell.AddChild (combo);
+					combo.Dropdown.AddChild (XrwSme.NewSmeGadget (combo.Dropdown, "A"));
+					Show (shell);
+					XrwTestSupport.Pointer (shell.Display, combo.Window, XEventName.ButtonPress, 5, 5);
+					Pump (shell);
+					Assert.True (combo.Dropdown.IsRealized);
+				}
+				finally
+				{
+					shell.Dispose ();
+				}
+			}
+		}
+
+		[Fact]
 		public void TextSpinButtonStepsThroughItsValuesAndStopsAtTheEnds ()
 		{
 			XrwTextSpinButton spin = XrwTextSpinButton.NewHTextSpinButton (_shell, "one\ntwo\nthree");

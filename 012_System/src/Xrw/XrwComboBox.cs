@@ -291,7 +291,7 @@ namespace Xrw
 				
 				// The top is closer than 5 px to the screen edge. Leading items are hidden one by
 				// one, and room is added for the navigators.
-				if (dropdownPosition.Y < 5) {
+				if (dropdownPosition.Y < 5  &&  children.Count > 1) {
 					// The heights of the first one and two items stand in for the navigator rows.
 					// This needs at least two items.
 					int		addHeight = children [0].AssignedSize.Height + _dropdown.VertSpacing;
@@ -325,7 +325,7 @@ namespace Xrw
 						int		rootHeight = (int) a.height;
 						// The bottom runs past the root window. Trailing items are hidden from the
 						// end, but the first two items are never hidden.
-						if (dropdownPosition.Y + dropdownSize.Height > rootHeight) {
+						if (dropdownPosition.Y + dropdownSize.Height > rootHeight  &&  children.Count > 1) {
 							int		rolledUpHeight;
 							rolledUpHeight = children [0].AssignedSize.Height + _dropdown.VertSpacing;
 							int		rolledDownHeight;
