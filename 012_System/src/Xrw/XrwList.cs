@@ -523,7 +523,9 @@ namespace Xrw
 					// Rows are stacked possibleStacks per line, so the height becomes the per-item
 					// height times the number of lines. For example, 5 items totalling 90 pixels
 					// in 2 stacks give 18 * ceil(5 / 2) = 54.
-					result.Height	= (result.Height / this._items.Count) * (int)(Math.Ceiling (totalItems / possibleItems));
+					if (this._items.Count > 0) {
+						result.Height	= (result.Height / this._items.Count) * (int)(Math.Ceiling (totalItems / possibleItems));
+					}
 					// Each stack adds its own 2-pixel gap plus one leading 2-pixel margin. For
 					// example, a 48-pixel column in 2 stacks gives 96 + 4 + 2 = 102.
 					result.Width	= (result.Width * possibleStacks) + (possibleStacks * 2) + 2;
