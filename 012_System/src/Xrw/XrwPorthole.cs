@@ -300,8 +300,8 @@ namespace Xrw {
 				// this porthole.
 				widget.Parent = ApplicationShell;
 			}
-			// Unrealize the removed child only if other children remain.
-			if (_children.Count > 0) {
+			// Unrealize the removed child if it is realized.
+			if (child.IsRealizable) {
 				XrwCore xrwChild = child.AsRealizable;
 				if (xrwChild.IsRealized) {
 					xrwChild.Unrealize();
