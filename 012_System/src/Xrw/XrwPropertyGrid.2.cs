@@ -307,7 +307,7 @@ namespace Xrw
       {
         if (prop.Name == propertyName)
         {
-          val = prop.GetValue (instance, null);
+          val = prop.GetIndexParameters ().Length == 0 ? prop.GetValue (instance, null) : null;
           typ = prop.PropertyType;
         }
       }
@@ -447,7 +447,7 @@ namespace Xrw
       TPoint viewportPos = new TPoint (_assignedPosition.X, _assignedPosition.Y + TITLE_HEIGHT + _vertSpacing);
       TSize viewportSize = new TSize (
         _assignedSize.Width - _frameWidth * 2,
-        _assignedSize.Height - _frameWidth * 2 - viewportPos.Y - (
+        _assignedSize.Height - _frameWidth * 2 - (viewportPos.Y - _assignedPosition.Y) - (
           !ShowDescription ? 0 : DESC_HEIGHT + _vertSpacing));
       if (Viewport != null)
       {
