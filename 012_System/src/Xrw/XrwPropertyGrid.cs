@@ -218,9 +218,12 @@ namespace Xrw
 					// display name and an empty description; e.g. a bare "Width" yields "|Width|".
 					string itemVal = ((categoryAttr != null) ? categoryAttr.Category : "") + "|" + ((dispNameAttr != null) ? dispNameAttr.DisplayName : item.Name) + "|" + ((descAttr != null) ? descAttr.Description : "");
 		
-					// Keys are property names, so a type exposing two public properties with the
-					// same name (e.g. one hiding another with "new") makes Add throw.
-					dict.Add(itemKey, itemVal);
+					// Keys are property names, so for a type exposing two public properties with the
+					// same name (e.g. one hiding another with "new") only the first one is kept.
+					if (!dict.ContainsKey(itemKey))
+					{
+						dict.Add(itemKey, itemVal);
+					}
 				}
 			}
 			
@@ -298,7 +301,7 @@ namespace Xrw
 				// last one wins.
 				if (item.Name == propertyName)
 				{
-                   	val = item.GetValue(instance, null);
+                   	val = (item.GetIndexParameters().Length == 0) ? item.GetValue(instance, null) : null;
                    	typ = item.PropertyType;
                    	found = true;
 			  	}
@@ -503,10 +506,10 @@ namespace Xrw
 				new Point(_assignedPosition.X, _assignedPosition.Y + TITLE_HEIGHT + _vertSpacing);
 				
 			// Height also gives up room for the description panel and its spacing while
-			// ShowDescription is on. Y is absolute, so the offset is subtracted again from the
-			// full height.
+			// ShowDescription is on. Y is absolute, so only the offset relative to the own
+			// position is subtracted from the full height.
 			Size height_offset_size = 
-				new Size(_assignedSize.Width - AttributeStore.FrameWidth * 2, _assignedSize.Height - AttributeStore.FrameWidth* 2 - height_offset_pos.Y - ((this._showDescription) ? DESC_HEIGHT + _vertSpacing :0 ));
+				new Size(_assignedSize.Width - AttributeStore.FrameWidth * 2, _assignedSize.Height - AttributeStore.FrameWidth* 2 - (height_offset_pos.Y - _assignedPosition.Y) - ((this._showDescription) ? DESC_HEIGHT + _vertSpacing :0 ));
 
 			if (this.Viewport != null)
 			{	
