@@ -37,7 +37,7 @@ namespace Xrw
 		
                 /// <summary>
                 /// Outline built by RenderedGeometryCache, reused while _renderedGeometryHashCache
-                /// equals RenderedGeometryHash.
+                /// equals RenderedGeometryHash combined with the hash of _renderBounds.
                 /// </summary>
                 protected XrwFigureGeometry _renderedGeometryCache = null;
                 int _renderedGeometryHashCache = 0;
@@ -264,7 +264,7 @@ namespace Xrw
                 /// <summary>
                 /// XOR of the defining geometry hash and the geometry transform hash;
                 /// RenderedGeometryCache compares it to decide whether to rebuild. _renderBounds is
-                /// not part of it, so a new render size alone does not invalidate the cache.
+                /// not part of it; RenderedGeometryCache combines it with the render bounds hash.
                 /// </summary>
                 public override int RenderedGeometryHash
 		{
@@ -283,8 +283,8 @@ namespace Xrw
 
                 /// <summary>
                 /// Returns the outline as a path figure collection, rebuilding it only when
-                /// RenderedGeometryHash changed or nothing is cached; null when the defining
-                /// geometry is not a rectangle geometry.
+                /// RenderedGeometryHash or the render bounds changed, or nothing is cached; null
+                /// when the defining geometry is not a rectangle geometry.
                 /// </summary>
                 public override XrwFigureGeometry RenderedGeometryCache
                 {
@@ -293,7 +293,7 @@ namespace Xrw
                         XrwRectangleFigureGeometry figureGeometry = DefiningGeometry as XrwRectangleFigureGeometry;
                         if (figureGeometry == null) { return null; }
                         
-                        int geometryHash = RenderedGeometryHash;
+                        int geometryHash = RenderedGeometryHash ^ _renderBounds.GetHashCode();
                         if (_renderedGeometryHashCache == geometryHash && _renderedGeometryCache != null)
                         { return _renderedGeometryCache; }
                         // Stored before the rebuild, so the next call with the same hash returns
