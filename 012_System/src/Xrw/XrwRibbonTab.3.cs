@@ -204,14 +204,15 @@ namespace Xrw {
                         if (p == null) {
                             continue;
                         }
+                        Size oldSize = p.PreferredSize(SizeExtension.NanSize());
                         if (!p.ReduceButtonSizePolicyFromMediumToSmall()) {
                             continue;
                         }
                         Size newSize = p.PreferredSize(SizeExtension.NanSize());
-                        if (sizes[i].PreferredSize.Width <= newSize.Width) {
+                        if (oldSize.Width <= newSize.Width) {
                             continue;
                         }
-                        reduce += sizes[i].PreferredSize.Width - newSize.Width;
+                        reduce += oldSize.Width - newSize.Width;
                         if (availableSize.Width > prefWidth - reduce) {
                             break;
                         }
@@ -334,8 +335,8 @@ namespace Xrw {
             double double_borderAndFrame = borderAndFrame + borderAndFrame;
             Size total = new Size(16, 93);
             foreach (XrwICompositeChildWrapper wrapper in _children) {
-                // Here the wrapper itself is cast to a panel, while MinimumSize unwraps it first.
-                XrwRibbonPanel p = wrapper as XrwRibbonPanel;
+                // The wrapper is unwrapped first, as in MinimumSize.
+                XrwRibbonPanel p = wrapper.Unwrap() as XrwRibbonPanel;
                 if (p == null) {
                     continue;
                 }
