@@ -157,12 +157,13 @@ namespace Xrw
                         XrwRibbonPanel w = childrenData[i].Widget as XrwRibbonPanel;
                         if (w != null)
                         {
+                            int currentWidth = w.PreferredSize(Windows.SizeExtension.NanSize()).Width;
                             if (w.ReduceButtonSizePolicyFromMediumToSmall())
                             {
                                 Drawing.Size preferredSize = w.PreferredSize(Windows.SizeExtension.NanSize());
-                                if (childrenData[i].PreferredSize.Width > preferredSize.Width)
+                                if (currentWidth > preferredSize.Width)
                                 {
-                                    reductionSizeFromLargeToMedium += childrenData[i].PreferredSize.Width - preferredSize.Width;
+                                    reductionSizeFromLargeToMedium += currentWidth - preferredSize.Width;
                                     if (availableSize.Width > x - reductionSizeFromLargeToMedium)
                                     {
                                         break;
@@ -295,9 +296,8 @@ namespace Xrw
 
             foreach (XrwICompositeChildWrapper d in _children)
             {
-                // The panel is tested on the wrapper itself, not on Unwrap() as MinimumSize does,
-                // so this test depends on what the wrapper type is.
-                XrwRibbonPanel w = d as XrwRibbonPanel;
+                // The wrapper is unwrapped first, as in MinimumSize.
+                XrwRibbonPanel w = d.Unwrap() as XrwRibbonPanel;
                 if (w != null)
                 {
                     Drawing.Size ps = w.PreferredSize(Windows.SizeExtension.NanSize());
