@@ -130,15 +130,15 @@ namespace Xrw {
 			if (_isHorizontal) {
 				// Thumb left edge maps linearly onto a travel of width minus thumb minus 4 (2
 				// pixels of inset per side), rounded by +0.5. Example: width 110, thumb 10, range
-				// 0..100, value 50 gives (110-10-4)*50/100 = 48, so the thumb starts at x 50. The
-				// horizontal position ignores contentArea.X.
+				// 0..100, value 50 gives (110-10-4)*50/100 = 48, so the thumb starts at x
+				// contentArea.X + 50.
 				pos = (int)(((float)(contentArea.Width - thumbSize - (2 << 1)) * (ThumbValue - _rangeMinValue)) / (_rangeMaxValue - _rangeMinValue) + 0.5f);
-				r = new Rectangle (pos + 2, contentArea.Y + (contentArea.Height / 2 - thumbSize / 2), thumbSize, thumbSize);
+				r = new Rectangle (contentArea.X + pos + 2, contentArea.Y + (contentArea.Height / 2 - thumbSize / 2), thumbSize, thumbSize);
 			} else {
 				// Same mapping along the height. A range with equal min and max divides by zero
 				// here.
 				pos = (int)(((float)(contentArea.Height - thumbSize - (2 << 1)) * (ThumbValue - _rangeMinValue)) / (_rangeMaxValue - _rangeMinValue) + 0.5f);
-				r = new Rectangle (contentArea.X + (contentArea.Width / 2 - thumbSize / 2), pos + 2, thumbSize, thumbSize);
+				r = new Rectangle (contentArea.X + (contentArea.Width / 2 - thumbSize / 2), contentArea.Y + pos + 2, thumbSize, thumbSize);
 			}
 			return r;
 		}

@@ -168,13 +168,13 @@ namespace Xrw
 				// Maps ThumbValue linearly onto the travel length (content minus thumb minus a 2
 				// px gap at each end), rounding to the nearest pixel. For example, with width 100,
 				// thumb 10.67 and range 0..100 at value 50, this gives (85.33 * 50) / 100 + 0.5,
-				// which truncates to 43, drawn at x = 45. The range must not be empty, since max
-				// minus min is the divisor.
+				// which truncates to 43, drawn at x = contentArea.X + 45. The range must not be
+				// empty, since max minus min is the divisor.
 				location = (int)(((contentArea.Width - thumbSize - 4.0) * (ThumbValue - _rangeMinValue)) /
 					 (_rangeMaxValue - _rangeMinValue) + 0.5);
 
 				thumbArea = new Rect(
-					(double)(location + 2),
+					contentArea.X + (double)(location + 2),
 					contentArea.Y + contentArea.Height / 2 - thumbSize / 2,
 					thumbSize,
 					thumbSize);
@@ -185,7 +185,7 @@ namespace Xrw
 					   (_rangeMaxValue - _rangeMinValue) + 0.5);
 				thumbArea = new Rect(
 					contentArea.X + contentArea.Width / 2 - thumbSize / 2,
-					(double)(location + 2),
+					contentArea.Y + (double)(location + 2),
 					thumbSize,
 					thumbSize);
 			}
