@@ -1345,8 +1345,8 @@ namespace Xrw
                 }
 
                 this._children.Add (childWrapper);
-                // The parent is set on the widget in slot 0, not on the child that was just added.
-                XrwCore widget = this._children [0].Unwrap() as XrwCore;
+                // The parent is set on the child that was just added.
+                XrwCore widget = childWrapper.Unwrap() as XrwCore;
                 if (widget != null) 
                 {
                     widget.Parent = this;
@@ -1429,8 +1429,8 @@ namespace Xrw
             }
 
             this._children.Remove (childWrapper);
-            // Like AddChild, this resets the parent of slot 0, not of the child that was removed.
-            XrwCore widget = this._children [0].Unwrap () as XrwCore;
+            // This resets the parent of the child that was removed.
+            XrwCore widget = childWrapper.Unwrap () as XrwCore;
             if (widget != null) 
             {
                 widget.Parent = WmShell;
