@@ -283,7 +283,7 @@ namespace Xrw
 			// (XrwRectObj)widget anymore.
 			XrwCore firstChild = _children[0].Unwrap() as XrwCore;
 			if (firstChild != null)
-				firstChild.Parent = WmShell;
+				firstChild.Parent = this;
 			
 			OnChildRemoved(childWrapper);
 		}
