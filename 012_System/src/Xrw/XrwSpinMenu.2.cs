@@ -196,7 +196,7 @@ namespace Xrw
 			int			addedOverMinimumHeight = remainingAvailableHeight;
 			for (int i = 0;  i < renewChildren.Count;  i++) {
 				ChildData	childData = renewChildren [i];
-				if (i - 2 >= _visibilityStartOffset  &&  i - 2 <= _visibilityEndOffset) {
+				if ((_showNavigators ? i - 2 : i) >= _visibilityStartOffset  &&  (_showNavigators ? i - 2 : i) <= _visibilityEndOffset) {
 					if (childData.Widget.ExpandToMaxSiblingHeight) {
 						int		d = Math.Min (remainingHeight, maxChildHeight - childData.PreferredSize.Height);
 						childData.PreferredSize.Height += d;
