@@ -257,9 +257,10 @@ namespace Xrw {
         ChildData childData = children[i];
         if (childData.Widget.IsRealizable) {
           XrwCore child = childData.Widget.AsRealizable;
-          // Here i indexes the layout list, not _children. The same offset test is only valid
-          // while the arrows sit at positions 0 and 1.
-          if(!(i-2 < _visibilityStartOffset || i-2 > _visibilityEndOffset)) {
+          // Here i indexes the layout list, not _children. The offset depends on whether the
+          // arrows were inserted at positions 0 and 1.
+          int off = children[0].Widget == this.Back ? 2 : 0;
+          if(!(i-off < _visibilityStartOffset || i-off > _visibilityEndOffset)) {
             if (child.ExpandToMaxSiblingHeight) {
               double addHeight = Math.Min(avSpaceToDistribute, 
                 maxPrefHeight - childData.PreferredSize.Height);
