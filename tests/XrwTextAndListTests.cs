@@ -73,6 +73,17 @@ namespace Xrw.Tests
 				Assert.Equal ("", text.Text);
 				Assert.Equal ("", reported);
 
+				// A selection is deleted whichever end the caret is at.
+				Type (shell, text, "abc");
+				Key (shell, text, (ulong)X11lib.XKeySym.XK_Home, SHIFT);
+				Key (shell, text, (ulong)X11lib.XKeySym.XK_BackSpace);
+				Assert.Equal ("", text.Text);
+				Type (shell, text, "abc");
+				Key (shell, text, (ulong)X11lib.XKeySym.XK_Home);
+				Key (shell, text, (ulong)X11lib.XKeySym.XK_End, SHIFT);
+				Key (shell, text, (ulong)X11lib.XKeySym.XK_Delete);
+				Assert.Equal ("", text.Text);
+
 				text.ValidationPattern = "^[0-9]*$";
 				Type (shell, text, "4a2");
 				Assert.Equal ("42", text.Text);
@@ -104,6 +115,12 @@ namespace Xrw.Tests
 				Key (shell, text, (ulong)X11lib.XKeySym.XK_End);
 				Key (shell, text, 'v', CONTROL);
 				Until (shell, () => text.Text == "llohe");
+				Assert.Equal ("llohe", text.Text);
+
+				// Line breaks are left out of a paste, and undo takes the paste back.
+				text.Paste ("a\nb");
+				Assert.Equal ("lloheab", text.Text);
+				Key (shell, text, 'z', CONTROL);
 				Assert.Equal ("llohe", text.Text);
 			});
 		}

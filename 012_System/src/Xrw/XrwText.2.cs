@@ -952,9 +952,9 @@ namespace Xrw
                     // Delete
                     if (e.KeySym == XKeySym.XK_Delete)
                     {
-                        // Delete needs a character right of the caret, because Delete without a
-                        // selection removes the character at the caret.
-                        if (_caretPlace.iChar < _text.Length)
+                        // Delete without a selection needs a character right of the caret, because
+                        // it removes the character at the caret.
+                        if (_caretPlace.iChar < _text.Length || _selectionStart != _selectionEnd)
                         {
                             TextEditCommand cmd = new TextEditCommand (
                                 TextEditCommandType.Delete, 
@@ -975,9 +975,9 @@ namespace Xrw
                     // Backspace
                     if (e.KeySym == XKeySym.XK_BackSpace)
                     {
-                        // Backspace at index 0 would make ExecuteDo throw, so it is filtered out
-                        // here.
-                        if (_caretPlace.iChar > 0)
+                        // Backspace at index 0 without a selection would make ExecuteDo throw, so
+                        // it is filtered out here.
+                        if (_caretPlace.iChar > 0 || _selectionStart != _selectionEnd)
                         {
                             TextEditCommand cmd = new TextEditCommand (
                                 TextEditCommandType.Backspace, 
@@ -1646,7 +1646,10 @@ namespace Xrw
                 CaretPlace = caretPlace;
                 SelectionStart = selectionStart;
                 SelectionEnd = selectionEnd;
-                NewText = newText;
+                NewText = 
+                    string.IsNullOrEmpty (newText) ? 
+                        newText : 
+                        newText.Replace ("\r\n", "").Replace ("\r", "").Replace ("\n", "");
             }
             
             /// <summary>
