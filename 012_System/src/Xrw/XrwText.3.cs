@@ -51,9 +51,13 @@ namespace Xrw
 
 		#region Constructor & Destructor
 
+		// Number of instances that currently use the shared caret pixmaps and caret GC.
+		private static int _caretRessourceUsers = 0;
+
 		// Initialize any UI Ressources shared within multipe instances of XrwText.
 		private void InitializeTextRessources()
 		{
+			XrwText._caretRessourceUsers++;
 			// The colors, pixmaps and caret GC below are held in static fields shared by all
 			// instances, and each call assigns them again.
 			this.BackgroundBrush = this.EditableBackgroundBrush;
@@ -189,18 +193,27 @@ namespace Xrw
 					X11.X11lib.XFreeGC(_surface.Display, _selectedGc);
 				}
 
+				if (XrwText._caretRessourceUsers > 0) {
+					XrwText._caretRessourceUsers--;
+				}
+				if (XrwText._caretRessourceUsers == 0) {
 				if (XrwText._caretPixmap12px != nint.Zero) {
 					X11.X11lib.XFreePixmap(_surface.Display, XrwText._caretPixmap12px);
+					XrwText._caretPixmap12px = nint.Zero;
 				}
 				if (XrwText._caretPixmap18px != nint.Zero) {
 					X11.X11lib.XFreePixmap(_surface.Display, XrwText._caretPixmap18px);
+					XrwText._caretPixmap18px = nint.Zero;
 				}
 				if (XrwText._caretPixmap27px != nint.Zero) {
 					X11.X11lib.XFreePixmap(_surface.Display, XrwText._caretPixmap27px);
+					XrwText._caretPixmap27px = nint.Zero;
 				}
 				
 				if (XrwText._caretGc != nint.Zero) {
 					X11.X11lib.XFreeGC(_surface.Display, XrwText._caretGc);
+					XrwText._caretGc = nint.Zero;
+				}
 				}
 				
 				// Ressourcen in Basisklasse freigeben
@@ -886,7 +899,9 @@ namespace Xrw
 						for (X11.TInt i = 0; i < count; i++){
 							// Each looked-up wide character is narrowed to a char, and the whole
 							// run goes in as one Insert command, so one undo removes it.
-							input += new string ((char)e.LookupStringBuffer[(int)i], 1);
+							if (!char.IsControl((char)e.LookupStringBuffer[(int)i])) {
+								input += new string ((char)e.LookupStringBuffer[(int)i], 1);
+							}
 						}
 
 						if (input != "") {
