@@ -307,7 +307,10 @@ namespace Xrw
 
                 // Rows are also capped by how many child heights fit. Example: height 100 and
                 // child height 30 gives 1 + 99 / 30 = 4.
-                _currentRowCount = Math.Min(_currentRowCount, 1 + ((availableSize.Height - 1) / childHeightMax));
+                if (childHeightMax > 0)
+                {
+                    _currentRowCount = Math.Min(_currentRowCount, 1 + ((availableSize.Height - 1) / childHeightMax));
+                }
             }
 
             int currentColumn = 0;
@@ -315,8 +318,8 @@ namespace Xrw
 
             // Cell size is the area left after spacing and margin, split evenly. Example: width
             // 300, 4 columns, spacing 4, no margin or border gives (300 - 12) / 4 = 72.
-            Size currentSize = new Size((availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.WidthAsInt + ibordure2) / _currentColumnCount,
-                (availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.HeightAsInt + ibordure2) / _currentRowCount);
+            Size currentSize = new Size((availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.WidthAsInt - ibordure2) / _currentColumnCount,
+                (availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.HeightAsInt - ibordure2) / _currentRowCount);
 
             // Fixed size aren't necessarily constrained to the available area since we might need to show scroll bars.
             if (IsFixedWidth)
