@@ -157,16 +157,18 @@ namespace Xrw {
                _currentRowCount = 1 + (_children.Count - 1) / _currentColumnCount;
             }
             // Rows are capped to what fits in the height, rounding up, so the last row may be
-            // partly clipped. A cell height of zero makes this divide by zero.
-            _currentRowCount = Math.Min (_currentRowCount, 1 + (availableSize.Height - 1) / ch);
+            // partly clipped. A cell height of zero leaves the rows uncapped.
+            if (ch > 0) {
+               _currentRowCount = Math.Min (_currentRowCount, 1 + (availableSize.Height - 1) / ch);
+            }
          }
          int col = 0;
          int row = 0;
          // Cells share whatever space remains after gaps and margins rather than keeping the
          // preferred size, so they stretch to fill the available area.
          Size childSize = new Size (
-             (availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.WidthAsInt + splitFrame) / _currentColumnCount,
-             (availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.HeightAsInt + splitFrame) / _currentRowCount);
+             (availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.WidthAsInt - splitFrame) / _currentColumnCount,
+             (availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.HeightAsInt - splitFrame) / _currentRowCount);
          if (IsFixedWidth) {
             childSize.Width = childSize.Width;
          }
@@ -203,34 +205,16 @@ namespace Xrw {
          }
       }
       public override Size MinimumSize () {
-         int frameWidthSpace = _borderStyle.Width + AttributeStore.FrameWidth;
-         int splitFrame = (frameWidthSpace * 2);
          // Uses a fixed reference area of 1000 by 700 instead of the real space, so the result
          // does not depend on the current window size.
          Size result = CalculateSize (false, new Size (1000, 700));
-         if (_fixedSize.Width > 0) {
-            // A fixed size wins only when it is larger than the computed size plus margin and
-            // frame, so it can enlarge the minimum but never shrink it.
-            if (_fixedSize.Width > result.Width + Margin.WidthAsInt + splitFrame) {
-               result.Width = _fixedSize.Width;
-            }
-            else {
-               result.Width += Margin.WidthAsInt + splitFrame;
-            }
+         // CalculateSize already includes margin and frame. A fixed size wins only when it is
+         // larger, so it can enlarge the minimum but never shrink it.
+         if (_fixedSize.Width > result.Width) {
+            result.Width = _fixedSize.Width;
          }
-         else {
-            result.Width += Margin.WidthAsInt + splitFrame;
-         }
-         if (_fixedSize.Height > 0) {
-            if (_fixedSize.Height > result.Height + Margin.HeightAsInt + splitFrame) {
-               result.Height = _fixedSize.Height;
-            }
-            else {
-               result.Height = result.Height + Margin.HeightAsInt + splitFrame;
-            }
-         }
-         else {
-            result.Height = result.Height + Margin.HeightAsInt + splitFrame;
+         if (_fixedSize.Height > result.Height) {
+            result.Height = _fixedSize.Height;
          }
          // Keeps the grid at least 16 by 16 pixels even when there are no children.
          if (result.Width < 16) {
@@ -242,11 +226,8 @@ namespace Xrw {
          return result;
       }
       public override Size PreferredSize (System.Windows.Size availableSize) {
-         int frameWidthSpace = _borderStyle.Width + AttributeStore.FrameWidth;
-         int splitFrame = (frameWidthSpace * 2);
          Size result = CalculateSize (true, new Size (1000, 700));
-         // Margin and frame are added on top of CalculateSize, which already includes them itself.
-         result.Add (ref result, Margin.WidthAsInt + splitFrame, Margin.HeightAsInt + splitFrame);
+         // Margin and frame are not added here, as CalculateSize already includes them itself.
          // The preferred size never falls below the minimum, which can be raised by a fixed size.
          Size minSize = MinimumSize ();
          result.Width = Math.Max (result.Width, minSize.Width);
