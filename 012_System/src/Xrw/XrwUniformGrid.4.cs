@@ -184,8 +184,10 @@ namespace Xrw {
 
 
 				// Caps rows at ceil(height / row height), so a row that is only partly visible
-				// still counts; a row height of 0 would divide by zero here.
-				_currentRowCount = Math.Min (_currentRowCount, 1 + (availableSize.Height - 1) / gridRowHeight);
+				// still counts; a row height of 0 leaves the count uncapped.
+				if (gridRowHeight > 0) {
+					_currentRowCount = Math.Min (_currentRowCount, 1 + (availableSize.Height - 1) / gridRowHeight);
+				}
 			}
 			
 			int pos_col = 0;
@@ -193,8 +195,8 @@ namespace Xrw {
 			// Each cell gets an equal share of the inner space after spacing, margin, border and
 			// frame are removed; integer division drops any remainder at the right and bottom
 			// edge.
-			Sz minSize = new Sz ((availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.WidthAsInt + _borderStyle.Width * 2 - AttributeStore.FrameWidth * 2) / _currentColumnCount,
-				(availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.HeightAsInt + _borderStyle.Width * 2 - AttributeStore.FrameWidth * 2) / _currentRowCount);
+			Sz minSize = new Sz ((availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.WidthAsInt - _borderStyle.Width * 2 - AttributeStore.FrameWidth * 2) / _currentColumnCount,
+				(availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.HeightAsInt - _borderStyle.Width * 2 - AttributeStore.FrameWidth * 2) / _currentRowCount);
 
 			if (IsFixedWidth) {
 				minSize.Width = minSize.Width;
