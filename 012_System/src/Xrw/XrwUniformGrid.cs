@@ -327,9 +327,9 @@ namespace Xrw
 			// The cell size is the available extent minus the gaps between cells, divided by the
 			// cell count. A fixed width or height replaces the computed value.
 			Size idealSizeOfChildren = new Size(
-				((availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.Width + surroundingBorderWidth2) /
+				((availableSize.Width - (_currentColumnCount - 1) * _horzSpacing - Margin.Width - surroundingBorderWidth2) /
 				 _currentColumnCount),
-				((availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.Height + surroundingBorderWidth2) /
+				((availableSize.Height - (_currentRowCount - 1) * _vertSpacing - Margin.Height - surroundingBorderWidth2) /
 				 _currentRowCount)
 			);
 			if (IsFixedWidth)
