@@ -580,7 +580,7 @@ namespace Xrw
             get
             {
                 int offset = 0;
-                if (HScroll != null && ShowHScroll && Clip != null)
+                if (HScroll != null && ShowHScroll && Clip != null && Child != null)
                 {
                     // The thumb position as a fraction of its range is scaled to the part of the
                     // child that does not fit, and negated so it reads as the child's offset. The
@@ -596,7 +596,7 @@ namespace Xrw
             get
             {
                 int offset = 0;
-                if (VScroll != null && ShowVScroll && Clip != null)
+                if (VScroll != null && ShowVScroll && Clip != null && Child != null)
                 {
                     offset = -(int)(((VScroll.ThumbValue - HScroll.ThumbMinValue) / (VScroll.ThumbMaxValue - HScroll.ThumbMinValue)) * (Child.AssignedSize.Height - Clip.AssignedSize.Height));
                 }
