@@ -59,9 +59,8 @@ namespace System.Windows.Controls
 				if (handler != null)
 				{
 					MouseDevice mouseDevice = new MouseDevice ();
-					// Every press is reported as MouseButton.Left whatever button was actually
-					// pressed; the X server time is narrowed to int.
-					MouseButtonEventArgs e2 = new MouseButtonEventArgs (mouseDevice, (int) e.Event.time, MouseButton.Left);
+					// The X button number is mapped to a MouseButton; the X server time is narrowed to int.
+					MouseButtonEventArgs e2 = new MouseButtonEventArgs (mouseDevice, (int) e.Event.time, ToMouseButton ((int) e.Event.button));
 					// Coordinates come from the X event and are relative to this canvas's window.
 					e2.SetPosition (new Point ((int) e.Event.x, (int) e.Event.y), this);
 					handler (source, e2);
@@ -73,7 +72,7 @@ namespace System.Windows.Controls
 				if (handler != null)
 				{
 					MouseDevice mouseDevice = new MouseDevice ();
-					MouseButtonEventArgs e2 = new MouseButtonEventArgs (mouseDevice, (int) e.Event.time, MouseButton.Left);
+					MouseButtonEventArgs e2 = new MouseButtonEventArgs (mouseDevice, (int) e.Event.time, ToMouseButton ((int) e.Event.button));
 					e2.SetPosition (new Point ((int) e.Event.x, (int) e.Event.y), this);
 					handler (source, e2);
 				}
@@ -85,6 +84,18 @@ namespace System.Windows.Controls
 				// Any change to the child list forces a redraw.
 				this.InvalidateVisual ();
 			};
+		}
+		
+		private static MouseButton ToMouseButton (int button)
+		{
+			switch (button)
+			{
+				case 2:	return MouseButton.Middle;
+				case 3:	return MouseButton.Right;
+				case 8:	return MouseButton.XButton1;
+				case 9:	return MouseButton.XButton2;
+				default:	return MouseButton.Left;
+			}
 		}
 		#endregion Methods
 		
