@@ -35,7 +35,7 @@ namespace XrwXAML {
 				var ie = _accessorInstance.GetEnumerator();
 				return ie;
 			}
-			return null;
+			return new System.Collections.ArrayList().GetEnumerator();
 		}
 
 		public void InitItemSourceCollection() { 

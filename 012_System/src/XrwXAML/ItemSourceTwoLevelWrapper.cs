@@ -6,7 +6,7 @@ using System.Collections.Specialized;
 namespace XrwXAML {
 	/// <summary>
 	/// Exposes the collection held in a named property of an observable object. When that property
-	/// changes to a different instance, listeners get a Reset carrying a snapshot of the new items.
+	/// changes to a different instance, listeners get a Reset.
 	/// </summary>
 	public class ItemSourceTwoLevelWrapper : IItemSourceWrapper, IEnumerable, INotifyCollectionChanged {
 
@@ -74,7 +74,7 @@ namespace XrwXAML {
 				var ie = _accessorInstance.GetEnumerator();
 				return ie;
 			}
-			return null;
+			return new System.Collections.ArrayList().GetEnumerator();
 		}
 
 		public void InitItemSourceCollection() { 
@@ -92,7 +92,7 @@ namespace XrwXAML {
 
 		public void RaiseCollectionChanged(NotifyCollectionChangedAction action, IList changedItems) {
 			if (CollectionChanged!=null) {
-				CollectionChanged(this,new NotifyCollectionChangedEventArgs(action,changedItems));
+				CollectionChanged(this,action==NotifyCollectionChangedAction.Reset ? new NotifyCollectionChangedEventArgs(action) : new NotifyCollectionChangedEventArgs(action,changedItems));
 			}
 		}
 	}
