@@ -184,13 +184,13 @@ namespace XrwXAML
 			float valueAt = 0.0f;
 
 			// Check if values can be parse.
-			if (minString != null && !Single.TryParse (minString, NumberStyles.Any, CultureInfo.InvariantCulture, out minimum))
+			if (!string.IsNullOrEmpty (minString) && !Single.TryParse (minString, NumberStyles.Any, CultureInfo.InvariantCulture, out minimum))
 				SimpleLog.LogLine (TraceEventType.Error, "Slider::PreprocessorParseControl () Failed to parse attribute 'Minimum' as float!");
 			// Single.TryParse sets its out argument to zero when parsing fails, so a failed
 			// attribute yields 0, not the default above.
-			if (maxString != null && !Single.TryParse (maxString, NumberStyles.Any, CultureInfo.InvariantCulture, out maximum))
+			if (!string.IsNullOrEmpty (maxString) && !Single.TryParse (maxString, NumberStyles.Any, CultureInfo.InvariantCulture, out maximum))
 				SimpleLog.LogLine (TraceEventType.Error, "Slider::PreprocessorParseControl () Failed to parse attribute 'Maximum' as float!");
-			if (valueString != null && !Single.TryParse (valueString, NumberStyles.Any, CultureInfo.InvariantCulture, out valueAt))
+			if (!string.IsNullOrEmpty (valueString) && !Single.TryParse (valueString, NumberStyles.Any, CultureInfo.InvariantCulture, out valueAt))
 				SimpleLog.LogLine (TraceEventType.Error, "Slider::PreprocessorParseControl () Failed to parse attribute 'Value' as float!");
 
 			// Initializations.
