@@ -324,9 +324,8 @@ namespace XrwXAML
                 }
                 
                 // Content that is not a Visual is still stored after the warning, but no parent
-                // link is set for it. If the value is null, the warning line throws a
-                // NullReferenceException because it calls value.GetType ().
-                if (!(value is Visual))
+                // link is set for it. A null value clears the content without a warning.
+                if (value != null && !(value is Visual))
                 {
                     SimpleLog.LogLine (TraceEventType.Warning, GetType ().Name + "::Content_set: " + "Unexpected type of content '" + value.GetType ().ToString () + "'. Supported type is 'Visual'. Unable to proceed.");
                 }
