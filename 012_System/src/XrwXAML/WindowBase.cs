@@ -218,22 +218,22 @@ namespace XrwXAML
             IInputElement inputHitTest = InputHitTest(point);
             UIElement target = inputHitTest as UIElement;
 
-            // Motion within the same element raises no MouseMove.
-            if(oldTarget == target)
-                return;
+            // Motion within the same element raises only MouseMove.
+            bool targetChanged = oldTarget != target;
 
             // The leave for the old element is raised before the target changes, and the enter for
             // the new element after it.
-            if(oldTarget != null && oldTarget.IsMouseOver)
+            if(targetChanged && oldTarget != null && oldTarget.IsMouseOver)
             {
                 oldTarget.UpdateIsMouseOver(false);
                 InvalidateShade();
                 RaiseMouseLeave(oldTarget,mouseDevice,(int)x11MotionEvent.time);
             }
 
-            mouseDevice.SetTarget(target,(int)x11MotionEvent.time);
+            if(targetChanged)
+                mouseDevice.SetTarget(target,(int)x11MotionEvent.time);
 
-            if(target != null && !target.IsMouseOver)
+            if(targetChanged && target != null && !target.IsMouseOver)
             {
                 target.UpdateIsMouseOver(true);
                 InvalidateShade();
