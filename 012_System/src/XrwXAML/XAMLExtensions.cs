@@ -269,12 +269,11 @@ namespace System.Windows.Controls
 		/// <summary>
 		/// 
 		/// </summary>
-		private static DependencyProperty _stretchDirectionProperty = DependencyProperty.Register ("StretchDirection", typeof (Stretch), typeof (Image));
+		private static DependencyProperty _stretchDirectionProperty = DependencyProperty.Register ("StretchDirection", typeof (System.Windows.Controls.StretchDirection), typeof (Image));
 		/// <summary>
-		/// The Image dependency properties are registered under the names shown, but the Stretch
-		/// and StretchDirection accessors cast whatever value is stored to their own enum types.
+		/// The Stretch and StretchDirection accessors unbox the stored value as the registered enum type.
 		/// </summary>
-		private static DependencyProperty _stretchProperty = DependencyProperty.Register ("Stretch", typeof (System.Windows.Controls.StretchDirection), typeof (Image));
+		private static DependencyProperty _stretchProperty = DependencyProperty.Register ("Stretch", typeof (Stretch), typeof (Image));
 
 		#endregion
 		#region Public Properties
