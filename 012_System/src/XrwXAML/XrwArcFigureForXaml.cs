@@ -86,9 +86,9 @@ namespace XrwXAML {
 					if (Scb != null) {
 						return X11BrushInfo.SolidBrushFromColorName (Cp.UnderlayingConstraint.HtmlNameForColor (Scb.Color.TColor));
 					} else {
-						// With _stroke still null, the GetType call in this log line throws
-						// instead of falling back.
-						SimpleLog.LogLine(TraceEventType.Error, GetType ().Name + "StrokeInfo.get (): Error casting brush to 'SolidColorBrush' for brush of type! {0}", _stroke.GetType ().FullName);
+						// With _stroke still null, this log line reports "null" as the type
+						// and then falls back.
+						SimpleLog.LogLine(TraceEventType.Error, GetType ().Name + "StrokeInfo.get (): Error casting brush to 'SolidColorBrush' for brush of type! {0}", (_stroke != null ? _stroke.GetType ().FullName : "null"));
 						return X11BrushInfo.SolidBrushFromColorName ("#000000ff");
 					}
 				} else {
