@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 using Xrw;
 using X11;
 using X = System.Windows.Markup.XamlReader;
