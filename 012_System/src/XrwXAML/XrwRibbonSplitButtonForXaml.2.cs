@@ -67,8 +67,8 @@ namespace XrwXAML {
     /// </summary>
     public XrwRibbonSplitButtonForXaml(FrameworkElement parent,
 				       FrameworkElement wrapper,
-				       Point assignedPosition,
-				       Size assignedSize,
+				       Drawing.Point assignedPosition,
+				       Drawing.Size assignedSize,
 				       string label) : base(parent.UnderlayingObjectForXaml as XrwCore, false,
 											      ref assignedPosition, ref assignedSize,
 											      label, null, false, null, false) {
