@@ -5,6 +5,8 @@ using System.Windows.Markup;
 
 using X11;
 using Gdk;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 
 using Xrw;
 
@@ -88,8 +90,8 @@ namespace XrwXAML {
     /// The wrapper must be a Control. The tab starts at the origin with a negative size passed on.
     /// </summary>
     public static XrwRibbonTabForXaml NewRibbonTabForXaml(FrameworkElement parent, Control wrapper, string text) {
-      Point location = new Point(0.0, 0.0);
-      Size size = new Size(-1.0, -1.0);
+      Point location = new Point(0, 0);
+      Size size = new Size(-1, -1);
       XrwRibbonTabForXaml result = new XrwRibbonTabForXaml(parent, wrapper, location, size, text);
       return (result);
     }
