@@ -3,6 +3,8 @@ using System.Windows;
 using X11;
 using Xrw;
 using System.Drawing;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 using X = System.Windows.Markup.XamlReader;
 using Shapes = System.Windows.Shapes;
 using M = System.Windows.Media;
