@@ -2283,17 +2283,17 @@ namespace XamlDocer
                         detailStream.WriteLine("    <p><b>Assembly:</b> " + structName + "</p>");
 
                         detailStream.WriteLine("    <h4>Containment Hierarchy</h4>");
-                        string index = "    ";
+                        string hierarchyIndent = "    ";
                         // The ref indent grows with each parent written, so the type's own
                         // children are indented one step further.
-                        detailStream.WriteLine(typeDN.WriteLinkToParentType(false, ref index) + 
+                        detailStream.WriteLine(typeDN.WriteLinkToParentType(false, ref hierarchyIndent) + 
                             (typeDN.ChildTypes.Count > 0 ? "<br />" : ""));
                         if (typeDN.ChildTypes.Count > 0)
                         {
-                            index += "&nbsp;&nbsp;";
+                            hierarchyIndent += "&nbsp;&nbsp;";
                             for (int c = 0; c < typeDN.ChildTypes.Count; c++)
                             {
-                                detailStream.WriteLine(index + 
+                                detailStream.WriteLine(hierarchyIndent + 
                                     (typeDN.ChildTypes[c].IsExported || _showNonPublicTypes ? "<a href=\"./" + 
                                     typeDN.ChildTypes[c].GetSafeFileName() + ".html\">" + 
                                     typeDN.ChildTypes[c].Name + "</a>" : typeDN.ChildTypes[c].Name) + 

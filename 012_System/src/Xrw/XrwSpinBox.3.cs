@@ -1008,9 +1008,9 @@ namespace Xrw
 				return;
 			}
 			this._children.Add(childWrapper);
-			var parentCore = childWrapper.Unwrap() as XrwCore;
-			if (parentCore != null) {
-				parentCore.Parent = this;
+			var childCore = childWrapper.Unwrap() as XrwCore;
+			if (childCore != null) {
+				childCore.Parent = this;
 			}
 			base.OnChildAdded(childWrapper);
 		}
@@ -1047,9 +1047,9 @@ namespace Xrw
 				index = this._children.Count; //index over boundies
 			}
 			this._children.Insert(index, childWrapper);
-			var parentCore = childWrapper.Unwrap() as XrwCore;
-			if (parentCore != null) {
-				parentCore.Parent = this;
+			var childCore = childWrapper.Unwrap() as XrwCore;
+			if (childCore != null) {
+				childCore.Parent = this;
 			}
 			base.OnChildAdded(childWrapper);
 		}
@@ -1072,9 +1072,9 @@ namespace Xrw
 				return;
 			}
 			this._children.Remove(childWrapper);
-			var parentCore = childWrapper.Unwrap() as XrwCore;
-			if (parentCore != null) {
-				parentCore.Parent = this.WmShell;
+			var childCore = childWrapper.Unwrap() as XrwCore;
+			if (childCore != null) {
+				childCore.Parent = this.WmShell;
 			}
 			base.OnChildRemoved(childWrapper);
 		}

@@ -161,83 +161,83 @@ namespace System.Windows.Media
 
         private static object GetCenter(DependencyObject d)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
             // Each accessor accepts only an EllipseGeometry, since the value is kept on its
             // underlying figure geometry.
-            if (rectangleGeometry == null)
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            return rectangleGeometry.UnderlayingEllipseFigureGeometry.CenterPoint;
+            return ellipseGeometry.UnderlayingEllipseFigureGeometry.CenterPoint;
         }
         private static void SetCenter(DependencyObject d, object value)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            rectangleGeometry.UnderlayingEllipseFigureGeometry.CenterPoint = (Point)value;
+            ellipseGeometry.UnderlayingEllipseFigureGeometry.CenterPoint = (Point)value;
         }
 
         private static object GetRadiusX(DependencyObject d)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            return rectangleGeometry.UnderlayingEllipseFigureGeometry.RadiusX;
+            return ellipseGeometry.UnderlayingEllipseFigureGeometry.RadiusX;
         }
         private static void SetRadiusX(DependencyObject d, object value)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            rectangleGeometry.UnderlayingEllipseFigureGeometry.RadiusX = (double)value;
+            ellipseGeometry.UnderlayingEllipseFigureGeometry.RadiusX = (double)value;
         }
 
         private static object GetRadiusY(DependencyObject d)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            return rectangleGeometry.UnderlayingEllipseFigureGeometry.RadiusY;
+            return ellipseGeometry.UnderlayingEllipseFigureGeometry.RadiusY;
         }
         private static void SetRadiusY(DependencyObject d, object value)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            rectangleGeometry.UnderlayingEllipseFigureGeometry.RadiusY = (double)value;
+            ellipseGeometry.UnderlayingEllipseFigureGeometry.RadiusY = (double)value;
         }
 
         private static object GetRadiusVector(DependencyObject d)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
 
-            return rectangleGeometry.UnderlayingEllipseFigureGeometry.RadiusVector;
+            return ellipseGeometry.UnderlayingEllipseFigureGeometry.RadiusVector;
         }
         private static void SetRadiusVector(DependencyObject d, object value)
         {
-            EllipseGeometry rectangleGeometry = d as EllipseGeometry;
-            if (rectangleGeometry == null)
+            EllipseGeometry ellipseGeometry = d as EllipseGeometry;
+            if (ellipseGeometry == null)
             {
                 throw new ArgumentException("The DependencyObject 'd' must be of type 'EllipseGeometry'.");
             }
@@ -248,7 +248,7 @@ namespace System.Windows.Media
                 throw new ArgumentException("The object 'value' must be of type 'System.Windows.Vector'.");
             }
 
-            rectangleGeometry.UnderlayingEllipseFigureGeometry.RadiusVector = (Vector)value;
+            ellipseGeometry.UnderlayingEllipseFigureGeometry.RadiusVector = (Vector)value;
         }
 
         public override PathGeometry GetFlattenedPathGeometry(double tolerance, ToleranceType type)
