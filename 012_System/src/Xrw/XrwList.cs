@@ -1014,18 +1014,18 @@ namespace Xrw
 			System.Windows.Rect selectionArea)
 		{
 			int atColumn			= -1;
-			double enamlledArea		= 0;
+			double columnStart		= 0;
 			for (int i = 0; i < this._columns.Count; i++) {
 				double columnWidth	= this._columns [i].ActualWidth;
 				if (this._columns [i].Editable &&
-					(evt.x >= enamlledArea) && (evt.x <= (enamlledArea + columnWidth))) {
+					(evt.x >= columnStart) && (evt.x <= (columnStart + columnWidth))) {
 					atColumn		= i;
 					break;
 				}
 				// Column hit testing must add the same gaps used when drawing: 2 pixels after the
 				// first column and 4 after each later one. For example, with widths 50 and 60, the
 				// third column starts at 50 + 2 + 60 + 4 = 116.
-				enamlledArea		+= columnWidth + (2 * ((i == 0) ? 1 : 2));
+				columnStart		+= columnWidth + (2 * ((i == 0) ? 1 : 2));
 			}
 			if (atColumn >= 0) {
 				Type type		= null;
@@ -1058,7 +1058,7 @@ namespace Xrw
 							selection, this._columns [atColumn]);
 						// The editor rectangle is moved to popup coordinates and shifted right and
 						// down by the column's editor offset, so it does not cover the item icon.
-						System.Windows.Rect specialArea	= new System.Windows.Rect (enamlledArea + puPos.X + edOffset.Width, selectionArea.Y + puPos.Y + edOffset.Height,
+						System.Windows.Rect specialArea	= new System.Windows.Rect (columnStart + puPos.X + edOffset.Width, selectionArea.Y + puPos.Y + edOffset.Height,
 							columnWidth + 4 - edOffset.Width, selectionArea.Height - edOffset.Height);
 						XrwBinding binding	= this._columns [atColumn].DisplayMemberBinding;
 						if ((selection.Data != null) && (binding != null)) {

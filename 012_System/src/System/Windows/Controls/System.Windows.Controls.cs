@@ -632,11 +632,11 @@ namespace System.Windows.Controls
 			}
 			if (_shadowCollection != null)
 			{
-				Xrw.XrwICompositeChildWrapper suiwmediaTmp  = _shadowCollection[index1];
+				Xrw.XrwICompositeChildWrapper swapTemp  = _shadowCollection[index1];
 				// Each assignment to the observable collection raises its own change notification,
 				// two per swap.
 				_shadowCollection[index1] = _shadowCollection[index2];
-				_shadowCollection[index2] = suiwmediaTmp ;
+				_shadowCollection[index2] = swapTemp ;
 			}
 			else
 			{

@@ -55,9 +55,9 @@ namespace System.Windows.Controls.Ribbon
 				if (handler != null) {
 					// A fresh bubbling routed event is built per release; its owner type is the
 					// gadget's type, not RibbonMenuItem.
-					RoutedEvent revent = new RoutedEvent (typeof (RoutedEventHandler), "Click", source.GetType (), RoutingStrategy.Bubble);
-					RoutedEventArgs evenbt = new RoutedEventArgs (revent, source);
-					handler (source, evenbt);
+					RoutedEvent clickEvent = new RoutedEvent (typeof (RoutedEventHandler), "Click", source.GetType (), RoutingStrategy.Bubble);
+					RoutedEventArgs clickArgs = new RoutedEventArgs (clickEvent, source);
+					handler (source, clickArgs);
 				}
 
 				// Command and parameter are read once into locals, so a SetCommand call made by a
@@ -334,9 +334,9 @@ namespace System.Windows.Controls.Ribbon
 		{
 			RoutedEventHandler handler = Click;
 			if (handler != null) {
-				RoutedEvent revent = new RoutedEvent (typeof (RoutedEventHandler), "Click", source.GetType (), RoutingStrategy.Bubble);
-				RoutedEventArgs evenbt = new RoutedEventArgs (revent, source);
-				handler (source, evenbt);
+				RoutedEvent clickEvent = new RoutedEvent (typeof (RoutedEventHandler), "Click", source.GetType (), RoutingStrategy.Bubble);
+				RoutedEventArgs clickArgs = new RoutedEventArgs (clickEvent, source);
+				handler (source, clickArgs);
 			}
 
 			ICommand command = _commandData.Command;
