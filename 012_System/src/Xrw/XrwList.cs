@@ -64,7 +64,7 @@ namespace Xrw
 
 		public override void Dispose ()
 		{
-			SimpleLog.LogLine ((TraceEventType)IMAGE_SIZE, this.GetType ().Name + "::Dispose ()");
+			SimpleLog.LogLine (TraceEventType.Verbose, this.GetType ().Name + "::Dispose ()");
 			// Set before teardown so that no selection, size or command events are raised while
 			// disposing.
 			this._ignoreEventDelegates	= true;
@@ -1676,7 +1676,7 @@ namespace Xrw
 
 			public void Dispose ()
 			{
-				SimpleLog.LogLine ((TraceEventType)IMAGE_SIZE, this.GetType ().Name + "::Dispose ()");
+				SimpleLog.LogLine (TraceEventType.Verbose, this.GetType ().Name + "::Dispose ()");
 				Dispose (true);
 				System.GC.SuppressFinalize (this);
 			}
