@@ -667,7 +667,7 @@ namespace Xrw
 				// Three pixels of horizontal padding on each side; the title line is 16 pixels
 				// high.
 				clientArea.Inflate(-3, 0);
-				clientArea.Height = 16;	
+				clientArea.Height = TITLE_HEIGHT;	
 				DrawTextLineCliped(this._surface, this._gc, this._boldStyles, false, styleText, 0, clientArea, 0, 0, false);
 				
 				Size[] size_array = null;	

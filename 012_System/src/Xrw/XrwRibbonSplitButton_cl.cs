@@ -146,17 +146,17 @@ namespace Xrw
 				if (_smallBitmap != null) {
 					// Medium mode uses a 21-pixel row. A 16-pixel icon is centred vertically with
 					// an offset of 2, and the label occupies the next 81 pixels.
-					Int32 distance = (21 - _smallBitmap.Height) / 2;
+					Int32 distance = (ROW_HEIGHT - _smallBitmap.Height) / 2;
 					_smallBitmap.Draw (paintEventArgs.Graphics.Surface.Drawable, paintEventArgs.Graphics.GC, this._assignedPosition.X + spacing, this._assignedPosition.Y + distance);
 				}
-				Rectangle rect = new Rectangle(_assignedPosition.X + 21 + spacing, _assignedPosition.Y, 83 - spacing, 21);
+				Rectangle rect = new Rectangle(_assignedPosition.X + ROW_HEIGHT + spacing, _assignedPosition.Y, 83 - spacing, ROW_HEIGHT);
 				paintEventArgs.Graphics.Surface.SetForeground (paintEventArgs.Graphics.GC, TextColor);
 				DrawTextLineCliped (paintEventArgs.Graphics.Surface, paintEventArgs.Graphics.GC, _styles, false, _label, 0, rect, 0, 0.5f, false);
 
 			} else if (_currentSizeMode == RibbonPanelSizePolicy.Small) {
 				// Small mode relies on the small bitmap being non-null, which the factory
 				// enforces.
-				_smallBitmap.Draw (paintEventArgs.Graphics.Surface.Drawable, paintEventArgs.Graphics.GC, this._assignedPosition.X + 2, this._assignedPosition.Y + 2);
+				_smallBitmap.Draw (paintEventArgs.Graphics.Surface.Drawable, paintEventArgs.Graphics.GC, this._assignedPosition.X + SPACING, this._assignedPosition.Y + SPACING);
 			}
 			if (_currentSizeMode == RibbonPanelSizePolicy.Large) {
 				// A separator line above the arrow strip in Large mode, or left of the arrow

@@ -51,7 +51,7 @@ namespace XrwXAML
             {
                 _isHorizontal = true,
                 ExpandToAvailableWidth = true,
-                _rangeStepWidth = (thumbMaxValue-thumbMinValue) / 100f
+                _rangeStepWidth = (thumbMaxValue-thumbMinValue) / INITIAL_THUMB_MAX_VALUE
             };
             return returnValue;
         }
@@ -70,7 +70,7 @@ namespace XrwXAML
             {
                 _isHorizontal = false,
                 ExpandToAvailableWidth = true,
-                _rangeStepWidth = (thumbMaxValue - thumbMinValue) / 100f
+                _rangeStepWidth = (thumbMaxValue - thumbMinValue) / INITIAL_THUMB_MAX_VALUE
             };
             return returnValue;
         }
