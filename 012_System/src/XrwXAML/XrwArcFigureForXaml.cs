@@ -104,11 +104,9 @@ namespace XrwXAML {
 					TColor Tc = TColor.Transparent;
 					if (value.Type == X11BrushInfo.BrushType.Solid) {
 						X11SolidColorBrushInfo X11Scbi = (X11SolidColorBrushInfo)value;
-						TColor tcol = TColor.Transparent;
 						// The name is resolved to the closest color the constraint can allocate,
 						// so reading StrokeInfo back may give a different name than was set.
-						tcol = Cp.UnderlayingConstraint.AllocateClosestColor (X11Scbi.ColorName);
-						Tc = tcol;
+						Tc = Cp.UnderlayingConstraint.AllocateClosestColor (X11Scbi.ColorName);
 					}
 					_stroke = new SolidColorBrush(new System.Windows.Media.Color() { TColor = Tc });
 				} else {
