@@ -52,7 +52,7 @@ namespace AlienSokoban {
 		}
 		public void InitializeComponent() {
 			if ((this != null)) {
-				this.Background = ((System.Windows.Media.Brush)(new System.Windows.Media.SolidColorBrush(((System.Windows.Media.Color)(System.Windows.Media.ColorConverter.ConvertFromString("#FFF0F0F0"))))));
+				this.Background = new System.Windows.Media.SolidColorBrush(((System.Windows.Media.Color)(System.Windows.Media.ColorConverter.ConvertFromString("#FFF0F0F0"))));
 			}
 			if ((this != null)) {
 				this.RootLayoutManager = new System.Windows.Controls.DockPanel();
@@ -303,7 +303,7 @@ namespace AlienSokoban {
 				this.ScoresListView = new XrwXAML.ListView(this.RootLayoutManager);
 				if ((this.ScoresListView != null)) {
 					if ((this.RootLayoutManager != null)) {
-						((System.Windows.Markup.IAddChild)(this.RootLayoutManager)).AddChild(this.ScoresListView);
+						this.RootLayoutManager.AddChild(this.ScoresListView);
 					}
 					this.ScoresListView.Name = "ScoresListView";
 				}

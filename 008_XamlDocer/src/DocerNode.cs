@@ -191,9 +191,7 @@ namespace XamlDocer
 		}
 		public static string ToDisplayFriendlyTypeName(string text)
 		{
-			// The null check is redundant, since IsNullOrEmpty already covers null; either way
-			// null or empty input is returned unchanged.
-			if(text is null || string.IsNullOrEmpty(text))
+			if(string.IsNullOrEmpty(text))
 				return text;
 			text = text
 				.Replace(

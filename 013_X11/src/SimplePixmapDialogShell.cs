@@ -91,7 +91,7 @@ namespace X11
 
                 if (relayout)
                 {
-                    ((XrwRectObj)_imageCopy.Parent).CalculateChildLayout(_imageCopy.AssignedPosition, _imageCopy.AssignedSize);
+                    _imageCopy.Parent.CalculateChildLayout(_imageCopy.AssignedPosition, _imageCopy.AssignedSize);
                 }
                 _imageCopy.InvokeRedraw(_imageCopy.AsXrwICompositeChildWrapper);
             };

@@ -34,7 +34,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#AAAA00")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
 					Thickness = 1
 				}
 				}
@@ -79,7 +79,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#AAAA00")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
 					Thickness = 1
 				}
 				}
@@ -124,7 +124,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#888888")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
 					Thickness = 1
 				}
 				}
@@ -134,7 +134,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#AAAAAA")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
 					Thickness = 1
 				}
 				}
@@ -144,7 +144,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#CCCCCC")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#AAAAAA")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#AAAAAA")),
 					Thickness = 1
 				}
 				}
@@ -204,7 +204,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#000000")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
 					Thickness = 1
 				}
 				}
@@ -214,7 +214,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#888888")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#666666")),
 					Thickness = 1
 				}
 				}
@@ -224,7 +224,7 @@ namespace Mines
 				Brush = (System.Windows.Media.Brush) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.Brush)).ConvertFrom("#EEEEEE")
 				, Pen = new System.Windows.Media.Pen {
 					LineJoin = (System.Windows.Media.PenLineJoin) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Windows.Media.PenLineJoin)).ConvertFrom("Round"),
-					Brush = (System.Windows.Media.Brush) new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#AAAAAA")),
+					Brush = new System.Windows.Media.SolidColorBrush ((System.Windows.Media.Color) System.Windows.Media.ColorConverter.ConvertFromString("#AAAAAA")),
 					Thickness = 1
 				}
 				}

@@ -143,7 +143,7 @@ namespace Mines
 									X11.SimpleLog.LogLine(TraceEventType.Warning, "Can't determine 'Name' property to assign value 'gridPoints'. Continue anyway.");
 								}
 						this.gridPoints.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#DDDDDD"));
-						if(this.gridMain as Grid != null)
+						if(this.gridMain != null)
 							this.gridMain.SetChildConstraints(this.gridPoints, "","1","1","","");
 
 							}
@@ -259,7 +259,7 @@ namespace Mines
 								} catch(Exception ex) {
 									X11.SimpleLog.LogLine(TraceEventType.Error, "Can't assign data binding for '{0}'! {1}", "sevensegmentTwoMines", ex.Message);
 								}
-						if(this.gridPoints as Grid != null)
+						if(this.gridPoints != null)
 							this.gridPoints.SetChildConstraints(this.sevensegmentTwoMines, "","2","1","","");
 								try {
 
@@ -475,7 +475,7 @@ namespace Mines
 								} catch(Exception ex) {
 									X11.SimpleLog.LogLine(TraceEventType.Error, "Can't assign data binding for '{0}'! {1}", "sevensegmentOneMines", ex.Message);
 								}
-						if(this.gridPoints as Grid != null)
+						if(this.gridPoints != null)
 							this.gridPoints.SetChildConstraints(this.sevensegmentOneMines, "","3","1","","");
 								try {
 
@@ -691,7 +691,7 @@ namespace Mines
 								} catch(Exception ex) {
 									X11.SimpleLog.LogLine(TraceEventType.Error, "Can't assign data binding for '{0}'! {1}", "sevensegmentZeroMines", ex.Message);
 								}
-						if(this.gridPoints as Grid != null)
+						if(this.gridPoints != null)
 							this.gridPoints.SetChildConstraints(this.sevensegmentZeroMines, "","4","1","","");
 								try {
 
@@ -882,7 +882,7 @@ namespace Mines
 								}
 						this.borderSmily.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#DDDDDD"));
 						this.borderSmily.BorderThickness = new Thickness(1);
-						if(this.gridPoints as Grid != null)
+						if(this.gridPoints != null)
 							this.gridPoints.SetChildConstraints(this.borderSmily, "","7","1","","");
 
 							}

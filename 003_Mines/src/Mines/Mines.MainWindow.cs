@@ -8,21 +8,21 @@ namespace Mines
         /// </summary>
         private void InitializeComponentPart9()
         {
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0G08 = new BoardCell();
-					if ((object)boardcell0G08 != null)
+					if (boardcell0G08 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0G08))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0G08))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0G08))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0G08));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0G08))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0G08))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0G08))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0G08));
 							}
@@ -33,7 +33,7 @@ namespace Mines
 							if ((object)propertyInfo72 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0G08))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection11 = propertyInfo72.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection11 != null)
+								if (uIElementCollection11 != null)
 								{
 									uIElementCollection11.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0G08));
 								}
@@ -69,21 +69,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H01 = new BoardCell();
-					if ((object)boardcell0H01 != null)
+					if (boardcell0H01 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H01))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H01))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H01))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H01));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H01))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H01))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H01))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H01));
 							}
@@ -94,7 +94,7 @@ namespace Mines
 							if ((object)propertyInfo75 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H01))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection12 = propertyInfo75.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection12 != null)
+								if (uIElementCollection12 != null)
 								{
 									uIElementCollection12.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H01));
 								}
@@ -130,21 +130,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H02 = new BoardCell();
-					if ((object)boardcell0H02 != null)
+					if (boardcell0H02 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H02))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H02))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H02))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H02));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H02))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H02))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H02))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H02));
 							}
@@ -155,7 +155,7 @@ namespace Mines
 							if ((object)propertyInfo78 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H02))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection13 = propertyInfo78.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection13 != null)
+								if (uIElementCollection13 != null)
 								{
 									uIElementCollection13.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H02));
 								}
@@ -191,21 +191,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H03 = new BoardCell();
-					if ((object)boardcell0H03 != null)
+					if (boardcell0H03 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H03))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H03))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H03))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H03));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H03))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H03))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H03))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H03));
 							}
@@ -216,7 +216,7 @@ namespace Mines
 							if ((object)propertyInfo81 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H03))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection14 = propertyInfo81.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection14 != null)
+								if (uIElementCollection14 != null)
 								{
 									uIElementCollection14.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H03));
 								}
@@ -252,21 +252,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H04 = new BoardCell();
-					if ((object)boardcell0H04 != null)
+					if (boardcell0H04 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H04))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H04))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H04))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H04));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H04))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H04))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H04))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H04));
 							}
@@ -277,7 +277,7 @@ namespace Mines
 							if ((object)propertyInfo84 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H04))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection15 = propertyInfo84.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection15 != null)
+								if (uIElementCollection15 != null)
 								{
 									uIElementCollection15.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H04));
 								}
@@ -313,21 +313,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H05 = new BoardCell();
-					if ((object)boardcell0H05 != null)
+					if (boardcell0H05 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H05))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H05))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H05))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H05));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H05))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H05))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H05))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H05));
 							}
@@ -338,7 +338,7 @@ namespace Mines
 							if ((object)propertyInfo87 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H05))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection16 = propertyInfo87.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection16 != null)
+								if (uIElementCollection16 != null)
 								{
 									uIElementCollection16.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H05));
 								}
@@ -374,21 +374,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H06 = new BoardCell();
-					if ((object)boardcell0H06 != null)
+					if (boardcell0H06 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H06))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H06))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H06))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H06));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H06))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H06))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H06))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H06));
 							}
@@ -399,7 +399,7 @@ namespace Mines
 							if ((object)propertyInfo90 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H06))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection17 = propertyInfo90.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection17 != null)
+								if (uIElementCollection17 != null)
 								{
 									uIElementCollection17.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H06));
 								}
@@ -435,21 +435,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H07 = new BoardCell();
-					if ((object)boardcell0H07 != null)
+					if (boardcell0H07 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H07))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H07))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H07))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H07));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H07))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H07))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H07))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H07));
 							}
@@ -460,7 +460,7 @@ namespace Mines
 							if ((object)propertyInfo93 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H07))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection18 = propertyInfo93.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection18 != null)
+								if (uIElementCollection18 != null)
 								{
 									uIElementCollection18.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H07));
 								}
@@ -496,21 +496,21 @@ namespace Mines
 						}
 					}
 				}
-				if ((object)uniformgridBoard != null)
+				if (uniformgridBoard != null)
 				{
 					boardcell0H08 = new BoardCell();
-					if ((object)boardcell0H08 != null)
+					if (boardcell0H08 != null)
 					{
 						if (global::System.Windows.Controls.Ribbon.RibbonExtension.IsRibbon(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonApplicationMenuItemExtension.IsRibbonApplicationMenuItem(boardcell0H08))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H08))
+							if (global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard) != null && global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard).CommandPanel != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H08))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonExtension.RibbonApplicationMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H08));
 							}
 						}
 						else if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.IsRibbonSplitButton(uniformgridBoard) && global::System.Windows.Controls.Ribbon.RibbonMenuItemExtension.IsRibbonMenuItem(boardcell0H08))
 						{
-							if ((object)global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H08))
+							if (global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard) != null && global::System.Windows.FrameworkElementExtension.IsFrameworkElement(boardcell0H08))
 							{
 								global::System.Windows.FrameworkElementExtension.ToIAddChild(global::System.Windows.Controls.Ribbon.RibbonSplitButtonExtension.RibbonSplitButtonMenu(uniformgridBoard)).AddChild(global::System.Windows.FrameworkElementExtension.ToFrameworkElement(boardcell0H08));
 							}
@@ -521,7 +521,7 @@ namespace Mines
 							if ((object)propertyInfo96 != null && global::System.Windows.UIElementExtension.IsUIElement(boardcell0H08))
 							{
 								global::System.Windows.Controls.UIElementCollection uIElementCollection19 = propertyInfo96.GetValue(uniformgridBoard, null) as global::System.Windows.Controls.UIElementCollection;
-								if ((object)uIElementCollection19 != null)
+								if (uIElementCollection19 != null)
 								{
 									uIElementCollection19.Add(global::System.Windows.UIElementExtension.ToUIElement(boardcell0H08));
 								}

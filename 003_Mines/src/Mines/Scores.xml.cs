@@ -154,17 +154,17 @@ namespace Mines
 						TypeConverter converter = TypeDescriptor.GetConverter(endtype);
 						if (converter != null && converter.CanConvertFrom(typeof(string)))
 						{
-					        object pobj = converter.ConvertFrom((object)"2");
+					        object pobj = converter.ConvertFrom("2");
 					        pinfo.SetValue(RootLayoutManager, pobj, null);
 						}
 						else if(!endtype.IsValueType)
 						{
-					        object pobj = XrwXAML.XamlRuntimeConverter.ToObjectType((string)"2", endtype);
+					        object pobj = XrwXAML.XamlRuntimeConverter.ToObjectType("2", endtype);
 					        pinfo.SetValue(RootLayoutManager, pobj, null);
 						}
 						else
 						{
-					        object pobj = XrwXAML.XamlRuntimeConverter.ToValueType((string)"2", endtype);
+					        object pobj = XrwXAML.XamlRuntimeConverter.ToValueType("2", endtype);
 					        pinfo.SetValue(RootLayoutManager, pobj, null);
 						}
 
@@ -287,17 +287,17 @@ namespace Mines
 							TypeConverter converter = TypeDescriptor.GetConverter(endtype);
 							if (converter != null && converter.CanConvertFrom(typeof(string)))
 							{
-						        object pobj = converter.ConvertFrom((object)"OK");
+						        object pobj = converter.ConvertFrom("OK");
 						        pinfo.SetValue(OkButton, pobj, null);
 							}
 							else if(!endtype.IsValueType)
 							{
-						        object pobj = XrwXAML.XamlRuntimeConverter.ToObjectType((string)"OK", endtype);
+						        object pobj = XrwXAML.XamlRuntimeConverter.ToObjectType("OK", endtype);
 						        pinfo.SetValue(OkButton, pobj, null);
 							}
 							else
 							{
-						        object pobj = XrwXAML.XamlRuntimeConverter.ToValueType((string)"OK", endtype);
+						        object pobj = XrwXAML.XamlRuntimeConverter.ToValueType("OK", endtype);
 						        pinfo.SetValue(OkButton, pobj, null);
 							}
 
@@ -331,7 +331,7 @@ namespace Mines
                 if (ScoresListView != null)
                 {
                     if (RootLayoutManager != null)
-                        ((System.Windows.Markup.IAddChild)RootLayoutManager).AddChild(ScoresListView);
+                        RootLayoutManager.AddChild(ScoresListView);
                     ScoresListView.Name = "ScoresListView";
                 }
             }

@@ -44,7 +44,7 @@ namespace XamlChessBoard
 			canvasRoot.SetInstancePropertyToValue("Name", "canvasRoot");
 			canvasRoot.SetInstancePropertyToValue("Background", "SkyBlue");
 			rectangleBoard = new System.Windows.Shapes.Rectangle();
-			((System.Windows.Markup.IAddChild)canvasRoot).AddChild(rectangleBoard);
+			canvasRoot.AddChild(rectangleBoard);
 			rectangleBoard.Name = "rectangleBoard";
 			rectangleBoard.Width = 400;
 			rectangleBoard.Height = 400;

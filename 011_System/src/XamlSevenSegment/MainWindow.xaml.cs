@@ -28,12 +28,12 @@ namespace XamlSevenSegment
 
            // Hour is 0-23, so h / 10 is 0-2 and h % 10 is 0-9; adding to '0' yields a digit char.
            // Example: 14:07:09 shows '1','4','0','7','0','9'.
-           TenHours.DisplayCharacter = (char)((int)'0' + h / 10);
-           SingleHours.DisplayCharacter = (char)((int)'0' + h % 10);          
-           TenMinutes.DisplayCharacter = (char)((int)'0' + m / 10); ;
-           SingleMinutes.DisplayCharacter = (char)((int)'0' + m % 10);          
-           TenSeconds.DisplayCharacter = (char)((int)'0' + s / 10);          
-           SingleSeconds.DisplayCharacter =  (char)((int)'0' + s % 10);
+           TenHours.DisplayCharacter = (char)('0' + h / 10);
+           SingleHours.DisplayCharacter = (char)('0' + h % 10);          
+           TenMinutes.DisplayCharacter = (char)('0' + m / 10); ;
+           SingleMinutes.DisplayCharacter = (char)('0' + m % 10);          
+           TenSeconds.DisplayCharacter = (char)('0' + s / 10);          
+           SingleSeconds.DisplayCharacter =  (char)('0' + s % 10);
            // Repaints the grid after all six digits are set.
            this.gridDigiClock.InvalidateVisual();
         }

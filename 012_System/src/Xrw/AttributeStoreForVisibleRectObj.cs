@@ -109,21 +109,19 @@ namespace Xrw
 			}
 			if ((templateAttributes._setFlags & SHADOWCOLORDARK_SET) == SHADOWCOLORDARK_SET)
 			{
-				// The value is read through the InjectableAttributeStore property, so whatever
-				// getter that type resolves to supplies it.
-				_shadowColorDark = ((InjectableAttributeStore)templateAttributes).ShadowColorDark;
+				_shadowColorDark = templateAttributes.ShadowColorDark;
 			}
 			if ((templateAttributes._setFlags & SHADOWCOLORLIGHT_SET) == SHADOWCOLORLIGHT_SET)
 			{
-				_shadowColorLight = ((InjectableAttributeStore)templateAttributes).ShadowColorLight;
+				_shadowColorLight = templateAttributes.ShadowColorLight;
 			}
 			if ((templateAttributes._setFlags & FOCUSEDSHADOWCOLORDARK_SET) == FOCUSEDSHADOWCOLORDARK_SET)
 			{
-				_focusedShadowColorDark = ((InjectableAttributeStore)templateAttributes).FocusedShadowColorDark;
+				_focusedShadowColorDark = templateAttributes.FocusedShadowColorDark;
 			}
 			if ((templateAttributes._setFlags & FOCUSEDSHADOWCOLORLIGHT_SET) == FOCUSEDSHADOWCOLORLIGHT_SET)
 			{
-				_focusedShadowColorLight = ((InjectableAttributeStore)templateAttributes).FocusedShadowColorLight;
+				_focusedShadowColorLight = templateAttributes.FocusedShadowColorLight;
 			}
 
 		}

@@ -169,7 +169,7 @@ namespace Xrw
 				}
 
 				int sleep = MAX_SLEEP_MILLISECONDS;
-				if (next > now && next - now < (ulong)MAX_SLEEP_MILLISECONDS)
+				if (next > now && next - now < MAX_SLEEP_MILLISECONDS)
 					sleep = (int)(next - now);
 				Thread.Sleep (Math.Max (1, sleep));
 			}

@@ -322,7 +322,7 @@ namespace Xrw
 				if (root != IntPtr.Zero) {
 					X11.X11lib.XWindowAttributes	a = new X11.X11lib.XWindowAttributes ();
 					if (X11.X11lib.XGetWindowAttributes (Display, root, ref a) != 0) {
-						int		rootHeight = (int) a.height;
+						int		rootHeight = a.height;
 						// The bottom runs past the root window. Trailing items are hidden from the
 						// end, but the first two items are never hidden.
 						if (dropdownPosition.Y + dropdownSize.Height > rootHeight  &&  children.Count > 1) {

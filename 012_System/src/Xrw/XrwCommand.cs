@@ -224,7 +224,7 @@ namespace Xrw
 			if (_sensitive && _pressed)
 			{
 				_pressed = false;
-				if (ClipArea ().Contains ((int)e.Event.x, (int)e.Event.y))
+				if (ClipArea ().Contains (e.Event.x, e.Event.y))
 					OnClicked ();
 			}
 			InvokeRedraw ();

@@ -113,8 +113,8 @@ namespace Xrw
 			xevent.ExposeEvent.window = drawable;
 			xevent.ExposeEvent.x = 0;
 			xevent.ExposeEvent.y = 0;
-			xevent.ExposeEvent.width = (int)attributes.width;
-			xevent.ExposeEvent.height = (int)attributes.height;
+			xevent.ExposeEvent.width = attributes.width;
+			xevent.ExposeEvent.height = attributes.height;
 			xevent.ExposeEvent.count = 0;
 
 			IntPtr destination = (shellDrawable != IntPtr.Zero ? shellDrawable : drawable);

@@ -842,7 +842,7 @@ namespace Xrw
                                                 + "::Draw () X11 doesn't support different cap styles for start and end. The start cap style will be applied."); }
                                        // Thickness rounded to nearest pixel: 1.6 becomes 2.
                                        paintEventArgs.Graphics.NativeSurface.SetLineAttributes(
-                                            paintEventArgs.Graphics.NativeGC, (TUint)(int)(uint)(StrokeThickness + 0.5), X11lib.XGCLineStyle.LineSolid, StrokeStartLineCap, (X11lib.XGCJoinStyle)StrokeLineJoin);
+                                            paintEventArgs.Graphics.NativeGC, (TUint)(int)(uint)(StrokeThickness + 0.5), X11lib.XGCLineStyle.LineSolid, StrokeStartLineCap, StrokeLineJoin);
                                 }
                                 else
                                 {
@@ -852,7 +852,7 @@ namespace Xrw
                                         // Dashed lines use butt caps regardless of the requested
                                         // cap.
                                         paintEventArgs.Graphics.NativeSurface.SetLineAttributes(
-                                            paintEventArgs.Graphics.NativeGC, (TUint)(int)(uint)(StrokeThickness + 0.5), X11lib.XGCLineStyle.LineOnOffDash, X11lib.XGCCapStyle.CapButt, (X11lib.XGCJoinStyle)StrokeLineJoin);
+                                            paintEventArgs.Graphics.NativeGC, (TUint)(int)(uint)(StrokeThickness + 0.5), X11lib.XGCLineStyle.LineOnOffDash, X11lib.XGCCapStyle.CapButt, StrokeLineJoin);
                                         if (StrokeDashArray.Length > 1)
                                         { SimpleLog.LogLine (TraceEventType.Warning, GetType().Name
                                                 + "::Draw () X11 doesn't support individual dash arrays."); }
@@ -994,7 +994,7 @@ namespace Xrw
 
                                     (fillInfo as X11ImageBrushInfo).TileRotation = IRenderTransform.RotationAngleRadiants();
                             }
-                            else if ((fillInfo as X11BrushInfo).Type == X11BrushInfo.BrushType.Drawing )
+                            else if (fillInfo.Type == X11BrushInfo.BrushType.Drawing )
                             {
                                     // Fill without stroke maps the drawing into the outline
                                     // bounds, scaled by the tile viewport.

@@ -141,7 +141,7 @@ namespace Xrw
 		private void HandleEntryFocus (XrwRectObj source, XrwMotionEvent e)
 		{
 			foreach (XrwBox panel in new XrwBox[] { _commandPanel, _detailsPanel }) {
-				FocusEntriesAt (panel.Children, (int)e.Event.x, (int)e.Event.y);
+				FocusEntriesAt (panel.Children, e.Event.x, e.Event.y);
 			}
 		}
 		#endregion

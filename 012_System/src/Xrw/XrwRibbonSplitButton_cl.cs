@@ -77,7 +77,7 @@ namespace Xrw
 						// A realized menu is unrealized first, because the menu has no standalone
 						// destroy of its own.
 						if (_dropdown.IsRealized) {
-							((XrwVisibleRectObj)_dropdown).Unrealize();
+							_dropdown.Unrealize();
 						}
 						_dropdown.Dispose();
 						_dropdown = null; //PopupMenu has no StandAlone 'Destroy'.

@@ -283,7 +283,7 @@ namespace Xrw
             }
             else
             {
-                s.Height += (int)Margin.HeightAsInt + bw2;
+                s.Height += Margin.HeightAsInt + bw2;
             }
             return s;
         }
@@ -320,7 +320,7 @@ namespace Xrw
             }
             else
             {
-                s.Height += (int)Margin.HeightAsInt + bw2;
+                s.Height += Margin.HeightAsInt + bw2;
             }
             return s;
         }

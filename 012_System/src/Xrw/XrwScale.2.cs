@@ -199,8 +199,8 @@ namespace Xrw {
 		protected void HandleMotionDefault (XrwRectObj source, XrwMotionEvent e)
 		{
 			bool needsRedraw = false;
-			int x = (int)e.Event.x;
-			int y = (int)e.Event.y;
+			int x = e.Event.x;
+			int y = e.Event.y;
 			Rectangle contentArea = ContentArea ();
 			int thumbSize = ThumbSize ();
 			Rectangle thumbArea = ThumbArea (thumbSize, contentArea);
@@ -215,9 +215,9 @@ namespace Xrw {
 					// Calculate delta (mouse moving from last processed coordinate to this point)
 					int delta;
 					if (_isHorizontal)
-						delta = ((int)e.Event.x - _lastProcessedPointerPosition.X);
+						delta = (e.Event.x - _lastProcessedPointerPosition.X);
 					else
-						delta = ((int)e.Event.y - _lastProcessedPointerPosition.Y);
+						delta = (e.Event.y - _lastProcessedPointerPosition.Y);
 					// Calculate scale delta
 					float valueDelta = (((float)(_rangeMaxValue - _rangeMinValue) * (float)delta) / (_isHorizontal ? slideArea.Width : slideArea.Height));
 					// Calculate new thumb value

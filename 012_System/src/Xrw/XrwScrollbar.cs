@@ -251,7 +251,7 @@ namespace Xrw
 			if (!_sensitive)
 				return;
 
-			Point pointer = new Point ((int)e.Event.x, (int)e.Event.y);
+			Point pointer = new Point (e.Event.x, e.Event.y);
 			Rectangle content = ContentArea ();
 			Rectangle trough = TroughArea (content);
 			Rectangle thumb = ThumbArea (trough);
@@ -288,7 +288,7 @@ namespace Xrw
 			int free = Along (trough) - ThumbLength (trough);
 			if (free > 0)
 			{
-				int along = (_isHorizontal ? (int)e.Event.x : (int)e.Event.y);
+				int along = (_isHorizontal ? e.Event.x : e.Event.y);
 				MoveThumb (_dragStartValue + (along - _dragStartPosition) * (_thumbMaxValue - _thumbMinValue) / free);
 			}
 			e.Result = 1;

@@ -255,8 +255,8 @@ namespace Xrw
 		/// <summary>The pointer has moved: the sensitive entry under it is highlighted, the others not.</summary>
 		protected void HandleMotionDefault (XrwRectObj source, XrwMotionEvent e)
 		{
-			int x = (int)e.Event.x;
-			int y = (int)e.Event.y;
+			int x = e.Event.x;
+			int y = e.Event.y;
 			if (Contains (x, y))
 				_pointerVisited = true;
 
@@ -283,7 +283,7 @@ namespace Xrw
 		/// <summary>A mouse button has been pressed: outside the menu it closes the menu.</summary>
 		protected void HandleButtonPressDefault (XrwRectObj source, XrwButtonEvent e)
 		{
-			if (!Contains ((int)e.Event.x, (int)e.Event.y))
+			if (!Contains (e.Event.x, e.Event.y))
 				Unrealize ();
 			e.Result = 1;
 		}
@@ -295,7 +295,7 @@ namespace Xrw
 		/// </summary>
 		protected void HandleButtonReleaseDefault (XrwRectObj source, XrwButtonEvent e)
 		{
-			if (_pointerVisited && !Contains ((int)e.Event.x, (int)e.Event.y))
+			if (_pointerVisited && !Contains (e.Event.x, e.Event.y))
 				Unrealize ();
 			e.Result = 1;
 		}

@@ -1267,7 +1267,7 @@ namespace Xrw
             {
                 // Dragging with button 1 moves only the selection end and the caret. The start set
                 // by the press stays the anchor, and a redraw happens only when the index changes.
-                int iCharIndex = CharIndexOfPosition ((int)e.Event.x);
+                int iCharIndex = CharIndexOfPosition (e.Event.x);
                 if (iCharIndex != _selectionEnd.iChar)
                 {
                     _selectionEnd.iChar = iCharIndex;
@@ -1285,7 +1285,7 @@ namespace Xrw
         protected void HandleButtonPressDefault (XrwRectObj source, XrwButtonEvent e)
         {
             // A press collapses selection and caret onto the clicked character.
-            _selectionStart.iChar = CharIndexOfPosition ((int)e.Event.x);
+            _selectionStart.iChar = CharIndexOfPosition (e.Event.x);
             _selectionEnd = _selectionStart;
             _caretPlace = _selectionStart;
             
@@ -1300,7 +1300,7 @@ namespace Xrw
         /// <param name="e">Details</param>
         protected void HandleButtonReleaseDefault (XrwRectObj source, XrwButtonEvent e)
         {
-            _selectionEnd.iChar = CharIndexOfPosition ((int)e.Event.x);
+            _selectionEnd.iChar = CharIndexOfPosition (e.Event.x);
             _caretPlace = _selectionEnd;
 
             InvokeRedraw (AsXrwICompositeChildWrapper);

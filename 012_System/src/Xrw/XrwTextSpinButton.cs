@@ -218,8 +218,8 @@ namespace Xrw
                 // SelectedIndex and SelectedValue. It is raised on every release, even when the
                 // index cannot step.
                 OnClicked();
-                int posX = (int)e.Event.x;
-                int posY = (int)e.Event.y;
+                int posX = e.Event.x;
+                int posY = e.Event.y;
                 Rect rect = ClientArea();
                 // The half of the client area decides the direction: before the midpoint steps
                 // back, after it steps forward. With Left 0 and Width 100, x 49 steps back, x 51
@@ -274,7 +274,7 @@ namespace Xrw
                 XrwCore.ApplyTriggers(xamlWrapper, Sensitive, false, MouseOver, false, ref brush, ref frameColorDark, ref frameColorLight);
 
             DrawBackground(paintEventArgs.Graphics, paintEventArgs.ClipRectangle, _frameType, AttributeStore.FrameWidth, _frameCornerRadius, brush);
-            if ((int)_borderStyle.Width > 0)
+            if (_borderStyle.Width > 0)
                 DrawBorder(paintEventArgs.Graphics, Rect.Inflate(paintEventArgs.ClipRectangle, Margin), _borderStyle.Width, _borderStyle.Color);
             Rect clientArea = ClientArea();
 

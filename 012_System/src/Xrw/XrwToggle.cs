@@ -183,7 +183,7 @@ namespace Xrw
 		/// </summary>
 		protected new void HandleButtonReleaseDefault (XrwRectObj source, XrwButtonEvent e)
 		{
-			if (_armed && ClipArea ().Contains ((int)e.Event.x, (int)e.Event.y))
+			if (_armed && ClipArea ().Contains (e.Event.x, e.Event.y))
 			{
 				OnClicked ();
 				Click ();

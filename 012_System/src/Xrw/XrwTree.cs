@@ -498,7 +498,7 @@ namespace Xrw
 			e.Result = 1;
 			Rectangle area = PaddedContentArea ();
 			int rowHeight = RowHeight ();
-			int x = (int)e.Event.x, y = (int)e.Event.y;
+			int x = e.Event.x, y = e.Event.y;
 			if (y < area.Y || rowHeight < 1)
 				return;
 

@@ -62,7 +62,7 @@ namespace System.Windows.Controls
 					// The X button number is mapped to a MouseButton; the X server time is narrowed to int.
 					MouseButtonEventArgs e2 = new MouseButtonEventArgs (mouseDevice, (int) e.Event.time, ToMouseButton ((int) e.Event.button));
 					// Coordinates come from the X event and are relative to this canvas's window.
-					e2.SetPosition (new Point ((int) e.Event.x, (int) e.Event.y), this);
+					e2.SetPosition (new Point (e.Event.x, e.Event.y), this);
 					handler (source, e2);
 				}
 			};
@@ -73,7 +73,7 @@ namespace System.Windows.Controls
 				{
 					MouseDevice mouseDevice = new MouseDevice ();
 					MouseButtonEventArgs e2 = new MouseButtonEventArgs (mouseDevice, (int) e.Event.time, ToMouseButton ((int) e.Event.button));
-					e2.SetPosition (new Point ((int) e.Event.x, (int) e.Event.y), this);
+					e2.SetPosition (new Point (e.Event.x, e.Event.y), this);
 					handler (source, e2);
 				}
 			};

@@ -46,8 +46,8 @@ namespace XrwXAML
             {
                SetUnderlayingObject (
                     new XrwWindowShellForXaml (
-                        (FrameworkElement) FrameworkElement.RecentlyCreatedWindow,
-                        (FrameworkElement) this,
+                        FrameworkElement.RecentlyCreatedWindow,
+                        this,
                         ref assignedPosition,
                         ref assignedSize));
             }
@@ -171,7 +171,7 @@ namespace XrwXAML
                 // position on screen.
                 if (X11lib.XGetWindowAttributes (core.Surface.Display, core.Surface.Drawable, ref attributes) != (TInt) 0)
                 {
-                    return (int) attributes.x;
+                    return attributes.x;
                 }
                 else
                 {
@@ -195,7 +195,7 @@ namespace XrwXAML
                 // to y = 0.
                 if (X11lib.XGetWindowAttributes (core.Surface.Display, core.Surface.Drawable, ref attributes) != (TInt) 0)
                 {
-                    y = (int) attributes.y;
+                    y = attributes.y;
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace XrwXAML
                 X11lib.XWindowAttributes attributes = new X11lib.XWindowAttributes ();
                 if (X11lib.XGetWindowAttributes (core.Surface.Display, core.Surface.Drawable, ref attributes) != (TInt) 0)
                 {
-                    return (int) attributes.y;
+                    return attributes.y;
                 }
                 else
                 {
@@ -248,7 +248,7 @@ namespace XrwXAML
                 // the window to x = 0.
                 if (X11lib.XGetWindowAttributes (core.Surface.Display, core.Surface.Drawable, ref attributes) != (TInt) 0)
                 {
-                    x = (int) attributes.x;
+                    x = attributes.x;
                 }
                 else
                 {
@@ -588,7 +588,7 @@ namespace XrwXAML
                 surface.Display, surface.Drawable, surface.Visual, 
                 RenderSize.WidthAsInteger, RenderSize.HeightAsInteger);
 
-            ((FrameworkElement) this).Shade (graphics);
+            Shade (graphics);
 
             // Clean up resources.
             graphics.Cleanup();

@@ -54,7 +54,6 @@ namespace XrwXAML
                 return;
 
             System.Windows.Input.MouseDevice mouseDevice =
-                (System.Windows.Input.MouseDevice)
                 inputManager.PrimaryMouseDevice;
             if(mouseDevice == null)
                 return;
@@ -132,7 +131,6 @@ namespace XrwXAML
                 return;
 
             System.Windows.Input.MouseDevice mouseDevice =
-                (System.Windows.Input.MouseDevice)
                 inputManager.PrimaryMouseDevice;
 
             if(mouseDevice == null)
@@ -207,7 +205,6 @@ namespace XrwXAML
                 return;
 
             System.Windows.Input.MouseDevice mouseDevice =
-                (System.Windows.Input.MouseDevice)
                 inputManager.PrimaryMouseDevice;
 
             if(mouseDevice == null)

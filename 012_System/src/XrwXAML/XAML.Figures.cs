@@ -161,8 +161,7 @@ namespace XrwXAML
         /// <param name="pa">The arguments used to redraw the figure, including clip area.</param>
         public void Draw(X11PaintEventArgs pa)
         {
-            // The wrapper must implement XrwICompositeChildWrapper, otherwise this cast throws.
-            base.Redraw(pa, (XrwICompositeChildWrapper)XamlWrapper);
+            base.Redraw(pa, XamlWrapper);
         }// end method 'Draw'
 
         /// <summary>

@@ -132,12 +132,8 @@ namespace XrwXAML {
 		
 		#region IFigureForXaml Implementation
 		
-		/// <summary>
-		/// The wrapper is cast on each draw; a wrapper not implementing XrwICompositeChildWrapper
-		/// throws InvalidCastException here.
-		/// </summary>
 		public void Draw(X11PaintEventArgs pa) {
-			base.Redraw (pa, (XrwICompositeChildWrapper)XamlWrapper);
+			base.Redraw (pa, XamlWrapper);
 		}
 		
 		/// <summary>

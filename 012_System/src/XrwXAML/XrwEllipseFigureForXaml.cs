@@ -193,8 +193,7 @@ namespace XrwXAML
 		/// </summary>
 		public void Draw(X11PaintEventArgs pa)
 		{
-			// Throws if the wrapper is not an XrwICompositeChildWrapper.
-			base.Redraw(pa, (XrwICompositeChildWrapper)XamlWrapper);
+			base.Redraw(pa, XamlWrapper);
 		}
 
 		/// <summary>

@@ -352,12 +352,12 @@ namespace XrwXAML
 
         protected void HandleEnterDefault(XrwRectObj source, XrwCrossingEvent e)
         {
-            ((FrameworkElement)_xamlWrapper).RaiseMouseEnter();
+            _xamlWrapper.RaiseMouseEnter();
         }
 
         protected void HandleLeaveDefault(XrwRectObj source, XrwCrossingEvent e)
         {
-            ((FrameworkElement)_xamlWrapper).RaiseMouseLeave();
+            _xamlWrapper.RaiseMouseLeave();
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace XrwXAML
         /// </summary>
         protected void HandleButtonRelease(XrwRectObj source, XrwButtonEvent e)
         {
-            ((FrameworkElement)_xamlWrapper).RaiseMouseUp((int)e.Event.button);
+            _xamlWrapper.RaiseMouseUp((int)e.Event.button);
         }
         
         #endregion

@@ -182,9 +182,7 @@ namespace XrwXAML
 		/// </summary>
 		public void Draw(X11PaintEventArgs pa)
 		{
-			// Requires the wrapper to implement XrwICompositeChildWrapper, otherwise the cast
-			// throws.
-			base.Redraw(pa, (XrwICompositeChildWrapper)XamlWrapper);
+			base.Redraw(pa, XamlWrapper);
 		}
 
 		/// <summary>

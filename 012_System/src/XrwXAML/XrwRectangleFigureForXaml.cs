@@ -200,9 +200,7 @@ namespace XrwXAML
 		/// </summary>
 		public void Draw(X11PaintEventArgs pa)
 		{
-			// Throws InvalidCastException if the wrapper does not implement
-			// XrwICompositeChildWrapper.
-			base.Redraw(pa, (XrwICompositeChildWrapper)XamlWrapper);
+			base.Redraw(pa, XamlWrapper);
 		}
 
 		/// <summary>

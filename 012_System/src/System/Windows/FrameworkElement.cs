@@ -236,7 +236,7 @@ namespace System.Windows
 			if (item == null)
 				throw new ArgumentException ("The DependencyObject 'd' must be of type 'FrameworkElement'.");
 
-			return ((InjectableAttributeStore) item.AttributeStore).Opacity;
+			return item.AttributeStore.Opacity;
 		}
 
 		private static void SetOpacity (DependencyObject d, Object value)
@@ -248,7 +248,7 @@ namespace System.Windows
 			else if (value.GetType () != typeof (double))
 				throw new ArgumentException ("The value to set must be of type 'System.Double'.");
 
-			((InjectableAttributeStore) item.AttributeStore).Opacity = (double) value;
+			item.AttributeStore.Opacity = (double) value;
 		}
 
 		private static void OnStyleChanged (DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -290,7 +290,7 @@ namespace System.Windows
 			if (typeof (System.Windows.Shapes.Shape).IsAssignableFrom (item.GetType ()))
 				return null;
 
-			return ((InjectableAttributeStore) item.AttributeStore).ToolTip;
+			return item.AttributeStore.ToolTip;
 		}
 
 		private static void SetToolTip (DependencyObject d, Object value)
@@ -303,7 +303,7 @@ namespace System.Windows
 			if (typeof (System.Windows.Shapes.Shape).IsAssignableFrom (item.GetType ()))
 				return;
 
-			((InjectableAttributeStore) item.AttributeStore).ToolTip = (value != null) ? value.ToString () : null;
+			item.AttributeStore.ToolTip = (value != null) ? value.ToString () : null;
 		}
 
 		internal static bool ValidateHorizontalAlignmentValue (object value)
@@ -872,7 +872,7 @@ namespace System.Windows
         public static WindowBase ApplicationMainWindow {
             get {
                 if (Application.Current != null && Application.Current.MainWindow != null)
-                    return Application.Current.MainWindow as WindowBase;
+                    return Application.Current.MainWindow;
 
                 return null;
                 }
@@ -881,7 +881,7 @@ namespace System.Windows
         public static WindowBase RecentlyCreatedWindow {
             get {
                 if (Application.Current != null && Application.Current.XrwRecentlyCreatedWindow != null)
-                    return Application.Current.XrwRecentlyCreatedWindow as WindowBase;
+                    return Application.Current.XrwRecentlyCreatedWindow;
 
                 return null;
                 }
@@ -939,11 +939,11 @@ namespace System.Windows
 
                     // For figures
                     if (this.UnderlayingObjectForXaml.AsFigure != null)
-                        return ((XrwObject) this.UnderlayingObjectForXaml.AsFigure).AttributeStore as AttributeStoreForRectObjAndFigure;
+                        return this.UnderlayingObjectForXaml.AsFigure.AttributeStore as AttributeStoreForRectObjAndFigure;
 
                     // For core objects
                     if (this.UnderlayingObjectForXaml.AsRealizable != null)
-                        return ((XrwObject) this.UnderlayingObjectForXaml.AsRealizable).AttributeStore as AttributeStoreForCore;
+                        return this.UnderlayingObjectForXaml.AsRealizable.AttributeStore as AttributeStoreForCore;
                     }
 
                 if (_attributeStore == null)
@@ -1024,8 +1024,8 @@ namespace System.Windows
 						return dataContextValue;
 					}
 
-				if (parent is Window && ((parent as Window as FrameworkElement).Parent != null))
-					parent = (parent as Window as FrameworkElement).Parent;
+				if (parent is Window && ((parent as Window).Parent != null))
+					parent = (parent as Window).Parent;
 				else if (parent is FrameworkElement)
 					parent = (parent as FrameworkElement).Parent;
 				else
@@ -2222,8 +2222,8 @@ namespace System.Windows
                     }
 
                 if (currentParent is Window) {
-                    if (((currentParent as Window) as FrameworkElement).Parent != null)
-                        currentParent = ((currentParent as Window) as FrameworkElement).Parent;
+                    if ((currentParent as Window).Parent != null)
+                        currentParent = (currentParent as Window).Parent;
                     else
                         currentParent = null;
                     }

@@ -149,7 +149,7 @@ namespace System.Windows
 
             for (int i = 0; i < this.Count; i++)
             {
-                ((SetterBase)this[i]).Seal();
+                this[i].Seal();
             }
         }
 

@@ -146,7 +146,7 @@ namespace System.Windows
 
             for (int i = 0; i < this.Count; i++)
             {
-                ((DependencyObject)this[i]).Seal();
+                this[i].Seal();
             }
         }
 

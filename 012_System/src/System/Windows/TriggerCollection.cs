@@ -164,7 +164,7 @@ namespace System.Windows
             // seal all unerlying triggers
             for (int i = 0; i < this.Count; i++)
             {
-                ((DependencyObject)this[i]).Seal();
+                this[i].Seal();
             }
         }
 

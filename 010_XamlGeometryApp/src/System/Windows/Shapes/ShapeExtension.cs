@@ -21,14 +21,14 @@ namespace System.Windows.Shapes
         /// </summary>
         public static bool GetSelected( this Shape d )
         {
-            Shape shapeHack = d as Shape;
+            Shape shapeHack = d;
             if ( shapeHack == null )
             {
                 throw new System.ArgumentException( "The DependencyObject 'd' must be of type 'Shape'." );
             }
             // Selection lives on the underlying figure, not on the shape, so the figure must be
             // set before calling this.
-            return ( (bool)shapeHack.UnderlayingFigure.Selected );
+            return ( shapeHack.UnderlayingFigure.Selected );
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace System.Windows.Shapes
         /// </summary>
         public static void SetSelected( this Shape d, object value )
         {
-            Shape shapeHack = d as Shape;
+            Shape shapeHack = d;
             if ( shapeHack == null )
             {
                 throw new System.ArgumentException( "The DependencyObject 'd' must be of type 'Shape'." );
@@ -47,7 +47,7 @@ namespace System.Windows.Shapes
 
         public static System.Windows.Media.Brush GetOriginalStrokeBush( this Shape d )
         {
-            Shape shapeHack = d as Shape;
+            Shape shapeHack = d;
             if ( shapeHack == null )
             {
                 throw new System.ArgumentException( "The DependencyObject 'd' must be of type 'Shape'." );
@@ -59,7 +59,7 @@ namespace System.Windows.Shapes
 
         public static void SetOriginalStrokeBush( this Shape d, System.Windows.Media.Brush brush )
         {
-            Shape shapeHack = d as Shape;
+            Shape shapeHack = d;
             if ( shapeHack == null )
             {
                 throw new System.ArgumentException( "The DependencyObject 'd' must be of type 'Shape'." );

@@ -176,7 +176,7 @@ namespace System.Windows.ExtControls
         }
       if (this.gridColumnForSevenSegment is Grid)
       {
-        (this.gridColumnForSevenSegment as Grid).SetChildConstraints(viewboxUpperDot, "", "1", "1", "", "");
+        this.gridColumnForSevenSegment.SetChildConstraints(viewboxUpperDot, "", "1", "1", "", "");
       }
       }
      }
@@ -187,7 +187,7 @@ namespace System.Windows.ExtControls
       {
         if (this.viewboxUpperDot != null)
         {
-          ((System.Windows.Markup.IAddChild)this.viewboxUpperDot).AddChild(ZZUnnamed00000);
+          this.viewboxUpperDot.AddChild(ZZUnnamed00000);
         }
 
 		    ZZUnnamed00000.Name = "ZZUnnamed00000";
@@ -258,7 +258,7 @@ namespace System.Windows.ExtControls
         }
       if (this.gridColumnForSevenSegment is Grid)
       {
-        (this.gridColumnForSevenSegment as Grid).SetChildConstraints(viewboxLowerDot, "", "1", "3", "", "");
+        this.gridColumnForSevenSegment.SetChildConstraints(viewboxLowerDot, "", "1", "3", "", "");
       }
       }
      }
@@ -269,7 +269,7 @@ namespace System.Windows.ExtControls
       {
         if (this.viewboxLowerDot != null)
         {
-          ((System.Windows.Markup.IAddChild)this.viewboxLowerDot).AddChild(ZZUnnamed00001);
+          this.viewboxLowerDot.AddChild(ZZUnnamed00001);
         }
 
 		    ZZUnnamed00001.Name = "ZZUnnamed00001";

@@ -76,7 +76,7 @@ namespace System.Windows.ExtControls
         /// </summary>
         public static readonly DependencyProperty DisplayCharacterProperty =
           DependencyProperty.Register("DisplayCharacter", typeof(char), typeof(SimpleSevenSegment),
-            new FrameworkPropertyMetadata((char)' ',
+            new FrameworkPropertyMetadata(' ',
               FrameworkPropertyMetadataOptions.AffectsRender,
               new PropertyChangedCallback(CharacterChanged)));
         [Browsable(true), Bindable(true), Category("Appearence"), Description("The character to display.")]
@@ -177,7 +177,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(8, 2)); pts.Add(new Point(2, 2));
                 pts.Add(new Point(1, 1));
                 _segment0.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment0);
+                canvasSimpleSevenSegment.AddChild(_segment0);
                 _segment0.Name = "segment0";
                 _segment0.StrokeThickness = 1;
             }
@@ -193,7 +193,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(8, 2)); pts.Add(new Point(2, 2));
                 pts.Add(new Point(1, 1));
                 _segment1.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment1);
+                canvasSimpleSevenSegment.AddChild(_segment1);
                 _segment1.Name = "segment1";
                 _segment1.StrokeThickness = 1;
             }
@@ -209,7 +209,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(8, 2)); pts.Add(new Point(2, 2));
                 pts.Add(new Point(1, 1));
                 _segment2.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment2);
+                canvasSimpleSevenSegment.AddChild(_segment2);
                 _segment2.Name = "segment2";
                 _segment2.StrokeThickness = 1;
             }
@@ -226,7 +226,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(0, 8)); pts.Add(new Point(0, 2));
                 pts.Add(new Point(1, 1));
                 _segment3.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment3);
+                canvasSimpleSevenSegment.AddChild(_segment3);
                 _segment3.Name = "segment3";
                 _segment3.StrokeThickness = 1;
             }
@@ -242,7 +242,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(0, 8)); pts.Add(new Point(0, 2));
                 pts.Add(new Point(1, 1));
                 _segment4.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment4);
+                canvasSimpleSevenSegment.AddChild(_segment4);
                 _segment4.Name = "segment4";
                 _segment4.StrokeThickness = 1;
             }
@@ -258,7 +258,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(0, 8)); pts.Add(new Point(0, 2));
                 pts.Add(new Point(1, 1));
                 _segment5.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment5);
+                canvasSimpleSevenSegment.AddChild(_segment5);
                 _segment5.Name = "segment5";
                 _segment5.StrokeThickness = 1;
             }
@@ -274,7 +274,7 @@ namespace System.Windows.ExtControls
                 pts.Add(new Point(0, 8)); pts.Add(new Point(0, 2));
                 pts.Add(new Point(1, 1));
                 _segment6.Points = pts;
-                ((IAddChild)canvasSimpleSevenSegment).AddChild(_segment6);
+                canvasSimpleSevenSegment.AddChild(_segment6);
                 _segment6.Name = "segment6";
                 _segment6.StrokeThickness = 1;
             }
@@ -504,72 +504,72 @@ namespace System.Windows.ExtControls
                 
                 // A space turns every bar off, so the control appears blank apart from the unlit
                 // colour.
-                case (char)' ': _segmentFlags.Set(false, false, false, false, false, false, false); break;
-                case (char)'A':
+                case ' ': _segmentFlags.Set(false, false, false, false, false, false, false); break;
+                case 'A':
                 // Upper and lower case share a pattern, so letters show the same whichever case is
                 // given.
-                case (char)'a': _segmentFlags.Set(true, true, false, true, true, true, true); break;
-                case (char)'B':
-                case (char)'b': _segmentFlags.Set(true, true, true, true, true, true, true); break;
-                case (char)'C':
-                case (char)'c': _segmentFlags.Set(true, false, true, true, false, true, false); break;
-                case (char)'D':
-                case (char)'d': _segmentFlags.Set(true, false, true, true, true, true, true); break;
-                case (char)'E':
-                case (char)'e': _segmentFlags.Set(true, true, true, true, false, true, false); break;
-                case (char)'F': 
-                case (char)'f': _segmentFlags.Set(true, true, false, true, false, true, false); break;
-                case (char)'G':
-                case (char)'g': _segmentFlags.Set(true, true, true, true, false, true, true); break;
-                case (char)'H':
-                case (char)'h': _segmentFlags.Set(false, true, false, true, true, true, true); break;
-                case (char)'I':
-                case (char)'i':  _segmentFlags.Set(false, false, false, false, false, true, true); break;
-                case (char)'J':
-                case (char)'j':  _segmentFlags.Set(false, false, true, false, false, true, true); break;
-                case (char)'K':
-                case (char)'k':  _segmentFlags.Set(false, true, false, true, true, true, true); break;
-                case (char)'L':
-                case (char)'l':  _segmentFlags.Set(false, false, true, true, false, true, false); break;
-                case (char)'M':
-                case (char)'m':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
-                case (char)'N':
-                case (char)'n':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
-                case (char)'O':
-                case (char)'o':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
-                case (char)'P':
-                case (char)'p':  _segmentFlags.Set(true, true, false, true, true, true, false); break;
-                case (char)'Q':
-                case (char)'q':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
-                case (char)'R':
-                case (char)'r':  _segmentFlags.Set(true, true, false, true, true, true, true); break;
-                case (char)'S':
-                case (char)'s':  _segmentFlags.Set(true, true, true, true, false, false, true); break;
-                case (char)'T':
-                case (char)'t':  _segmentFlags.Set(true, false, false, false, false, true, true); break;
-                case (char)'U':
-                case (char)'u':  _segmentFlags.Set(false, true, true, true, true, true, true); break;
-                case (char)'V':
-                case (char)'v':  _segmentFlags.Set(false, true, true, true, true, true, true); break;
-                case (char)'W':
-                case (char)'w':  _segmentFlags.Set(false, true, true, true, true, true, true); break;
-                case (char)'X':
-                case (char)'x':  _segmentFlags.Set(false, true, false, true, true, true, true); break;
-                case (char)'Y':
-                case (char)'y':  _segmentFlags.Set(false, true, false, true, false, true, true); break;
-                case (char)'Z':
-                case (char)'z':  _segmentFlags.Set(true, true, true, false, true, true, false); break;
+                case 'a': _segmentFlags.Set(true, true, false, true, true, true, true); break;
+                case 'B':
+                case 'b': _segmentFlags.Set(true, true, true, true, true, true, true); break;
+                case 'C':
+                case 'c': _segmentFlags.Set(true, false, true, true, false, true, false); break;
+                case 'D':
+                case 'd': _segmentFlags.Set(true, false, true, true, true, true, true); break;
+                case 'E':
+                case 'e': _segmentFlags.Set(true, true, true, true, false, true, false); break;
+                case 'F': 
+                case 'f': _segmentFlags.Set(true, true, false, true, false, true, false); break;
+                case 'G':
+                case 'g': _segmentFlags.Set(true, true, true, true, false, true, true); break;
+                case 'H':
+                case 'h': _segmentFlags.Set(false, true, false, true, true, true, true); break;
+                case 'I':
+                case 'i':  _segmentFlags.Set(false, false, false, false, false, true, true); break;
+                case 'J':
+                case 'j':  _segmentFlags.Set(false, false, true, false, false, true, true); break;
+                case 'K':
+                case 'k':  _segmentFlags.Set(false, true, false, true, true, true, true); break;
+                case 'L':
+                case 'l':  _segmentFlags.Set(false, false, true, true, false, true, false); break;
+                case 'M':
+                case 'm':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
+                case 'N':
+                case 'n':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
+                case 'O':
+                case 'o':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
+                case 'P':
+                case 'p':  _segmentFlags.Set(true, true, false, true, true, true, false); break;
+                case 'Q':
+                case 'q':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
+                case 'R':
+                case 'r':  _segmentFlags.Set(true, true, false, true, true, true, true); break;
+                case 'S':
+                case 's':  _segmentFlags.Set(true, true, true, true, false, false, true); break;
+                case 'T':
+                case 't':  _segmentFlags.Set(true, false, false, false, false, true, true); break;
+                case 'U':
+                case 'u':  _segmentFlags.Set(false, true, true, true, true, true, true); break;
+                case 'V':
+                case 'v':  _segmentFlags.Set(false, true, true, true, true, true, true); break;
+                case 'W':
+                case 'w':  _segmentFlags.Set(false, true, true, true, true, true, true); break;
+                case 'X':
+                case 'x':  _segmentFlags.Set(false, true, false, true, true, true, true); break;
+                case 'Y':
+                case 'y':  _segmentFlags.Set(false, true, false, true, false, true, true); break;
+                case 'Z':
+                case 'z':  _segmentFlags.Set(true, true, true, false, true, true, false); break;
                 
-                case (char)'0':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
-                case (char)'1':  _segmentFlags.Set(false, false, false, false, true, false, true); break;
-                case (char)'2':  _segmentFlags.Set(true, true, true, false, true, true, false); break;
-                case (char)'3':  _segmentFlags.Set(true, true, true, false, true, false, true); break;
-                case (char)'4':  _segmentFlags.Set(false, true, false, true, true, false, true); break;
-                case (char)'5':  _segmentFlags.Set(true, true, true, true, false, false, true); break;
-                case (char)'6':  _segmentFlags.Set(true, true, true, true, false, true, true); break;
-                case (char)'7':  _segmentFlags.Set(true, false, false, false, true, false, true); break;
-                case (char)'8':  _segmentFlags.Set(true, true, true, true, true, true, true); break;
-                case (char)'9':  _segmentFlags.Set(true, true, true, true, true, false, true); break;
+                case '0':  _segmentFlags.Set(true, false, true, true, true, true, true); break;
+                case '1':  _segmentFlags.Set(false, false, false, false, true, false, true); break;
+                case '2':  _segmentFlags.Set(true, true, true, false, true, true, false); break;
+                case '3':  _segmentFlags.Set(true, true, true, false, true, false, true); break;
+                case '4':  _segmentFlags.Set(false, true, false, true, true, false, true); break;
+                case '5':  _segmentFlags.Set(true, true, true, true, false, false, true); break;
+                case '6':  _segmentFlags.Set(true, true, true, true, false, true, true); break;
+                case '7':  _segmentFlags.Set(true, false, false, false, true, false, true); break;
+                case '8':  _segmentFlags.Set(true, true, true, true, true, true, true); break;
+                case '9':  _segmentFlags.Set(true, true, true, true, true, false, true); break;
 
                 // Any character without a case, including punctuation and non-Latin letters,
                 // lights only the centre bar.

@@ -77,7 +77,7 @@ namespace System.Windows.Controls {
 
 		public bool HasContent { 
 			get {
-				return ((Visual)this).InternalContent != null;
+				return InternalContent != null;
 			} 
 		}
 		
@@ -94,7 +94,7 @@ namespace System.Windows.Controls {
         public Object Content {
             // Reads through the virtual InternalContent, so a subclass override changes what
             // Content returns.
-            get { return ((Visual)this).InternalContent; }
+            get { return InternalContent; }
             set { SetValue(ContentProperty, value); }
         }
 

@@ -590,14 +590,12 @@ namespace System.Windows.Controls
             XrwXAML.XrwICoreForXaml core = c.UnderlayingObjectForXaml as XrwXAML.XrwICoreForXaml;
             if (core != null)
             {
-                // A XAML core's attribute store takes priority over the control's own store. Both
-                // stores must be InjectableAttributeStore; otherwise the "as" yields null and the
-                // access throws.
-                brInfo = (core.UnderlayingAttributeStore as InjectableAttributeStore).BackgroundBrush;
+                // A XAML core's attribute store takes priority over the control's own store.
+                brInfo = core.UnderlayingAttributeStore.BackgroundBrush;
             }
             else
             {
-                brInfo = (c.AttributeStore as InjectableAttributeStore).BackgroundBrush;
+                brInfo = c.AttributeStore.BackgroundBrush;
             }
 
             if (brInfo == null)
@@ -631,11 +629,11 @@ namespace System.Windows.Controls
                 XrwXAML.XrwICoreForXaml core = c.UnderlayingObjectForXaml as XrwXAML.XrwICoreForXaml;
                 if (core != null)
                 {
-                    (core.UnderlayingAttributeStore as InjectableAttributeStore).BackgroundBrush = (value as Brush).X11BrushInfo;
+                    core.UnderlayingAttributeStore.BackgroundBrush = (value as Brush).X11BrushInfo;
                 }
                 else
                 {
-                    (c.AttributeStore as InjectableAttributeStore).BackgroundBrush = (value as Brush).X11BrushInfo;
+                    c.AttributeStore.BackgroundBrush = (value as Brush).X11BrushInfo;
                 }
             }
             else

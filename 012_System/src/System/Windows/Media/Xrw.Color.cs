@@ -293,7 +293,7 @@ namespace System.Windows.Media
         {
             // Each channel is subtracted as an int and floored at 0, so the result does not wrap.
             // For example, 10 - 30 gives 0, not 236.
-            return FromArgb((byte)(Math.Max(0, (int)color1.A - color2.A)), (byte)(Math.Max(0, (int)color1.R - color2.R)), (byte)(Math.Max(0, (int)color1.G - color2.G)), (byte)(Math.Max(0, (int)color1.B - color2.B)));
+            return FromArgb((byte)(Math.Max(0, color1.A - color2.A)), (byte)(Math.Max(0, color1.R - color2.R)), (byte)(Math.Max(0, color1.G - color2.G)), (byte)(Math.Max(0, color1.B - color2.B)));
         }
 
         /// <summary>
@@ -473,7 +473,7 @@ namespace System.Windows.Media
         public static Color operator -(Color color1, Color color2)
         {
             // This gives the same result as Subtract: per-channel difference floored at 0.
-            return FromArgb((byte)(Math.Max(0, (int)color1.A - color2.A)), (byte)(Math.Max(0, (int)color1.R - color2.R)), (byte)(Math.Max(0, (int)color1.G - color2.G)), (byte)(Math.Max(0, (int)color1.B - color2.B)));
+            return FromArgb((byte)(Math.Max(0, color1.A - color2.A)), (byte)(Math.Max(0, color1.R - color2.R)), (byte)(Math.Max(0, color1.G - color2.G)), (byte)(Math.Max(0, color1.B - color2.B)));
         }
 
         #endregion
@@ -489,7 +489,7 @@ namespace System.Windows.Media
         public static Color operator +(Color color1, Color color2)
         {
             // This gives the same result as Add: per-channel sum capped at 255.
-            return FromArgb((byte)(Math.Min(255, (int)color1.A + color2.A)), (byte)(Math.Min(255, (int)color1.R + color2.R)), (byte)(Math.Min(255, (int)color1.G + color2.G)), (byte)(Math.Min(255, (int)color1.B + color2.B)));
+            return FromArgb((byte)(Math.Min(255, color1.A + color2.A)), (byte)(Math.Min(255, color1.R + color2.R)), (byte)(Math.Min(255, color1.G + color2.G)), (byte)(Math.Min(255, color1.B + color2.B)));
         }
 
         #endregion

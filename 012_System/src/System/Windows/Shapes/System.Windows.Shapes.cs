@@ -41,7 +41,7 @@ namespace System.Windows.Shapes
 			// The shape attaches to whichever window was created most recently, so a Polyline
 			// cannot be constructed before the application has created a window; it throws
 			// instead.
-			XrwXAML.WindowBase parent = (XrwXAML.WindowBase)(FrameworkElement.RecentlyCreatedWindow);
+			XrwXAML.WindowBase parent = FrameworkElement.RecentlyCreatedWindow;
 			if (parent == null)
 			{
 				throw new NullReferenceException("The current application must have at least one 'Window'!");
@@ -346,7 +346,7 @@ namespace System.Windows.Shapes
 		{
 			// As with Polyline, the most recently created window becomes the parent; with no
 			// window the constructor throws.
-			XrwXAML.WindowBase parent = (XrwXAML.WindowBase)(FrameworkElement.RecentlyCreatedWindow);
+			XrwXAML.WindowBase parent = FrameworkElement.RecentlyCreatedWindow;
 			if (parent == null)
 			{
 				throw new NullReferenceException("The current application must have at least one 'Window'!");

@@ -282,8 +282,7 @@ namespace System.Windows.Controls.Primitives
                     RangeBase.ValueProperty);
                 if (oldValue == value)
                     return;
-                // The double cast has no effect here, because value is already a double.
-                SetValue(RangeBase.ValueProperty, (double)value);
+                SetValue(RangeBase.ValueProperty, value);
             }
         }
 

@@ -35,7 +35,7 @@ namespace System.Windows.Controls.Ribbon {
 		/// Initializes a new instance of the 'RibbonTab' class.
 		/// </summary>
 		public RibbonTab () : base () {
-			XrwXAML.WindowBase recentlyCreatedWindow = (XrwXAML.WindowBase)FrameworkElement.RecentlyCreatedWindow;
+			XrwXAML.WindowBase recentlyCreatedWindow = FrameworkElement.RecentlyCreatedWindow;
 			if (recentlyCreatedWindow == null) throw new NullReferenceException ("The current application must have at least one 'Window'!");
 			// The tab widget starts with a placeholder label of three spaces until a header is
 			// set.
