@@ -233,9 +233,7 @@ namespace Mines
             int seconds = (int)((time / 1000) % 60);
             int miliseconds = (int)(time % 1000);
 
-            string content = $"{minutes:D2}:{seconds:D2}:{miliseconds:D3}";
-
-            return content;
+            return $"{minutes:D2}:{seconds:D2}:{miliseconds:D3}";
         }
 
         double getellapsedtimeinms()

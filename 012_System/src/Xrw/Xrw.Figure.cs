@@ -710,9 +710,7 @@ namespace Xrw
             // parent offset.
             Point[] pointList = RenderedGeometryCache.FlattenedPathGeometryInterpolationPoints(0.25);
 
-            Rect retVal = InternalGetBounds(pointList, penInfo);
-
-            return retVal;
+            return InternalGetBounds(pointList, penInfo);
         }
 
         /// <summary>
@@ -732,9 +730,7 @@ namespace Xrw
                         DrawGeometryPathFlattenedInterpolationPoints(0.25);
             }
 
-            Rect retVal = InternalGetBounds(drawGeometryPathFlattenedInterpolationPoints, penInfo);
-
-            return retVal;
+            return InternalGetBounds(drawGeometryPathFlattenedInterpolationPoints, penInfo);
         }
 
         /// <summary>

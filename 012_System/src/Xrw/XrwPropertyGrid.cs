@@ -37,8 +37,7 @@ namespace Xrw
 			// A -1 size leaves the size open, so layout takes it from MinimumSize and
 			// PreferredSize.
 			Size initialSize = new Size(-1, -1);
-			XrwPropertyGrid instance = new XrwPropertyGrid(parent, true, ref initialPosition, ref initialSize);
-			return instance;
+			return new XrwPropertyGrid(parent, true, ref initialPosition, ref initialSize);
 		} 	
 		
 		public override void Dispose()

@@ -21,8 +21,7 @@ namespace Xrw
         {
             Point pos = new Point(0, 0);
             Drawing.Size size = new Drawing.Size(-1, -1);
-            XrwRibbonTab r = new XrwRibbonTab(parent, ref pos, ref size, text);
-            return r;
+            return new XrwRibbonTab(parent, ref pos, ref size, text);
         }
 
         #region Destructors

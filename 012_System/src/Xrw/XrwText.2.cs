@@ -606,8 +606,7 @@ namespace Xrw
             // division rounds down. Example: 10 characters, bounds X 4 and width 100, position 54
             // gives 10 * 50 / 100 = 5. A zero width never reaches the division, because every
             // position is then at or left of X or at or right of Right.
-            int iCharIndex = _text.Length * (position - textBounds.X) / textBounds.Width;
-            return iCharIndex;
+            return _text.Length * (position - textBounds.X) / textBounds.Width;
         }
         #endregion
 

@@ -40,8 +40,7 @@ namespace Xrw
 			var assignedPosition = new System.Drawing.Point(0, 0);
 			var assignedSize	 = new System.Drawing.Size(-1, -1);
 
-			var ret = new XrwToolTipShell( parent, ref assignedPosition, ref assignedSize, label );
-			return ret;
+			return new XrwToolTipShell( parent, ref assignedPosition, ref assignedSize, label );
 		}
 
 

@@ -21,8 +21,7 @@ namespace Xrw {
          // The size of -1 by -1 is passed through to the base constructor, which decides what it
          // means.
          Size size = new Size (-1, -1);
-         XrwUniformGrid result = new XrwUniformGrid (parent, false, ref index, ref size);
-         return result;
+         return new XrwUniformGrid (parent, false, ref index, ref size);
       }
       protected static void RegisterDefaultEvents (XrwUniformGrid i) {
       }
@@ -303,8 +302,7 @@ namespace Xrw {
          }
          int width = Math.Max (16, columns * cw);
          int height = Math.Max (16, rows * ch);
-         Size result = new Size (width + Margin.WidthAsInt + _borderStyle.Width * 2 + AttributeStore.FrameWidth * 2, height + Margin.HeightAsInt + _borderStyle.Width * 2 + AttributeStore.FrameWidth * 2);
-         return result;
+         return new Size (width + Margin.WidthAsInt + _borderStyle.Width * 2 + AttributeStore.FrameWidth * 2, height + Margin.HeightAsInt + _borderStyle.Width * 2 + AttributeStore.FrameWidth * 2);
       }
       //===============================================================================================================
       public partial class ChildConstraints {

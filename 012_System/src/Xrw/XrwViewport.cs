@@ -33,8 +33,7 @@ namespace Xrw
             }
             Point position = new Point(0, 0);
             Size size = new Size(-1, -1);
-            XrwViewport viewport = new XrwViewport(parent, true, ref position, ref size);
-            return viewport;
+            return new XrwViewport(parent, true, ref position, ref size);
         }
 
         /// <summary>
@@ -51,8 +50,7 @@ namespace Xrw
             }
             Point position = new Point(0, 0);
             Size size = new Size(-1, -1);
-            XrwViewport viewport = new XrwViewport(parent, false, ref position, ref size);
-            return viewport;
+            return new XrwViewport(parent, false, ref position, ref size);
         }
         #endregion //XrwViewport Construction
 

@@ -34,8 +34,7 @@ namespace Xrw
             }
             System.Drawing.Point assignedPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size assignedSize = new System.Drawing.Size(-1, -1);
-            XrwViewportGridViewHeader control = new XrwViewportGridViewHeader(parent, true, ref assignedPosition, ref assignedSize);
-            return control;
+            return new XrwViewportGridViewHeader(parent, true, ref assignedPosition, ref assignedSize);
         }
         #endregion Static Constructors
 

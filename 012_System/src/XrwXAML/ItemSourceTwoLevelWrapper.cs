@@ -71,8 +71,7 @@ namespace XrwXAML {
 
 		public IEnumerator GetEnumerator() {
 			if (_accessorInstance!=null) {
-				var ie = _accessorInstance.GetEnumerator();
-				return ie;
+				return _accessorInstance.GetEnumerator();
 			}
 			return new System.Collections.ArrayList().GetEnumerator();
 		}

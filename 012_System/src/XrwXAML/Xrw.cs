@@ -322,9 +322,7 @@ namespace XrwXAML
             System.Drawing.Point newPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size newSize = new System.Drawing.Size(-1, -1);
 
-            XrwBoxForXaml box = new XrwBoxForXaml(parent, wrapper, true, newPosition, newSize);
-
-            return box;
+            return new XrwBoxForXaml(parent, wrapper, true, newPosition, newSize);
         }
 
         public static XrwBoxForXaml NewVBoxWidgetForXaml(FrameworkElement parent, FrameworkElement wrapper)
@@ -345,9 +343,7 @@ namespace XrwXAML
             System.Drawing.Point newPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size newSize = new System.Drawing.Size(-1, -1);
 
-            XrwBoxForXaml box = new XrwBoxForXaml(parent, wrapper, false, newPosition, newSize);
-
-            return box;
+            return new XrwBoxForXaml(parent, wrapper, false, newPosition, newSize);
         }
 
         public static XrwBoxForXaml NewVBoxGadgetForXaml(FrameworkElement parent, FrameworkElement wrapper)
@@ -503,9 +499,7 @@ namespace XrwXAML
             System.Drawing.Point newPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size newSize = new System.Drawing.Size(-1, -1);
 
-            XrwUniformGridForXaml uniformGrid = new XrwUniformGridForXaml(parent, wrapper, false, newPosition, newSize);
-
-            return uniformGrid;
+            return new XrwUniformGridForXaml(parent, wrapper, false, newPosition, newSize);
         }
         public AttributeStoreForCore RenewAttributeStore(AttributeStoreForCore templateAttributes)
         {
@@ -628,9 +622,7 @@ namespace XrwXAML
             System.Drawing.Point newPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size newSize = new System.Drawing.Size(-1, -1);
 
-            XrwDockPanelForXaml dockPanel = new XrwDockPanelForXaml(parent, wrapper, false, newPosition, newSize);
-
-            return dockPanel;
+            return new XrwDockPanelForXaml(parent, wrapper, false, newPosition, newSize);
         }
         public AttributeStoreForCore RenewAttributeStore(AttributeStoreForCore templateAttributes)
         {
@@ -764,9 +756,7 @@ namespace XrwXAML
             System.Drawing.Point newPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size newSize = new System.Drawing.Size(-1, -1);
 
-            XrwGridFormForXaml gridForm = new XrwGridFormForXaml(parent, wrapper, false, newPosition, newSize);
-
-            return gridForm;
+            return new XrwGridFormForXaml(parent, wrapper, false, newPosition, newSize);
         }
         /// <summary>
         /// Returns the first child, unwrapped, when it implements XrwIObjectForXaml. It returns
@@ -776,8 +766,7 @@ namespace XrwXAML
         {
             get
             {
-                XrwIObjectForXaml child = ChildrenFullAccess.FirstOrDefault()?.Unwrap() as XrwIObjectForXaml;
-                return child;
+                return ChildrenFullAccess.FirstOrDefault()?.Unwrap() as XrwIObjectForXaml;
             }
         }
         /// <summary>
@@ -943,9 +932,7 @@ namespace XrwXAML
             System.Drawing.Point newPosition = new System.Drawing.Point(0, 0);
             System.Drawing.Size newSize = new System.Drawing.Size(-1, -1);
 
-            XrwViewportForXaml viewport = new XrwViewportForXaml(parent, wrapper, false, newPosition, newSize);
-
-            return viewport;
+            return new XrwViewportForXaml(parent, wrapper, false, newPosition, newSize);
         }
         public AttributeStoreForCore RenewAttributeStore(AttributeStoreForCore templateAttributes)
         {

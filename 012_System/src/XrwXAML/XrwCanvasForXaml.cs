@@ -42,8 +42,7 @@ public partial class XrwCanvasForXaml : Xrw.XrwCanvas, XrwICoreForXaml {
   public static XrwCanvasForXaml NewCanvasGadgetForXaml(System.Windows.FrameworkElement parent, System.Windows.FrameworkElement wrapper) {
     System.Drawing.Point assignedPosition = new System.Drawing.Point(0, 0);
     System.Drawing.Size assignedSize = new System.Drawing.Size(-1, -1);
-    XrwCanvasForXaml result = new XrwCanvasForXaml(parent, wrapper, false, assignedPosition, assignedSize);
-    return result;
+    return new XrwCanvasForXaml(parent, wrapper, false, assignedPosition, assignedSize);
   }
   /// <summary>
   /// Builds a widget with its own window; it differs from the gadget factory only in that flag.
@@ -51,8 +50,7 @@ public partial class XrwCanvasForXaml : Xrw.XrwCanvas, XrwICoreForXaml {
   public static XrwCanvasForXaml NewCanvasWidgetForXaml(System.Windows.FrameworkElement parent, System.Windows.FrameworkElement wrapper) {
     System.Drawing.Point assignedPosition = new System.Drawing.Point(0, 0);
     System.Drawing.Size assignedSize = new System.Drawing.Size(-1, -1);
-    XrwCanvasForXaml result = new XrwCanvasForXaml(parent, wrapper, true, assignedPosition, assignedSize);
-    return result;
+    return new XrwCanvasForXaml(parent, wrapper, true, assignedPosition, assignedSize);
   }
 
   public System.Windows.FrameworkElement XamlParent {

@@ -187,8 +187,7 @@ namespace XrwXAML
 		public IEnumerator GetEnumerator ()
 		{
 			if (_elementValueAccessorInstance != null) {
-				IEnumerator tmpIterator = _elementValueAccessorInstance.GetEnumerator ();
-				return tmpIterator;
+				return _elementValueAccessorInstance.GetEnumerator ();
 			}
 			return new object[0].GetEnumerator ();
 		}

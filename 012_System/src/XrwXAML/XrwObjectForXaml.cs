@@ -62,8 +62,7 @@ namespace XrwXAML
         {
             Point assignedPosition = new Point(0, 0);
             Size assignedSize = new Size(-1, -1);
-            XrwSmeForXaml res = new XrwSmeForXaml(parent, wrapper, assignedPosition, assignedSize, label);
-            return res;
+            return new XrwSmeForXaml(parent, wrapper, assignedPosition, assignedSize, label);
         }
 
         #endregion
@@ -519,8 +518,7 @@ namespace XrwXAML
             get
             {
                 XrwICompositeChildWrapper childWrapper = base.Child;
-                XrwIObjectForXaml result = (childWrapper != null) ? childWrapper.Unwrap() as XrwIObjectForXaml : null;
-                return result;
+                return (childWrapper != null) ? childWrapper.Unwrap() as XrwIObjectForXaml : null;
             }
         }
 
@@ -743,8 +741,7 @@ namespace XrwXAML
         {
             Point assignedPosition = new Point(0, 0);
             Size assignedSize = new Size(-1, -1);
-            XrwListForXaml res = new XrwListForXaml(parent, wrapper, assignedPosition, assignedSize);
-            return res;
+            return new XrwListForXaml(parent, wrapper, assignedPosition, assignedSize);
         }
         
         #endregion

@@ -60,13 +60,11 @@ namespace XrwXAML
             // height is treated.
             Size assignedSize = new Size(-1, -1);
             
-            XrwRibbonForXaml returnValue = new XrwRibbonForXaml(
+            return new XrwRibbonForXaml(
                 parent,
                 wrapper,
                 assignedPosition,
                 assignedSize);
-
-            return returnValue;
         }
 
         internal void XamlCreateRibbonAppMenu(Control me)

@@ -56,13 +56,11 @@ namespace XrwXAML
             // The base class decides how a -1 width or height is treated.
             Size assignedSize = new Size(-1, -1);
             
-            XrwRibbonAppMenuForXaml returnValue = new XrwRibbonAppMenuForXaml(
+            return new XrwRibbonAppMenuForXaml(
                 parent,
                 wrapper,
                 assignedPosition,
                 assignedSize);
-
-            return returnValue;
         }
 
         #region XrwIObjectForXaml Members

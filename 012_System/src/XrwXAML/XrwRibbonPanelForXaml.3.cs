@@ -23,8 +23,7 @@ public partial class XrwRibbonPanelForXaml : Xrw.XrwRibbonPanel, XrwICoreForXaml
   public static XrwRibbonPanelForXaml NewRibbonPanelGadgetForXaml(System.Windows.FrameworkElement parent, System.Windows.FrameworkElement wrapper, string label) {
     System.Drawing.Point assignedPosition = new System.Drawing.Point(0, 0);
     System.Drawing.Size assignedSize = new System.Drawing.Size(-1, -1);
-    XrwRibbonPanelForXaml result = new XrwRibbonPanelForXaml(parent, wrapper, false, assignedPosition, assignedSize, label);
-    return result;
+    return new XrwRibbonPanelForXaml(parent, wrapper, false, assignedPosition, assignedSize, label);
   }
 
   public System.Windows.FrameworkElement XamlParent {

@@ -40,9 +40,7 @@ namespace XrwXAML {
 			System.Drawing.Point assignedPosition = new System.Drawing.Point (0, 0);
 			System.Drawing.Size assignedSize = new System.Drawing.Size (-1, -1);
 
-			XrwRibbonTabForXaml ribbonTab = new XrwRibbonTabForXaml(parent, wrapper, assignedPosition, assignedSize, text);
-
-			return ribbonTab;
+			return new XrwRibbonTabForXaml(parent, wrapper, assignedPosition, assignedSize, text);
 		}
 
 		public AttributeStoreForCore UnderlayingAttributeStore {

@@ -47,13 +47,12 @@ namespace XrwXAML
 
             // The step is one hundredth of the range. For example, min 0 and max 50 give a step of
             // 0.5. Equal min and max give a step of 0.
-            XrwScaleForXaml returnValue = new XrwScaleForXaml(parent, wrapper, assignedPosition, assignedSize, thumbMinValue, thumbMaxValue)
+            return new XrwScaleForXaml(parent, wrapper, assignedPosition, assignedSize, thumbMinValue, thumbMaxValue)
             {
                 _isHorizontal = true,
                 ExpandToAvailableWidth = true,
                 _rangeStepWidth = (thumbMaxValue-thumbMinValue) / INITIAL_THUMB_MAX_VALUE
             };
-            return returnValue;
         }
 
         /// <summary>
@@ -66,13 +65,12 @@ namespace XrwXAML
             Size assignedSize = new Size(-1, -1);
 
             // The step is computed the same way: min 10 and max 110 give a step of 1.
-            XrwScaleForXaml returnValue = new XrwScaleForXaml(parent, wrapper, assignedPosition, assignedSize, thumbMinValue, thumbMaxValue)
+            return new XrwScaleForXaml(parent, wrapper, assignedPosition, assignedSize, thumbMinValue, thumbMaxValue)
             {
                 _isHorizontal = false,
                 ExpandToAvailableWidth = true,
                 _rangeStepWidth = (thumbMaxValue - thumbMinValue) / INITIAL_THUMB_MAX_VALUE
             };
-            return returnValue;
         }
 
         /// <summary>

@@ -44,13 +44,11 @@ namespace XrwXAML
             // The base class decides how a -1 width or height is treated.
             Size assignedSize = new Size(-1, -1);
             
-            XrwSimpleMenuForXaml returnValue = new XrwSimpleMenuForXaml(
+            return new XrwSimpleMenuForXaml(
                 parent,
                 wrapper,
                 assignedPosition,
                 assignedSize);
-
-            return returnValue;
         }
 
         #region XrwIObjectForXaml Members

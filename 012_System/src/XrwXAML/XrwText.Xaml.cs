@@ -46,13 +46,11 @@ namespace XrwXAML
             // The base class decides how a -1 width or height is treated.
             Size assignedSize = new Size(-1, -1);
             
-            XrwTextForXaml returnValue = new XrwTextForXaml(
+            return new XrwTextForXaml(
                 parent,
                 wrapper,
                 assignedPosition,
                 assignedSize);
-
-            return returnValue;
         }
 
         /// <summary>

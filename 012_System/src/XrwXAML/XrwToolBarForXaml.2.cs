@@ -44,9 +44,7 @@ namespace XrwXAML {
 			System.Drawing.Point assignedPosition = new System.Drawing.Point (0, 0);
 			System.Drawing.Size assignedSize = new System.Drawing.Size (-1, -1);
 
-			XrwToolBarForXaml toolBar = new XrwToolBarForXaml(parent, wrapper, true, assignedPosition, assignedSize);
-
-			return toolBar;
+			return new XrwToolBarForXaml(parent, wrapper, true, assignedPosition, assignedSize);
 		}
 		/// <summary>
 		/// Gadget variant: same as the widget except that hasOwnWindow is false.
@@ -55,9 +53,7 @@ namespace XrwXAML {
 			System.Drawing.Point assignedPosition = new System.Drawing.Point (0, 0);
 			System.Drawing.Size assignedSize = new System.Drawing.Size (-1, -1);
 
-			XrwToolBarForXaml toolBar = new XrwToolBarForXaml(parent, wrapper, false, assignedPosition, assignedSize);
-
-			return toolBar;
+			return new XrwToolBarForXaml(parent, wrapper, false, assignedPosition, assignedSize);
 		}
 
 		public AttributeStoreForCore UnderlayingAttributeStore {

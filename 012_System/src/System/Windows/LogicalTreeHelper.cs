@@ -102,8 +102,7 @@ namespace System.Windows
 				// subtree, and returns the first registration with that name.
 				if(_treeEntryNodes[i].ElementName == elementName)
 					{
-					DependencyObject depObject = _treeEntryNodes[i].ElementInstance;
-					return depObject;
+					return _treeEntryNodes[i].ElementInstance;
 					}
 				}
 			return null;

@@ -196,23 +196,17 @@ namespace System.Windows
             // Matches type names only; any name other than Decorator, Border or Grid throws.
             if (typeName == typeof(Controls.Decorator).Name)
             {
-                var decorator = new Controls.Decorator(String.Empty);
-
-                return decorator;
+                return new Controls.Decorator(String.Empty);
             }
 
             if (typeName == typeof(Controls.Border).Name)
             {
-                var border = new Controls.Border();
-
-                return border;
+                return new Controls.Border();
             }
 
             if (typeName == typeof(Controls.Grid).Name)
             {
-                var grid = new Controls.Grid();
-
-                return grid;
+                return new Controls.Grid();
             }
 
             throw new NotSupportedException("Unable to create a control of type '" + typeName + "'.");
@@ -261,9 +255,7 @@ namespace System.Windows
                     throw new NotSupportedException("Unable to determine the constructor for control of type '" + typeName + "'.");
                 }
 
-                var element = constructor.Invoke(new object[] { }) as FrameworkElement;
-
-                return element;
+                return constructor.Invoke(new object[] { }) as FrameworkElement;
             }
             else if (type == typeof(Controls.ContentPresenter))
             {
@@ -275,9 +267,7 @@ namespace System.Windows
                     throw new NotSupportedException("Unable to determine the constructor for control of type '" + typeName + "'.");
                 }
 
-                var element = constructor.Invoke(new object[] { false }) as FrameworkElement;
-
-                return element;
+                return constructor.Invoke(new object[] { false }) as FrameworkElement;
             }
             else
             {

@@ -171,8 +171,7 @@ namespace System.Windows.Forms
 		// Debug stuff.
 		public override string ToString ()
 		{
-			string s = "{Timer, Enabled: " + _running.ToString () + ", Interval: " + _interval.ToString () + "ms}";
-			return s;
+			return "{Timer, Enabled: " + _running.ToString () + ", Interval: " + _interval.ToString () + "ms}";
 		}
 
 	}

@@ -161,8 +161,7 @@ namespace System.Windows.Media
 		{
 			get
 			{
-                XrwPathFigureCollection.XrwPathFigureCollectionGeometry geometry = this._underlayingFigure.DefiningGeometry as XrwPathFigureCollection.XrwPathFigureCollectionGeometry;
-                return geometry;
+                return this._underlayingFigure.DefiningGeometry as XrwPathFigureCollection.XrwPathFigureCollectionGeometry;
 			}
 		}
 		
