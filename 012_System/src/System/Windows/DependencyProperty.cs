@@ -175,24 +175,21 @@ namespace System.Windows
             OverrideMetadata(ownerType, typeMetadata);
          }
 
-         // If the type already has a dictionary, only the DependencyProperty is added to it
-         if (nameTypeDic != null)
+         lock (Synchronized)
          {
-            // Modified outside the lock; concurrent registrations for the same type can race here.
-            nameTypeDic.Add(Name, this);
-         }
-         // Otherwise a dictionary is created and all infos are stored
-         else
-         {
-            // The existence check and this Add take the lock separately, so two threads
-            // registering the first property of one type can both reach Add, and the second throws
-            // for a duplicate key.
-            nameTypeDic = new OwnertypeDepPropDictionary();
-            lock (Synchronized)
+            // If the type already has a dictionary (looked up again, as another thread may have
+            // created it meanwhile), only the DependencyProperty is added to it
+            if (nameTypeDic != null || _typeProperties.TryGetValue(ownerType, out nameTypeDic))
             {
-               _typeProperties.Add(ownerType, nameTypeDic);
+               nameTypeDic.Add(Name, this);
             }
-            nameTypeDic.Add(Name, this);
+            // Otherwise a dictionary is created and all infos are stored
+            else
+            {
+               nameTypeDic = new OwnertypeDepPropDictionary();
+               _typeProperties.Add(ownerType, nameTypeDic);
+               nameTypeDic.Add(Name, this);
+            }
          }
 
          return this;
@@ -273,20 +270,21 @@ namespace System.Windows
          newProp._ownerType = ownerType;
          newProp._typeMetadata = typeMetadata;
 
-         // If the type already has a dictionary, only the DependencyProperty is added to it
-         if (nameTypeDic != null)
+         lock (Synchronized)
          {
-            nameTypeDic.Add(name, newProp);
-         }
-         // Otherwise a dictionary is created and all infos are stored
-         else
-         {
-            nameTypeDic = new OwnertypeDepPropDictionary();
-            lock (Synchronized)
+            // If the type already has a dictionary (looked up again, as another thread may have
+            // created it meanwhile), only the DependencyProperty is added to it
+            if (nameTypeDic != null || _typeProperties.TryGetValue(ownerType, out nameTypeDic))
             {
-               _typeProperties.Add(ownerType, nameTypeDic);
+               nameTypeDic.Add(name, newProp);
             }
-            nameTypeDic.Add(name, newProp);
+            // Otherwise a dictionary is created and all infos are stored
+            else
+            {
+               nameTypeDic = new OwnertypeDepPropDictionary();
+               _typeProperties.Add(ownerType, nameTypeDic);
+               nameTypeDic.Add(name, newProp);
+            }
          }
 
          return newProp;
@@ -356,20 +354,21 @@ namespace System.Windows
          newProp._ownerType = ownerType;
          newProp._typeMetadata = typeMetadata;
 
-         // If the type already has a dictionary, only the DependencyProperty is added to it
-         if (nameTypeDic != null)
+         lock (Synchronized)
          {
-            nameTypeDic.Add(name, newProp);
-         }
-         // Otherwise a dictionary is created and all infos are stored
-         else
-         {
-            nameTypeDic = new OwnertypeDepPropDictionary();
-            lock (Synchronized)
+            // If the type already has a dictionary (looked up again, as another thread may have
+            // created it meanwhile), only the DependencyProperty is added to it
+            if (nameTypeDic != null || _typeProperties.TryGetValue(ownerType, out nameTypeDic))
             {
-               _typeProperties.Add(ownerType, nameTypeDic);
+               nameTypeDic.Add(name, newProp);
             }
-            nameTypeDic.Add(name, newProp);
+            // Otherwise a dictionary is created and all infos are stored
+            else
+            {
+               nameTypeDic = new OwnertypeDepPropDictionary();
+               _typeProperties.Add(ownerType, nameTypeDic);
+               nameTypeDic.Add(name, newProp);
+            }
          }
 
          return newProp;
