@@ -57,7 +57,7 @@ namespace System.Windows.Controls.Primitives
                     typeof(double),
                     typeofThis,
                     new XrwObjectPropertyMetadata(
-                        (object)0.0,
+                        (object)100.0,
                         (FrameworkPropertyMetadataOptions)
                         (FrameworkPropertyMetadataOptions.BindsTwoWayByDefault|
                          FrameworkPropertyMetadataOptions.AffectsRender),
@@ -68,15 +68,13 @@ namespace System.Windows.Controls.Primitives
                         new XrwObjectSetValueCallback(SetMaximum)),
                     new ValidateValueCallback(IsValidDoubleValue));
 
-            // The default Minimum of 100.0 is larger than the default Maximum of 0.0. Until both
-            // are set, ConstrainToRange returns the Minimum for any Value.
             MinimumProperty =
                 DependencyProperty.Register(
                     "Minimum",
                     typeof(double),
                     typeofThis,
                     new XrwObjectPropertyMetadata(
-                        (object)100.0,
+                        (object)0.0,
                         (FrameworkPropertyMetadataOptions)
                         (FrameworkPropertyMetadataOptions.BindsTwoWayByDefault|
                          FrameworkPropertyMetadataOptions.AffectsRender),
