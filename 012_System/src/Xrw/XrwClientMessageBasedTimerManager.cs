@@ -123,12 +123,12 @@ namespace Xrw
 		}
 
 		/// <summary>
-		/// The time stamp the timers count in: milliseconds since the start of the month.
+		/// The time stamp the timers count in: milliseconds since 1 January 0001 (UTC).
 		/// </summary>
 		internal static ulong Now ()
 		{
-			DateTime dt = DateTime.Now;
-			return (ulong)(dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
+			DateTime dt = DateTime.UtcNow;
+			return (ulong)(dt.Ticks / TimeSpan.TicksPerMillisecond);
 		}
 
 		/// <summary>

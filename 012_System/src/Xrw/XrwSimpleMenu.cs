@@ -225,7 +225,9 @@ namespace Xrw
 
 			X11lib.XUngrabPointer (_display, (TUlong)0);
 			base.Unrealize ();
-			_unrealizeTimeStamp = XrwClientMessageBasedTimerManager.Now ();
+			// On the scale the menu's callers compare it with, not that of the timers.
+			DateTime now = DateTime.Now;
+			_unrealizeTimeStamp = (ulong)(now.Millisecond + now.Second * 1000 + now.Minute * 60000 + now.Hour * 3600000) + (ulong)now.Day * 86400000;
 		}
 
 		#endregion

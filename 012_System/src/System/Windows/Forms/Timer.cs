@@ -124,13 +124,12 @@ namespace System.Windows.Forms
 		// Occurs on a timer tick.
 		protected virtual void OnTick (EventArgs e)
 		{
-			DateTime dt = DateTime.Now;
-			// The stamp is milliseconds since the start of the month, e.g. day 2 at 01:00:00.000
-			// gives 2*86400000 + 3600000 = 176400000; it drops back when the month changes.
-			ulong oldStamp = (ulong)(dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
-			_nextTimeStamp = (ulong)(_interval + dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
-			// If the stamp wrapped, fall back to the current stamp plus the interval so that the
-			// next tick is always later than now.
+			DateTime dt = DateTime.UtcNow;
+			// The stamp is milliseconds since 1 January 0001 (UTC), so it keeps growing over the
+			// end of a month and over daylight saving changes.
+			ulong oldStamp = (ulong)(dt.Ticks / TimeSpan.TicksPerMillisecond);
+			_nextTimeStamp = (ulong)(_interval + dt.Ticks / TimeSpan.TicksPerMillisecond);
+			// The next tick is always later than now.
 			if (_nextTimeStamp <= oldStamp) {
 				_nextTimeStamp = oldStamp + (ulong)_interval;
 			}
@@ -147,10 +146,10 @@ namespace System.Windows.Forms
 		public void Start ()
 		{
 			_running = true;
-			DateTime dt = DateTime.Now;
+			DateTime dt = DateTime.UtcNow;
 			// Start schedules the first tick one interval from now; calling it again while running
 			// pushes that tick further out.
-			_nextTimeStamp = (ulong)(_interval + dt.Millisecond + dt.Second * 1000 + dt.Minute * 60000 + dt.Hour * 3600000) + (ulong)dt.Day * 86400000;
+			_nextTimeStamp = (ulong)(_interval + dt.Ticks / TimeSpan.TicksPerMillisecond);
 		}
 
 		/// <summary>
