@@ -85,6 +85,20 @@ namespace Xrw.Tests
 		}
 
 		[Fact]
+		public void AListGivenAnotherSourceNoLongerFollowsTheFamilyListAndCanBeUnbound ()
+		{
+			XrwXAML.ListView typefaces = new XrwXAML.ListView (_view.MainGrid);
+			typefaces.ItemsSource = new XrwXAML.ItemSourceThreeLevelWrapper (_view.FontFamiliesListView, "SelectedItem", "FamilyTypefaces");
+			object[] other = { "first", "second" };
+			typefaces.ItemsSource = other;
+			Click (_view.FontFamiliesListView, Family ("Misc-Fixed"));
+			Assert.Equal (other, typefaces.View.Items.Select (item => item.Data));
+
+			typefaces.ItemsSource = null;
+			Assert.Empty (typefaces.View.Items);
+		}
+
+		[Fact]
 		public void SelectingATypefaceShowsItsStyleAndAppliesItToTheSample ()
 		{
 			Click (_view.FontFamiliesListView, Family ("Misc-Fixed"));

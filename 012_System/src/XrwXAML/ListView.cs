@@ -189,19 +189,23 @@ namespace XrwXAML
 		    	}
 
 		    	ObservableCollection<Xrw.XrwIGridViewElement> listEntries = View.ListItems;
-				// The handler is detached from the previous source before the list is cleared, so
-				// changes to a collection that is no longer bound cannot reach this list.
+				// The handlers are detached from the previous source (and its master list) before
+				// the list is cleared, so changes to a collection that is no longer bound cannot
+				// reach this list.
 				if (_itemsSource is INotifyCollectionChanged)
 				{
 					(_itemsSource as INotifyCollectionChanged).CollectionChanged		-= HandleElementHolderSourceCollectionChanged;
+				}
+				if (_itemsSource is ItemSourceThreeLevelWrapper && (_itemsSource as ItemSourceThreeLevelWrapper).ElementHolderInstance != null)
+				{
+					(_itemsSource as ItemSourceThreeLevelWrapper).ElementHolderInstance.SelectedItemChanged	-= HandleElementHolderSelectedItemChanged;
 				}
 				listEntries.Clear ();
 
 			    _itemsSource														= value;
 
-				// A null value would throw here, after the old entries have already been cleared
-				// and the new source stored.
-				foreach (Object entry in _itemsSource)
+				// A null value unbinds the list and leaves it empty.
+				foreach (Object entry in _itemsSource ?? new Object[0])
 				{
 					// Each source object becomes the Data of a new unselected list item. Removal
 					// and selection later match on this reference.
@@ -211,8 +215,7 @@ namespace XrwXAML
 
 				// For a three-level wrapper this list also follows the selection of a master
 				// ListView, and its items are then refilled from the master's selected object. The
-				// subscription is added every time such a source is assigned, and it is never
-				// removed here.
+				// subscription is removed again when another source is assigned.
 				if (_itemsSource is ItemSourceThreeLevelWrapper)
 				{
 					ListView elementHolder											= (_itemsSource as ItemSourceThreeLevelWrapper).ElementHolderInstance;
