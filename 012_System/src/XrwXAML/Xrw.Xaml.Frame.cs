@@ -32,7 +32,7 @@ namespace XrwXAML
         #region XrwFrameForXaml
 
         /// <summary>
-        /// Creates a new instance of this class. The widget has an opearting system window.
+        /// Creates a new instance of this class.
         /// </summary>
         /// <param name="parent"> Object of the parent Control. </param>
         /// <param name="wrapper"> Object of this control. </param>
@@ -40,7 +40,7 @@ namespace XrwXAML
         /// <param name="assignedPosition"> It is an instance of a Point struct, which contains the x and y coordinate of the position related to the window, where this control should be placed. </param>
         /// <param name="assignedSize"> It is an instance of a Size struct, which contains the height and the width of this control. </param>
         public XrwFrameForXaml(FrameworkElement parent, FrameworkElement wrapper, bool hasOwnWindow, Point assignedPosition, Size assignedSize)
-            : base(parent.UnderlayingObject as XrwCore, true, ref assignedPosition, ref assignedSize)
+            : base(parent.UnderlayingObject as XrwCore, hasOwnWindow, ref assignedPosition, ref assignedSize)
         {
             // A null parent or wrapper is rejected with ArgumentNullException.
             if (parent == null)
