@@ -56,8 +56,8 @@ namespace XrwXAML
         }
 
         /// <summary>
-        /// Factory for a vertical scale. It also sets ExpandToAvailableWidth, just as the
-        /// horizontal factory does.
+        /// Factory for a vertical scale. It sets ExpandToAvailableHeight, as the horizontal
+        /// factory sets ExpandToAvailableWidth.
         /// </summary>
         public static XrwScaleForXaml NewVScaleForXaml(FrameworkElement parent, Control wrapper, float thumbMinValue, float thumbMaxValue)
         {
@@ -68,7 +68,7 @@ namespace XrwXAML
             return new XrwScaleForXaml(parent, wrapper, assignedPosition, assignedSize, thumbMinValue, thumbMaxValue)
             {
                 _isHorizontal = false,
-                ExpandToAvailableWidth = true,
+                ExpandToAvailableHeight = true,
                 _rangeStepWidth = (thumbMaxValue - thumbMinValue) / INITIAL_THUMB_MAX_VALUE
             };
         }
