@@ -188,7 +188,7 @@ namespace X11
 
 				// Radio test.
 
-				var panelRadioTest = XrwRibbonPanel.NewRibbonPanelGadget (tab1, "Radio");
+				var panelRadioTest = XrwRibbonPanel.NewRibbonPanelGadget (tab2, "Radio");
 
 				if (panelRadioTest != null) {
 					
@@ -231,7 +231,7 @@ namespace X11
 
 				// Toggle test.
 
-				var panelToggleTest = XrwRibbonPanel.NewRibbonPanelGadget (tab1, "Toggle");
+				var panelToggleTest = XrwRibbonPanel.NewRibbonPanelGadget (tab2, "Toggle");
 				
 				if (panelToggleTest != null) {
 					
