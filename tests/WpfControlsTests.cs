@@ -154,6 +154,14 @@ namespace Xrw.Tests
 				Assert.Equal (form.AssignedSize.Width - 2 * inset, b.AssignedSize.Width);
 				Assert.Equal ((int)Math.Round ((form.AssignedSize.Height - 2 * inset - a.AssignedSize.Height) * 2 / 3.0), b.AssignedSize.Height);
 
+				// Only a release within the double-click time of the one before is a double click.
+				int doubleClicks = 0;
+				wide.MouseDoubleClick += (sender, args) => doubleClicks++;
+				foreach (ulong time in new ulong[] { 10000, 10300, 20000 })
+					XrwTestSupport.Pointer (shell.Display, b.Window, XEventName.ButtonRelease, 3, 3, 0, time);
+				XrwTestSupport.Pump (shell);
+				Assert.Equal (1, doubleClicks);
+
 				int executed = 0;
 				wide.SetCommand (new { Go = new RelayCommand (p => executed += (int)p) }, "Go", 5);
 				XrwTestSupport.Pointer (shell.Display, b.Window, XEventName.ButtonRelease, 3, 3);

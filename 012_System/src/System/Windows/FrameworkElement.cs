@@ -574,11 +574,12 @@ namespace System.Windows
 
 				    // For some classes (for example Scripting_Libre.Button) we need to fire some extra events
 
-				    if (typeof (System.Windows.Controls.Control).IsAssignableFrom (base.GetType ())) {
+				    // A release within the double-click time of the release before is a double click.
+				    if (typeof (System.Windows.Controls.Control).IsAssignableFrom (base.GetType ()) && (e.Event.time - _lastButtonReleaseTime) < XrwTheme.DoubleClickTime) {
 					    if (store.Contains (System.Windows.Controls.Control.MouseDoubleClickEvent)) {
 	                        // Pushing the mouse device to the device stack and fire the event
 	                        System.Windows.Input.MouseDevice device = System.Windows.Input.InputManager.Current.XrwXamlAttachPrimaryMouseDevice (this);
-	                        System.Windows.Input.MouseEventArgs args = new System.Windows.Input.MouseEventArgs (device, (int) e.Event.time);
+	                        System.Windows.Input.MouseButtonEventArgs args = new System.Windows.Input.MouseButtonEventArgs (device, (int) e.Event.time, button);
 	                        args.RoutedEvent = System.Windows.Controls.Control.MouseDoubleClickEvent;
 
 	                        UIElement ui = (source is XrwICoreForXaml) ? (source as XrwICoreForXaml).XamlWrapper : null;
@@ -594,7 +595,7 @@ namespace System.Windows
 					    if (store.Contains (System.Windows.Controls.Control.PreviewMouseDoubleClickEvent)) {
 	                        // Pushing the mouse device to the device stack and fire the event
 	                        System.Windows.Input.MouseDevice device = System.Windows.Input.InputManager.Current.XrwXamlAttachPrimaryMouseDevice (this);
-	                        System.Windows.Input.MouseEventArgs args = new System.Windows.Input.MouseEventArgs (device, (int) e.Event.time);
+	                        System.Windows.Input.MouseButtonEventArgs args = new System.Windows.Input.MouseButtonEventArgs (device, (int) e.Event.time, button);
 	                        args.RoutedEvent = System.Windows.Controls.Control.PreviewMouseDoubleClickEvent;
 	                        args.SetPosition (new Point (e.Event.x, e.Event.y), this);
 
@@ -609,6 +610,7 @@ namespace System.Windows
 						    }
 					    }
 					}
+                _lastButtonReleaseTime = e.Event.time;
 
                 // The command runs on every release of buttons 1 to 3 while enabled, whether or
                 // not any event handlers exist.
@@ -864,6 +866,8 @@ namespace System.Windows
 	    protected Rect _previousFinalRect;
         protected XrwIObjectForXaml _underlayingObject = null;
 		private Style _themeStyleCache = null;
+		/// <summary>The time of the last release of mouse buttons 1 to 3, to recognize a double click.</summary>
+		private TUlong _lastButtonReleaseTime = (TUlong)0;
 
         internal virtual DependencyObjectType ThemeStyleKey {
             get { return null; }

@@ -82,7 +82,7 @@ namespace System.Windows.Controls
         /// <summary>
         /// Occurs when the mouse button is pressed and released twice on the same control.
         /// </summary>
-        public event RoutedEventHandler MouseDoubleClick
+        public event MouseButtonEventHandler MouseDoubleClick
         {
             add { AddHandler(MouseDoubleClickEvent, value, false); }
             remove { RemoveHandler(MouseDoubleClickEvent, value); }
@@ -91,7 +91,7 @@ namespace System.Windows.Controls
         /// <summary>
         /// Occurs when the mouse button is pressed and released twice on the same control before MouseDoubleClick occurs.
         /// </summary>
-        public event RoutedEventHandler PreviewMouseDoubleClick
+        public event MouseButtonEventHandler PreviewMouseDoubleClick
         {
             add { AddHandler(PreviewMouseDoubleClickEvent, value, false); }
             remove { RemoveHandler(PreviewMouseDoubleClickEvent, value); }
