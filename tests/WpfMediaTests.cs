@@ -100,6 +100,9 @@ namespace Xrw.Tests
 					}
 				}
 			};
+			// Lowercase commands take their operands relative to the current point.
+			Assert.Equal (Path ("M 10,10 L 50,10 L 50,40 L 10,40 Z").GeometryBounds, Path ("m 10,10 l 40,0 v 30 h -40 z").GeometryBounds);
+			Assert.Equal (Path ("M 10,10 Q 30,0 50,10 C 60,10 60,40 50,40").GeometryBounds, Path ("M 10,10 q 20,-10 40,0 c 10,0 10,30 0,30").GeometryBounds);
 			// The pen lies half outside the geometry: the bounds start at (9, 9).
 			Assert.Equal (new Rect (9, 9, 41, 31), image.Drawing.GeometryBounds);
 

@@ -316,11 +316,13 @@ namespace System.Windows.Media
 
 				Point initialPoint = new Point (double.NaN, double.NaN);	// Start point of the Open Polyline					
                 Point currentPoint = new Point ();							// Current point
+				bool relative = false;										// Lowercase command: operands are relative to the current point
 
 				for (int i = 0; i < pathCommands.Length; i++)
 				{
-					// Commands are matched without regard to case, so relative lowercase commands
-					// are treated like absolute ones.
+					// Commands are matched without regard to case; a lowercase command takes its
+					// operands relative to the current point, and an omitted repeated command keeps
+					// that.
 					string pathCommand = pathCommands[i].Trim ().ToUpper ();
                     if (pathCommand != "F0" && pathCommand != "F1" &&	// FillRule (non standard extension)
 						pathCommand != "M" &&			// m moveto
@@ -347,6 +349,11 @@ namespace System.Windows.Media
 
 						lastStateCommandIndex = i;
 					}
+					else if (pathCommand != "")
+					{
+						relative = (pathCommands[i].Trim () != pathCommand);
+					}
+					Point origin = relative ? currentPoint : new Point ();
 
                     if (pathCommand == "F0")
                     {
@@ -365,6 +372,7 @@ namespace System.Windows.Media
 							if (Point.TryParse (pathCommands[i + 1], out currentPoint))
 							{
 								i++;
+								currentPoint = currentPoint + origin;
 
 								// The first 'M' of a figure sets its start point. A later 'M'
 								// inside the same figure is stored as a move segment, so the
@@ -404,6 +412,7 @@ namespace System.Windows.Media
 							if (Point.TryParse (pathCommands[i + 1], out currentPoint))
 							{
 								i++;
+								currentPoint = currentPoint + origin;
 
 								LineSegment lineTo = new LineSegment (currentPoint, false);
 								pathFigure.Segments.Add (lineTo);
@@ -436,7 +445,7 @@ namespace System.Windows.Media
 
 								// 'H' changes only X and keeps Y from the last point. For example,
 								// after "M 10,20" the token sequence "H 50" ends at (50,20).
-								currentPoint.X = x;
+								currentPoint.X = origin.X + x;
 
 								LineSegment lineTo = new LineSegment (currentPoint, false);
 								pathFigure.Segments.Add (lineTo);
@@ -469,7 +478,7 @@ namespace System.Windows.Media
 								i++;
 
 								// 'V' changes only Y and keeps X from the last point.
-								currentPoint.Y = y;
+								currentPoint.Y = origin.Y + y;
 
 								LineSegment lineTo = new LineSegment (currentPoint, false);
 								pathFigure.Segments.Add (lineTo);
@@ -500,6 +509,8 @@ namespace System.Windows.Media
 							if (Point.TryParse (pathCommands[i + 1], out control) && Point.TryParse (pathCommands[i + 2], out currentPoint))
 							{
 								i += 2;
+								control = control + origin;
+								currentPoint = currentPoint + origin;
 
 								QuadraticBezierSegment bezierTo = new QuadraticBezierSegment (control, currentPoint, false);
 								pathFigure.Segments.Add (bezierTo);
@@ -530,6 +541,9 @@ namespace System.Windows.Media
 							if (Point.TryParse (pathCommands[i + 1], out control1) && Point.TryParse (pathCommands[i + 2], out control2) && Point.TryParse (pathCommands[i + 3], out currentPoint))
 							{
 								i += 3;
+								control1 = control1 + origin;
+								control2 = control2 + origin;
+								currentPoint = currentPoint + origin;
 
 								BezierSegment bezierTo = new BezierSegment (control1, control2, currentPoint, false);
 								pathFigure.Segments.Add (bezierTo);
@@ -573,8 +587,7 @@ namespace System.Windows.Media
 						if (i < pathCommands.Length-3)
 						{
 							// The next sub-path starts where the close left the pen, so a
-							// following relative-free 'L' draws from the closed figure's start
-							// point.
+							// following 'L' or 'l' draws from the closed figure's start point.
 							pathFigure = new PathFigure () { Start = currentPoint };
 							pathGeometry.Figures.Add (pathFigure);
 
