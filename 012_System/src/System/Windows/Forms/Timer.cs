@@ -124,15 +124,9 @@ namespace System.Windows.Forms
 		// Occurs on a timer tick.
 		protected virtual void OnTick (EventArgs e)
 		{
-			DateTime dt = DateTime.UtcNow;
-			// The stamp is milliseconds since 1 January 0001 (UTC), so it keeps growing over the
-			// end of a month and over daylight saving changes.
-			ulong oldStamp = (ulong)(dt.Ticks / TimeSpan.TicksPerMillisecond);
-			_nextTimeStamp = (ulong)(_interval + dt.Ticks / TimeSpan.TicksPerMillisecond);
-			// The next tick is always later than now.
-			if (_nextTimeStamp <= oldStamp) {
-				_nextTimeStamp = oldStamp + (ulong)_interval;
-			}
+			// The next tick is one interval after now, on the time scale of the timer manager,
+			// which keeps growing over the end of a month.
+			_nextTimeStamp = Xrw.XrwClientMessageBasedTimerManager.Now () + (ulong)_interval;
 			EventHandler handler = Tick;
 			if (handler != null) {
 				// Subscribers receive a null sender, not this timer.
@@ -146,10 +140,9 @@ namespace System.Windows.Forms
 		public void Start ()
 		{
 			_running = true;
-			DateTime dt = DateTime.UtcNow;
 			// Start schedules the first tick one interval from now; calling it again while running
 			// pushes that tick further out.
-			_nextTimeStamp = (ulong)(_interval + dt.Ticks / TimeSpan.TicksPerMillisecond);
+			_nextTimeStamp = Xrw.XrwClientMessageBasedTimerManager.Now () + (ulong)_interval;
 		}
 
 		/// <summary>
