@@ -2,6 +2,8 @@ using System;
 using System.Windows;
 using Xrw;
 using X11;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 namespace XrwXAML {
 internal partial class XrwCommandForXaml : XrwCommand, XrwICompositeChild, XrwIObjectForXaml, XrwICoreForXaml {
 

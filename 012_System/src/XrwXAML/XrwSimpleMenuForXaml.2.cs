@@ -5,6 +5,8 @@ using System.Windows.Markup;
 
 using X11;
 using Gdk;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
 
 using Xrw;
 
@@ -81,8 +83,8 @@ namespace XrwXAML {
     /// Placed at the origin, with a negative size passed to the base unchanged.
     /// </summary>
     public static XrwSimpleMenuForXaml NewSimpleMenuForXaml(FrameworkElement parent, FrameworkElement wrapper) {
-      Point location = new Point(0.0, 0.0);
-      Size size = new Size(-1.0, -1.0);
+      Point location = new Point(0, 0);
+      Size size = new Size(-1, -1);
       XrwSimpleMenuForXaml result = new XrwSimpleMenuForXaml(parent, wrapper, location, size);
       return (result);
     }
